@@ -1,0 +1,124 @@
+using System;
+using System.Text;
+using System.Web.Script.Serialization;
+namespace WindowsAssitant
+{
+    class StdoutToMain
+    {
+        /// <summary>
+        /// 枚举所有外挂字幕
+        /// </summary>
+        public static void getOutSubtitle(string path)
+        {
+            Console.OutputEncoding = Encoding.UTF8;
+            Console.WriteLine("stdout-outsubtitle-" + path);
+            return;
+        }
+        /// <summary>
+        /// 枚举离线码流
+        /// </summary>
+        public static void getOfflineTrCode(onlineBackData obj, bool isshare)
+        {
+            Console.OutputEncoding = Encoding.UTF8;
+            JavaScriptSerializer s = new JavaScriptSerializer();
+            string temp = s.Serialize(obj);
+            if (isshare)
+            {
+                Console.WriteLine("stdout-shareofflinetrcode-" + temp);
+            }
+            else
+            {
+                Console.WriteLine("stdout-offlinetrcode-" + temp);
+            }
+            return;
+        }
+        /// <summary>
+        /// 下载外挂字幕
+        /// </summary>
+        public static void downloadSubtitle(string path)
+        {
+            Console.OutputEncoding = Encoding.UTF8;
+            Console.WriteLine("stdout-subdownload-" + path);
+            return;
+        }
+
+        /// <summary>
+        /// 在线seek/点播
+        /// </summary>
+        public static void onlineSeekOrPlay(onlineBackData obj, bool isshare)
+        {
+            Console.OutputEncoding = Encoding.UTF8;
+            JavaScriptSerializer s = new JavaScriptSerializer();
+            string temp = s.Serialize(obj);
+            if (isshare)
+            {
+                Console.WriteLine("stdout-shareseekorplay-" + temp);
+            }
+            else
+            {
+                Console.WriteLine("stdout-onlineseekorplay-" + temp);
+            }
+            return;
+        }
+
+        /// <summary>
+        /// 停止转码
+        /// </summary>
+        public static void onlineTrancodeStop(StopOnlineData obj, bool isshare)
+        {
+            Console.OutputEncoding = Encoding.UTF8;
+            JavaScriptSerializer s = new JavaScriptSerializer();
+            string temp = s.Serialize(obj);
+            if (isshare)
+            {
+                Console.WriteLine("stdout-sharestoponline-" + temp);
+            }
+            else
+            {
+                Console.WriteLine("stdout-stoponline-" + temp);
+            }
+            return;
+        }
+        ////下载分享出来的外挂字幕
+        public static void downloadShareSubtitle(string path, string sn, string id)
+        {
+            Console.OutputEncoding = Encoding.UTF8;
+            shareBackData ss = new shareBackData();
+            ss.path = path;
+            ss.sn = sn;
+            ss.shareid = id;
+            JavaScriptSerializer s = new JavaScriptSerializer();
+            string temp = s.Serialize(ss);
+            Console.WriteLine("stdout-subsharedownload-" + temp);
+            return;
+        }
+        //读取分享出来的外挂字幕
+        public static void getShareOutSubtitle(string path, string sn, string id)
+        {
+            Console.OutputEncoding = Encoding.UTF8;
+            shareBackData ss = new shareBackData();
+            ss.path = path;
+            ss.sn = sn;
+            ss.shareid = id;
+            JavaScriptSerializer s = new JavaScriptSerializer();
+            string temp = s.Serialize(ss);
+            Console.WriteLine("stdout-outsharesubtitle-" + temp);
+            return;
+        }
+
+        public static void getShareOfflineTrCode(string path, string sn, string id)
+        {
+            Console.OutputEncoding = Encoding.UTF8;
+            Console.OutputEncoding = Encoding.UTF8;
+            shareBackData ss = new shareBackData();
+            ss.path = path;
+            ss.sn = sn;
+            ss.shareid = id;
+            JavaScriptSerializer s = new JavaScriptSerializer();
+            string temp = s.Serialize(ss);
+            Console.WriteLine("stdout-shareofflinetrcode-" + temp);
+            return;
+        }
+    }
+    
+}

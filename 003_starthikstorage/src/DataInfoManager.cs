@@ -1,0 +1,168 @@
+using System;
+using System.Text;
+using System.Runtime.InteropServices;
+using System.IO;
+using Microsoft.Win32;
+
+namespace starthikstorage
+{
+    class DataInfoManager
+    {
+        [DllImport("kernel32.dll")]
+        public static extern int GetUserDefaultUILanguage();
+
+        #region 配置文件
+        public static string m_strDataDirectory = "";           // 数据目录
+
+        /// <summary>
+        /// 初始化配置信息
+        /// </summary>
+        public static void DataInit()
+        {
+            m_strDataDirectory = System.IO.Directory.GetCurrentDirectory();
+
+            if (!System.IO.Directory.Exists(m_strDataDirectory))
+            {
+                System.IO.Directory.CreateDirectory(m_strDataDirectory);
+            }
+        }
+
+        [DllImport("kernel32")]
+        public static extern long WritePrivateProfileString(string section, string key, string val, string filepath);
+
+        [DllImport("kernel32")]
+        public static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retval, int size, string filePath);
+
+        /// <summary>
+        /// 自动备份时间
+        /// </summary>
+        public static string GetConfig(string strDesc)
+        {
+            if (string.IsNullOrEmpty(strDesc))
+            {
+                return null;
+            }
+
+            string strConfig;
+            string path = m_strDataDirectory + @"\PCConfig.INI";
+            StringBuilder strbld;
+
+            if (System.IO.File.Exists(path))
+            {}
+            else
+            {
+                string strLine = "[BackupTime]";
+                FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write);
+                StreamWriter m_streamWriter = new StreamWriter((Stream)fs);
+                m_streamWriter.WriteLine(strLine);
+                strLine = "AutoBackupStart=0";
+                m_streamWriter.WriteLine(strLine);
+                strLine = "AutoBackupEnd=24";
+                m_streamWriter.WriteLine(strLine);
+                m_streamWriter.Close();
+                fs.Close();
+            }
+            strbld = new StringBuilder(500);
+            GetPrivateProfileString("BackupTime", strDesc, "", strbld, 500, path);
+            strConfig = strbld.ToString();
+            return strConfig;
+        }
+
+        /// <summary>
+        /// 修改配置文件信息
+        /// </summary>
+        public static void ModifyConfig(string strDesc, string BackupTime)
+        {
+            if (string.IsNullOrEmpty(strDesc) || string.IsNullOrEmpty(BackupTime))
+            {
+                return;
+            }
+            
+            string path = m_strDataDirectory + @"\Config.INI";
+            StringBuilder strbld = new StringBuilder(500);
+            WritePrivateProfileString("BackupTime", strDesc, BackupTime, path);
+        }
+
+        #endregion
+
+        #region 升级文件
+
+        /// <summary>
+        /// 保存升级文件信息
+        /// </summary>
+        public static void IniWriteValue(string Section, string Key, string Value)
+        {
+            string path = Getpath();
+            string m_strFilePathName = path + @"\update\update.ini";
+            WritePrivateProfileString(Section, Key, Value, m_strFilePathName);
+        }
+
+        /// <summary>
+        /// 读取升级文件信息
+        /// </summary>
+        public static string IniReadValue(string Section, string Key)
+        {
+            string m_strFilePathName = m_strDataDirectory + @"\update\update.ini";
+            StringBuilder temp = new StringBuilder(500);
+            int i = GetPrivateProfileString(Section, Key, "", temp, 500, m_strFilePathName);
+            return temp.ToString();
+        }
+
+        /// <summary>
+        /// 获取备份恢复文件信息
+        /// </summary>
+        public static string IniReadValue1(string path, string Section, string Key)
+        {
+            string m_strFilePathName = path + @"\Config.INI";
+            StringBuilder temp = new StringBuilder(500);
+            int i = GetPrivateProfileString(Section, Key, "", temp, 500, m_strFilePathName);
+            return temp.ToString();
+        }
+
+        /// <summary>
+        /// 判断文件是否存在
+        /// </summary>
+        /// <param name="fileName">文件名称</param>
+        /// <returns>是否存在</returns>
+        public static bool ExistINIFile(string fileName)
+        {
+            string strFilePath = m_strDataDirectory + @"\" + fileName;
+            return File.Exists(strFilePath);
+        }
+
+        #endregion
+
+        #region 获取安装路径
+
+        /// <summary>
+        /// 获取安装路径
+        /// </summary>
+        public static string Getpath()
+        {
+            string MyData = "";
+            string keyPath = @"Software\Microsoft\Windows\CurrentVersion\Uninstall\DorderixBox Client";
+            string valueName = @"InstallLocation";
+            string dorderixDirectory = "";
+            try
+            {
+                RegistryKey key = Registry.LocalMachine;
+                RegistryKey rsg = key.OpenSubKey(keyPath);
+                if (rsg != null)
+                {
+                    MyData = rsg.GetValue(valueName).ToString();
+                    if (!string.IsNullOrEmpty(MyData))
+                    {
+                        dorderixDirectory = MyData;
+                    }
+                    rsg.Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                string strLog = ex.ToString();
+            }
+            return dorderixDirectory;
+        }
+        #endregion
+    }
+}
