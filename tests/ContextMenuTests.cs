@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>002: the Explorer context menu, built by IxreTia as Explorer's host asks for it.</summary>
+    public class ContextMenuTests
+    {
+        static string[] Menu(string lang, params string[] paths)
+        {
+            string host = Path.Combine(Run.AppFolder, "ExplorerHost.exe");
+            string args = string.Join(" ", paths.Select(p => "\"" + p + "\""));
+            return Run.Mono(host, args, lang).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        [Fact]
+        public void LabelsFollowTheUserInterfaceLanguage()
+        {
+            string folder = Run.TempFolder();
+            Assert.Equal(new[] { "上传到海康智存\tenabled", "备份到海康智存\tenabled" }, Menu("zh_CN.UTF-8", folder));
+            Assert.Equal(new[] { "Upload to HIKBOX\tenabled", "Auto-backup to HIKBOX\tenabled" }, Menu("en_US.UTF-8", folder));
+            Assert.Equal("Upload to HIKBOX\tenabled", Menu("zh_TW.UTF-8", folder)[0]);
+        }
+
+        [Fact]
+        public void BackupIsForAtMostTenFolders()
+        {
+            string folder = Run.TempFolder();
+            string file = Path.Combine(folder, "a.txt");
+            File.WriteAllText(file, "a");
+            string[] eleven = Enumerable.Range(0, 11).Select(i => Directory.CreateDirectory(Path.Combine(folder, "d" + i)).FullName).ToArray();
+
+            Assert.Equal("Auto-backup to HIKBOX\tdisabled", Menu("en_US.UTF-8", folder, file)[1]);
+            Assert.Equal("Auto-backup to HIKBOX\tenabled", Menu("en_US.UTF-8", eleven.Take(10).ToArray())[1]);
+            Assert.Equal("Auto-backup to HIKBOX\tdisabled", Menu("en_US.UTF-8", eleven)[1]);
+        }
+
+        [Fact]
+        public void TheClickEncodesActionAndPathsForTheMainClient()
+        {
+            // Process.Start of the norlaren: scheme can't run under Mono; the text it would hand on is checked.
+            var menu = new IxreTia.IxreTia();
+            MethodInfo encode = typeof(IxreTia.IxreTia).GetMethod("UrlEncode", BindingFlags.NonPublic | BindingFlags.Instance);
+            string data = "action=upload&&A&&" + string.Join("&&A&&", @"C:\a b\文件.txt", @"D:\x");
+            Assert.Equal("action%3Dupload%26%26A%26%26C%3A%5Ca%20b%5C%E6%96%87%E4%BB%B6.txt%26%26A%26%26D%3A%5Cx",
+                encode.Invoke(menu, new object[] { data, Encoding.UTF8, true }));
+        }
+    }
+}
