@@ -23,7 +23,7 @@ namespace ExplorerHost
                 else paths.Add(args[i]);
             }
 
-            Console.OutputEncoding = System.Text.Encoding.UTF8;
+            Console.OutputEncoding = new System.Text.UTF8Encoding(false);
             string dll = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IxreTia.dll");
             var extension = (SharpContextMenu)Activator.CreateInstance(Assembly.LoadFrom(dll).GetType("IxreTia.IxreTia"));
             ContextMenuStrip menu = extension.ShowFor(paths);
