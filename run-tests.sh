@@ -4,6 +4,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 ./build.sh
 export MONO_IOMAP=all
+./stubs/seed-registry.sh
 cd out/app/bin
 status=0
 xvfb-run -a mono xunit.console.exe Tests.dll -noshadow -parallel none -xml results.xml || status=$?
