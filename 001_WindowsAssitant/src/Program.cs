@@ -15,7 +15,6 @@ namespace WindowsAssitant
     class Program
     {
         public static Form1 fm;              // 主窗口
-        private const string CLSID_FIREWALL_MANAGER = "{304CE942-6E39-40D8-943A-B913C40C9CD4}";
         private static INetFwMgr netFwMgr = GetFirewallManager();
         [STAThread]
         static void Main(string[] args)
@@ -328,7 +327,7 @@ namespace WindowsAssitant
         {
             try
             {
-                Type objectType = Type.GetTypeFromCLSID(new Guid(CLSID_FIREWALL_MANAGER));
+                Type objectType = Type.GetTypeFromProgID("HNetCfg.FwMgr");
                 return Activator.CreateInstance(objectType) as INetFwMgr;
             }
             catch

@@ -45,7 +45,7 @@ namespace WindowsAssitant
         /// <summary>
         /// 在线seek/点播
         /// </summary>
-        public static void onlineSeekOrPlay(onlineBackData obj, bool isshare)
+        public static void onlineSeekOrPlay(onlineBackData obj, bool isshare = false)
         {
             Console.OutputEncoding = Encoding.UTF8;
             JavaScriptSerializer s = new JavaScriptSerializer();
@@ -64,7 +64,7 @@ namespace WindowsAssitant
         /// <summary>
         /// 停止转码
         /// </summary>
-        public static void onlineTrancodeStop(StopOnlineData obj, bool isshare)
+        public static void onlineTrancodeStop(StopOnlineData obj, bool isshare = false)
         {
             Console.OutputEncoding = Encoding.UTF8;
             JavaScriptSerializer s = new JavaScriptSerializer();

@@ -709,13 +709,6 @@ namespace WindowsAssitant
                 outretrypb.Visible = false;
             }
         }
-        public enum SubtitleStatus
-        {
-            closesubkey=0,
-            subtitlenull =1,
-            subtitlenormal=2
-
-        }
         public void setOpenViewUI(SubtitleStatus status)
         {
             switch (status)

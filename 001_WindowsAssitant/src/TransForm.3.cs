@@ -19,7 +19,6 @@ using WindowsAssitant.Properties;
 using Newtonsoft.Json;
 using System.Web;
 using System.IO;
-using Client;
 
 namespace WindowsAssitant
 {
@@ -633,12 +632,12 @@ namespace WindowsAssitant
         }
 
         /// <summary>
-        /// Runs fronttrans and then addTrackItem again when the reload button is clicked.
+        /// Runs fronttrans and then addMyTrackItem again when the reload button is clicked.
         /// </summary>
         private void reloadBt_Click(object sender, EventArgs e)
         {
 			fronttrans();
-			addTrackItem();
+			addMyTrackItem();
         }
 
         private void trackBtn_MouseEnter(object sender, EventArgs e)

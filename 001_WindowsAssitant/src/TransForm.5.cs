@@ -9,9 +9,7 @@ using System.Threading;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using WindowsAssitant.PlayDataConverter;
 using WindowsAssitant.Properties;
-using WindowsAssitant.SubtitleControl;
 using Newtonsoft.Json;
 
 namespace WindowsAssitant
@@ -254,7 +252,7 @@ namespace WindowsAssitant
                 //去除监听
                 DataInfoManager.mediaErrorEvent -= new DataInfoManager.mediaErrEventHandle(ErrorDelEvent);
                 DataInfoManager.lanuagechange -= new DataInfoManager.languageChangeEvent(LanuageCgEvent);
-                this.Formtt.Close();
+                Formtt.Close();
                 this.Close();
                 Form1.ts = null;
             }
@@ -378,7 +376,7 @@ namespace WindowsAssitant
                 DataInfoManager.mediaErrorEvent -= new DataInfoManager.mediaErrEventHandle(ErrorDelEvent);
                 DataInfoManager.lanuagechange -= new DataInfoManager.languageChangeEvent(LanuageCgEvent);
                 this.Dispose();
-                this.Formtt.Close();
+                Formtt.Close();
                 this.Close();
                 Form1.ts = null;
             }
@@ -402,7 +400,7 @@ namespace WindowsAssitant
                 DataInfoManager.mediaErrorEvent -= new DataInfoManager.mediaErrEventHandle(ErrorDelEvent);
                 DataInfoManager.lanuagechange -= new DataInfoManager.languageChangeEvent(LanuageCgEvent);
                 this.Close();
-                this.Formtt.Close();
+                Formtt.Close();
                 Form1.ts = null;
             }
             catch (Exception ex)
@@ -448,7 +446,7 @@ namespace WindowsAssitant
             System.Console.WriteLine("burnpoint/_PlayMedia_Mini/1");
             fronttrans();
             PlayDataInfo.PlayFormSize = new System.Drawing.Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height);
-            this.Formtt.miniclick();
+            Formtt.miniclick();
             this.Visible = false;
         }
         #endregion

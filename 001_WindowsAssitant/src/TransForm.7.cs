@@ -298,7 +298,7 @@ namespace WindowsAssitant
            
             
             //==影视统计相关===
-            DataInfoManager.currentPlayerStatus = PlayerStatusType.next;
+            DataInfoManager.currentPlayerStatus = (int)PlayerStatusType.next;
             DataInfoManager.isOfflineVideoPlay = false;//表示当前离线视频结束
             DataInfoManager.changeStatus = ChangeReslutionStatus.normal;
             DataInfoManager.requestSubFinish = true;

@@ -3,8 +3,6 @@ using DSkin.Common;
 using DSkin.Controls;
 using DSkin.DirectUI;
 using DSkin.Forms;
-using hmi.crop;
-using hmi.crop.video;
 using Newtonsoft.Json;
 using System;
 using System.Diagnostics;
@@ -16,20 +14,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Toolkit.Ex;
-using WindowsAssitant.DAO;
-using WindowsAssitant.DataManage;
-using WindowsAssitant.DataProcess;
-using WindowsAssitant.DataStructure;
-using WindowsAssitant.Design;
-using WindowsAssitant.LogManage;
-using WindowsAssitant.PlayListUI;
 using WindowsAssitant.Properties;
-using WindowsAssitant.ToobarApp;
-using WindowsAssitant.ToUnit;
-using WindowsAssitant.UIDesign;
-using WindowsAssitant.VideoPlayer;
-using WindowsAssitant.ZLP_Loger;
 
 namespace WindowsAssitant
 {
@@ -174,7 +159,7 @@ namespace WindowsAssitant
 				}
 				xmpcInterface.xmpc_stop();
 				TransForm.playstatue = 200;
-				base.Text = TransForm.FormatFileName(this.m_playitem.name);
+				base.Text = this.FormatFileName(this.m_playitem.name);
 				TransForm.Formtt.setFormText(base.Text);
 				this.timer1.Start();
 				RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, string.Concat(new string[]

@@ -21,8 +21,6 @@ using Newtonsoft.Json;
 using System.Collections.Concurrent;
 using System.Data.SQLite;
 using System.Web;
-using iNsectC;
-using Save;
 
 namespace WindowsAssitant
 {

@@ -1,0 +1,93 @@
+// Stand-in for the DSkin WinForms skin library: the skinned form, built on System.Windows.Forms.Form.
+// The caption, halo and system-button settings are kept as plain properties; the player window hides its
+// border and system buttons and draws its own controls, so nothing here draws a caption.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DSkin.Common;
+
+namespace DSkin.Forms
+{
+    public class DSkinForm : Form
+    {
+        public DSkinForm()
+        {
+            // The player window uses an almost transparent BackColor; Form refuses one without this style.
+            SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+            CaptionColor = Color.Black;
+            CaptionFont = SystemFonts.CaptionFont;
+            CaptionHeight = 24;
+            ShowSystemButtons = true;
+            DrawIcon = true;
+            CloseBox = new SystemButtonStyle(new Size(16, 16));
+            MaxBox = new SystemButtonStyle(new Size(16, 16));
+            MinBox = new SystemButtonStyle(new Size(16, 16));
+            NormalBox = new SystemButtonStyle(new Size(16, 16));
+            DuiBackgroundRender = new BackgroundRender(this);
+        }
+
+        public Color CaptionColor { get; set; }
+
+        public Font CaptionFont { get; set; }
+
+        public int CaptionHeight { get; set; }
+
+        public Point CaptionOffset { get; set; }
+
+        public TextShowModes CaptionShowMode { get; set; }
+
+        public bool DrawIcon { get; set; }
+
+        public bool EnableAnimation { get; set; }
+
+        public bool EnabledDWM { get; set; }
+
+        public Color HaloColor { get; set; }
+
+        public int HaloSize { get; set; }
+
+        public bool ShowSystemButtons { get; set; }
+
+        public int SystemButtonsGap { get; set; }
+
+        public Point SystemButtonsOffset { get; set; }
+
+        /// <summary>The close system button.</summary>
+        public SystemButtonStyle CloseBox { get; private set; }
+
+        /// <summary>The maximise system button.</summary>
+        public SystemButtonStyle MaxBox { get; private set; }
+
+        /// <summary>The minimise system button.</summary>
+        public SystemButtonStyle MinBox { get; private set; }
+
+        /// <summary>The restore system button.</summary>
+        public SystemButtonStyle NormalBox { get; private set; }
+
+        public BackgroundRender DuiBackgroundRender { get; private set; }
+    }
+
+    /// <summary>The look of one system button (close, maximise, minimise, restore).</summary>
+    public class SystemButtonStyle
+    {
+        public SystemButtonStyle(Size imageSize)
+        {
+            ImageSize = imageSize;
+        }
+
+        public Color HoverBackColor { get; set; }
+
+        public Color PressBackColor { get; set; }
+
+        public Size ImageSize { get; set; }
+    }
+
+    /// <summary>Arguments of a click on a system button.</summary>
+    public class SystemButtonMouseClickEventArgs : MouseEventArgs
+    {
+        public SystemButtonMouseClickEventArgs(MouseButtons button, int clicks, int x, int y, int delta)
+            : base(button, clicks, x, y, delta)
+        {
+        }
+    }
+}
