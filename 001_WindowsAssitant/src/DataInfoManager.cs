@@ -1584,6 +1584,10 @@ namespace WindowsAssitant
                 if (!string.IsNullOrEmpty(cmd))
                 {
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "cmd是" + cmd);
+                    if (queryclip != null)
+                    {
+                        queryclip(null, new EventArgs());
+                    }
                     if (!String.IsNullOrEmpty(m_clipboard))
                     {
                         string tp = m_clipboard;
@@ -1627,6 +1631,10 @@ namespace WindowsAssitant
                 {
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "cmd是" + cmd);
                     m_isclearclipboard = true;
+                    if (queryclip != null)
+                    {
+                        queryclip(null, new EventArgs());
+                    }
                     string message = "clearSysClipBoard success";
                     ErrorCode error = ErrorCode.Success;
                     jsonstr = SendMsgEncap(CommandType.clearSysClipBoard, "", error, message);

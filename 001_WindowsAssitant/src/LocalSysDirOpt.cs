@@ -360,11 +360,11 @@ namespace WindowsAssitant
 
         public static void RefreshExporeDir()
         {
-            Type shellapptype = Type.GetTypeFromProgID("Shell.Application");
-            dynamic shellAppObj = Activator.CreateInstance(shellapptype);
+            dynamic shellAppObj = null;
             try
             {
-                
+                Type shellapptype = Type.GetTypeFromProgID("Shell.Application");
+                shellAppObj = Activator.CreateInstance(shellapptype);
                 dynamic windows = shellAppObj.Windows();
                 for (int i = 0; i < windows.Count; i++)
                 {
@@ -416,7 +416,8 @@ namespace WindowsAssitant
             }
             finally
             {
-                System.Runtime.InteropServices.Marshal.FinalReleaseComObject(shellAppObj); // 释放非托管的 shellAppObj 引用
+                if (shellAppObj != null)
+                    System.Runtime.InteropServices.Marshal.FinalReleaseComObject(shellAppObj); // 释放非托管的 shellAppObj 引用
             }
 
         }

@@ -135,7 +135,7 @@ namespace WindowsAssitant
                 info.setFont_size(24);
                 if (!DataInfoManager.isOpenSubtitle)
                 {
-                    info.setsubtitlestream(1);
+                    info.setSubtitleDisable(1);
                 }
 
                 if (DataInfoManager.subtitleType==1)

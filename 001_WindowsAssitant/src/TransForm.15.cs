@@ -170,6 +170,7 @@ namespace WindowsAssitant
                     PlayDataInfo.shareQuit = false;
                     PlayDataInfo.shareDirDel = false;
                     PlayDataInfo.shareNoPermit = false;
+                    PlayDataInfo.pathNoePermit = false;
                     PlayDataInfo.CanNotPlayMsg = LanguageResx.GetLanResx("videoCannotPlay");
                     break;
                  case medianotiCode.shareRemove:

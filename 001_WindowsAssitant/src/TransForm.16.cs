@@ -131,6 +131,7 @@ namespace WindowsAssitant
             InitializeComponent();
             tracklbcolor = Color.FromArgb(18, 137, 255);
             BtnColor = Color.FromArgb(18, 137, 255);
+            initSubtitlekeyUI();
 
             ComponentResourceManager lanres = new ComponentResourceManager(typeof(DorderixBaseForm));
             CultureInfo cn = CultureInfo.GetCultureInfo("zh-CN");
@@ -175,6 +176,8 @@ namespace WindowsAssitant
                     {
                         case "loadingstep":
                             loadingstep = (int)item.Value;
+                            //新的一次加载，加载完成后定时器重新生成列表
+                            isSetTrack = false;
                             break;
                         case "position":
                             position = (long)item.Value;
@@ -236,9 +239,7 @@ namespace WindowsAssitant
                             trackid = (int)item.Value;
                             break;
                         case "tracks":
-                            //新的轨道信息，下一次定时器重新生成列表
                             backdata.tracks = item.Value.ToObject<List<tracksInfo>>();
-                            isSetTrack = false;
                             break;
                     }
                 }

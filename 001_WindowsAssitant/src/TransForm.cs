@@ -765,7 +765,7 @@ namespace WindowsAssitant
                 //设置字幕
                 if (!DataInfoManager.isOpenSubtitle)
                 {
-                    play.setsubtitlestream(1);
+                    play.setSubtitleDisable(1);
                 }
 
                 // External subtitles when subtitleType is 1; otherwise the choice between the
