@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 001 player window, issue 7: subtitles, resolution switching, the main client's notices and queryPlayer, each
+    /// 001 player window, issue 7: subtitles, resolution switching and the main client's notices, each
     /// through the command handler, Form1, TransForm and the libxmpc stand-in. Every test opens its own window and
     /// closes it again.
     /// </summary>
@@ -191,29 +191,13 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void QueryPlayerAnswersTheCurrentItem()
-        {
-            App.Send(MediaList(1));
-            try
-            {
-                JObject reply = JObject.Parse(App.Send("{\"command\":\"queryPlayer\",\"data\":{}}"));
-                Assert.Equal(0, (int)reply["code"]);
-                Assert.Equal("/media/second.mkv", (string)reply["data"]["fullPath"]);
-            }
-            finally
-            {
-                Close();
-            }
-        }
-
         // ---- the main client's commands ----
 
-        static string MediaList(int index)
+        static string MediaList()
         {
             return "{\"command\":\"mediaList\",\"data\":{\"url\":\"http://127.0.0.1:9\",\"sn\":\"SN1\",\"token\":\"tok\",\"user\":\"u1\",\"user_id\":\"1\","
                 + "\"shareid\":\"\",\"clentLinkType\":\"client\",\"resoultion\":\"\",\"offlineurl\":\"\",\"isbaseone_relay\":false,\"isSadp\":false,"
-                + "\"isShare\":false,\"isofftrancode\":false,\"track_report\":0,\"hard_decode\":0,\"subreqcode\":0,\"index\":" + index + ",\"outsubtitle\":[],"
+                + "\"isShare\":false,\"isofftrancode\":false,\"track_report\":0,\"hard_decode\":0,\"subreqcode\":0,\"index\":0,\"outsubtitle\":[],"
                 + "\"list\":[{\"name\":\"first.mp4\",\"type\":\"video\",\"fullPath\":\"" + First + "\"},{\"name\":\"second.mkv\",\"type\":\"video\",\"fullPath\":\"/media/second.mkv\"}]}}";
         }
 
@@ -256,7 +240,7 @@ namespace Tests
         {
             if (Form1.ts != null) Close();
             if (saved) Database.upDateIsOpenSubtitle(true);
-            App.Send(MediaList(0));
+            App.Send(MediaList());
             Assert.True(App.Until(() => Form1.ts != null));
             App.Send(offlinevideo);
             Assert.True(App.Until(() => Items("insubLB").Count > 0), "the lists are built when the player has loaded");

@@ -76,12 +76,17 @@ namespace WindowsAssitant
             {
                 if (ts == null || ts.IsDisposed)
                 {
-                    TransForm.Formtt = new VideoForm();
+                    if (TransForm.Formtt == null || TransForm.Formtt.IsDisposed)
+                    {
+                        TransForm.Formtt = new VideoForm();
+                    }
                     ts = new TransForm();
                 }
                 ts.m_medialist = maplist;
                 ts.m_playitem = curplayitem;
                 ts.enMsg = DataInfoManager.getEnvObj();
+                //视频从上次保存的进度（毫秒）开始播放
+                ts.oldPlayTime = curplayitem.type == "video" ? Database.GetVideoTime(ts.enMsg.user, curplayitem.fullpath, ts.enMsg.sn) : 0;
                 ts.showForm();
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "打开播放器" + curplayitem.fullpath);
             }));

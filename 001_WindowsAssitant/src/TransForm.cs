@@ -372,6 +372,34 @@ namespace WindowsAssitant
                 // The first open hands everything to init: the saved start time, the window
                 // handle, the last volume, the track and subtitle ids, the external subtitle path
                 // and the two mode flags; the tooltip and layout steps below follow it.
+                // Title, the file's saved track and subtitle choices and the startup volume are
+                // set up as in the Next and Pre branches.
+                string filename = FormatFileName(m_playitem.name);
+                this.nanelb.Text = filename;
+                label1.Text = filename;
+                if (PlayDataInfo.IsVideo(m_playitem))
+                {
+                    DataInfoManager.m_tracktitle = Database.GetTrackTitle(enMsg.user, m_playitem.fullpath, enMsg.sn);
+                    DataInfoManager.m_trackid = Database.GetTrackId(enMsg.user, m_playitem.fullpath, enMsg.sn);
+                    DataInfoManager.m_selectid = Database.GetTrackSelectId(enMsg.user, m_playitem.fullpath, enMsg.sn);
+                    DataInfoManager.m_outsubpath = Database.GetOutSubtitlePath(enMsg.user, m_playitem.fullpath, enMsg.sn);
+                    DataInfoManager.m_insubselectID = Database.GetInSubSelectId(enMsg.user, m_playitem.fullpath, enMsg.sn);
+                    DataInfoManager.m_insubtitleID = Database.GetInSubtitleId(enMsg.user, m_playitem.fullpath, enMsg.sn);
+                    DataInfoManager.m_outsubselectID = Database.GetOutSubSelectId(enMsg.user, m_playitem.fullpath, enMsg.sn);
+                    DataInfoManager.subtitleType = Database.GetSubTypeId(enMsg.user, m_playitem.fullpath, enMsg.sn);
+                }
+                if (PlayDataInfo.oldVoice == -1)
+                {
+                    PlayDataInfo.oldVoice = 50;
+                }
+                else
+                {
+                    ismute = PlayDataInfo.oldVoice == 0;
+                    setVoiceBackGround(ismute);
+                }
+                dorderixVoiceProgress1.Value = PlayDataInfo.oldVoice;
+                setVoiceTextLocation(PlayDataInfo.oldVoice);
+                voicetext.Text = PlayDataInfo.oldVoice.ToString();
                 init(m_playitem, oldPlayTime, Formtt.Gethande(), PlayDataInfo.oldVoice,DataInfoManager.m_trackid,DataInfoManager.m_insubtitleID,
                     DataInfoManager.m_outsubpath,isUseOffline,isUseOnline);
                 this.DoubleBuffered = true;
