@@ -402,6 +402,8 @@ namespace WindowsAssitant
                 voicetext.Text = PlayDataInfo.oldVoice.ToString();
                 init(m_playitem, oldPlayTime, Formtt.Gethande(), PlayDataInfo.oldVoice,DataInfoManager.m_trackid,DataInfoManager.m_insubtitleID,
                     DataInfoManager.m_outsubpath,isUseOffline,isUseOnline);
+                // A window opened again after its end screen stopped timer1 needs it running again.
+                timer1.Start();
                 this.DoubleBuffered = true;
                 // All button tooltips are set up with localized text from LanguageResx using the
                 // same timing arguments.

@@ -167,6 +167,12 @@ namespace DSkin.Controls
             }
         }
 
+        protected override void OnTextChanged(EventArgs e)
+        {
+            Invalidate();
+            base.OnTextChanged(e);
+        }
+
         protected override void OnEnabledChanged(EventArgs e)
         {
             controlState = ControlStates.Normal;

@@ -65,6 +65,27 @@ namespace DSkin.Forms
         public SystemButtonStyle NormalBox { get; private set; }
 
         public BackgroundRender DuiBackgroundRender { get; private set; }
+
+        protected override void OnMouseDoubleClick(MouseEventArgs e)
+        {
+            // The skinned form has no system caption: a double click on it maximises or restores, as on a caption.
+            if (e.Button == MouseButtons.Left && MaximizeBox)
+            {
+                WindowState = WindowState == FormWindowState.Maximized ? FormWindowState.Normal : FormWindowState.Maximized;
+            }
+            base.OnMouseDoubleClick(e);
+        }
+
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            // Without a layered window nothing shows through a translucent BackColor: start from black, so a
+            // repaint (also the one a transparent child asks of its parents) covers what was drawn before.
+            if (BackColor.A < 255)
+            {
+                e.Graphics.Clear(Color.Black);
+            }
+            base.OnPaintBackground(e);
+        }
     }
 
     /// <summary>The look of one system button (close, maximise, minimise, restore).</summary>
