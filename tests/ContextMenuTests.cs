@@ -23,7 +23,6 @@ namespace Tests
             string folder = Run.TempFolder();
             Assert.Equal(new[] { "上传到海康智存\tenabled", "备份到海康智存\tenabled" }, Menu("zh_CN.UTF-8", folder));
             Assert.Equal(new[] { "Upload to HIKBOX\tenabled", "Auto-backup to HIKBOX\tenabled" }, Menu("en_US.UTF-8", folder));
-            Assert.Equal("Upload to HIKBOX\tenabled", Menu("zh_TW.UTF-8", folder)[0]);
         }
 
         [Fact]

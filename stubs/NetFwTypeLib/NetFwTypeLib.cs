@@ -1,6 +1,6 @@
 // Stand-in for the Windows Firewall COM interop (NetFwTypeLib): the interfaces and enums that 001's Program.cs names.
 // There is no Windows Firewall on this host and no behaviour here. Program.cs obtains these objects through COM
-// activation (Type.GetTypeFromProgID / GetTypeFromCLSID + Activator.CreateInstance), so plain interfaces suffice.
+// activation (Type.GetTypeFromProgID + Activator.CreateInstance), so plain interfaces suffice.
 // Enum values are the documented Windows SDK values.
 using System.Collections;
 
@@ -8,20 +8,16 @@ namespace NetFwTypeLib
 {
     public enum NET_FW_IP_PROTOCOL_
     {
-        NET_FW_IP_PROTOCOL_TCP = 6,
-        NET_FW_IP_PROTOCOL_UDP = 17,
         NET_FW_IP_PROTOCOL_ANY = 256
     }
 
     public enum NET_FW_RULE_DIRECTION_
     {
-        NET_FW_RULE_DIR_IN = 1,
-        NET_FW_RULE_DIR_OUT = 2
+        NET_FW_RULE_DIR_IN = 1
     }
 
     public enum NET_FW_ACTION_
     {
-        NET_FW_ACTION_BLOCK = 0,
         NET_FW_ACTION_ALLOW = 1
     }
 

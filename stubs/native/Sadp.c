@@ -12,7 +12,7 @@
  * Numbers are decimal; missing fields are empty or 0; blank lines and lines starting with '#'
  * are skipped. Strings longer than their field are cut.
  *
- * SADP_GetLastError codes: 0 none, 1 not started, 2 device file unreadable, 3 no thread.
+ * SADP_GetLastError codes: 0 none, 1 device file unreadable, 2 no thread.
  */
 #include <pthread.h>
 #include <stdio.h>
@@ -39,7 +39,7 @@ typedef void (*device_find_cb)(struct sadp_device_info *dev, void *user);
 static pthread_mutex_t mu = PTHREAD_MUTEX_INITIALIZER;
 static device_find_cb cb;
 static void *cb_user;
-static int started, last_error, have_thread;
+static int last_error, have_thread;
 static pthread_t thread;
 static struct sadp_device_info *found;
 static int nfound;
@@ -107,7 +107,6 @@ int SADP_Start_V30(device_find_cb callback, int install_npf, void *user)
     pthread_mutex_lock(&mu);
     cb = callback;
     cb_user = user;
-    started = 1;
     last_error = 0;
     pthread_mutex_unlock(&mu);
     return 1;
@@ -119,12 +118,10 @@ int SADP_SendInquiry(void)
     int ok = 0;
     pthread_mutex_lock(&mu);
     join_reporter();
-    if (!started || !cb)
+    if (path && *path && read_devices(path) != 0)
         last_error = 1;
-    else if (path && *path && read_devices(path) != 0)
-        last_error = 2;
     else if (pthread_create(&thread, NULL, report, NULL) != 0)
-        last_error = 3;
+        last_error = 2;
     else
         ok = have_thread = 1, last_error = 0;
     pthread_mutex_unlock(&mu);
@@ -135,9 +132,6 @@ void SADP_Stop(void)
 {
     pthread_mutex_lock(&mu);
     join_reporter();
-    started = 0;
-    cb = NULL;
-    cb_user = NULL;
     pthread_mutex_unlock(&mu);
 }
 
@@ -156,10 +150,4 @@ int SADP_GetLastError(void)
     int e = last_error;
     pthread_mutex_unlock(&mu);
     return e;
-}
-
-/* Logging is not kept: there is no search to log. */
-void SADP_SetLogToFile(unsigned char level, const char *dir, int auto_delete)
-{
-    (void)level, (void)dir, (void)auto_delete;
 }

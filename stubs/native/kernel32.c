@@ -2,8 +2,8 @@
  * Stand-in for Windows' kernel32.dll: GetUserDefaultUILanguage, and GetPrivateProfileString /
  * WritePrivateProfileString (INI files) with Windows' semantics for what the callers use.
  * Strings are UTF-8 (Mono's ANSI). Paths may use '\' as separator; it is mapped to '/'.
- * Section and key names match without regard to ASCII case. Not done (no caller): listing
- * sections or keys with a NULL section or key on read.
+ * Section and key names match without regard to ASCII case. The callers read and write one
+ * plain value under a key; deleting keys or sections and listing them are not done.
  */
 #include <ctype.h>
 #include <stdint.h>
@@ -109,113 +109,79 @@ static void parse_line(const char *p, const char *end, struct line *l)
 int GetPrivateProfileString(const char *section, const char *key, const char *def,
                             char *ret, int size, const char *file)
 {
-    const char *vb = NULL, *ve = NULL;
-    char *buf = NULL;
+    const char *vb = def, *ve = def + strlen(def);
     size_t len = 0;
-    if (size <= 0 || !ret)
-        return 0;
-    if (section && key && file && (buf = read_file(file, &len))) {
+    char *buf = read_file(file, &len);
+    if (buf) {
         int in = 0;
         struct line l;
-        for (const char *p = buf, *end = buf + len; p < end && !vb; p = l.next) {
+        for (const char *p = buf, *end = buf + len; p < end; p = l.next) {
             parse_line(p, end, &l);
             if (l.kind == 1)
                 in = same(l.nb, l.ne, section);
-            else if (l.kind == 2 && in && same(l.nb, l.ne, key))
+            else if (l.kind == 2 && in && same(l.nb, l.ne, key)) {
                 vb = l.vb, ve = l.ve;
+                break;
+            }
         }
-        /* one pair of matching quotes around the value is removed */
-        if (vb && ve - vb >= 2 && (*vb == '"' || *vb == '\'') && ve[-1] == *vb)
-            vb++, ve--;
     }
-    if (!vb) {              /* default, without its trailing blanks */
-        vb = def ? def : "";
-        ve = vb + strlen(vb);
-        while (ve > vb && (ve[-1] == ' ' || ve[-1] == '\t'))
-            ve--;
-    }
-    size_t n = ve - vb;
-    if (n > (size_t)size - 1) {
-        n = size - 1;
-        while (n > 0 && ((unsigned char)vb[n] & 0xC0) == 0x80)
-            n--;        /* do not cut a UTF-8 sequence */
-    }
+    size_t n = ve - vb < size ? (size_t)(ve - vb) : (size_t)size - 1;
     memcpy(ret, vb, n);
     ret[n] = 0;
     free(buf);
     return (int)n;
 }
 
-/* Sets key=val in section (adding the section at the end when missing); val NULL deletes the
- * key, key NULL deletes the section. Creates the file, not its folder. Returns 1 on success,
- * 0 on failure, as a 64-bit value (the C# declaration returns long). */
+/* Sets key=val in section (adding the section at the end when missing). Creates the file, not
+ * its folder. Returns 1 on success, 0 on failure, as a 64-bit value (the C# declaration
+ * returns long). */
 int64_t WritePrivateProfileString(const char *section, const char *key, const char *val,
                                   const char *file)
 {
-    if (!section || !file)
-        return 0;
     size_t len = 0;
     char *buf = read_file(file, &len);
-    if (!buf) {
-        if (!key || !val)
-            return 1;       /* nothing to delete */
+    if (!buf)
         buf = calloc(1, 1);
-    }
     const char *nl = strstr(buf, "\r\n") || !len ? "\r\n" : "\n";
     const char *end = buf + len;
-    const char *cut_b = NULL, *cut_e = NULL;    /* replaced span */
-    const char *sec_b = NULL, *ins = NULL;      /* section start, insert point for a new key */
+    const char *cut_b = NULL, *cut_e = NULL;    /* the key's line */
+    const char *ins = NULL;                     /* insert point for a new key in its section */
     int in = 0;
     struct line l;
-    for (const char *p = buf; p < end; p = l.next) {
+    for (const char *p = buf; p < end && !cut_b; p = l.next) {
         parse_line(p, end, &l);
         if (l.kind == 1) {
-            if (in && !key) {
-                cut_e = l.b;
-                break;
-            }
-            in = !sec_b && same(l.nb, l.ne, section);
+            in = !ins && same(l.nb, l.ne, section);
             if (in)
-                sec_b = l.b, ins = l.next;
-        } else if (in && l.kind == 2 && key && same(l.nb, l.ne, key)) {
-            cut_b = l.b, cut_e = l.next;
-            break;
-        } else if (in && l.b != l.e) {
-            const char *s = l.b, *e = l.e;
-            trim(&s, &e);
-            if (s < e)
                 ins = l.next;
-        }
+        } else if (in && l.kind == 2 && same(l.nb, l.ne, key))
+            cut_b = l.b, cut_e = l.next;
+        else if (in && l.kind == 2)
+            ins = l.next;
     }
-    if (!key && sec_b)
-        cut_b = sec_b, cut_e = cut_e ? cut_e : end;
 
     char *u = unix_path(file);
-    FILE *f = NULL;
-    int ok = 1;
-    if (!cut_b && (!key || !val)) {
-        /* the key or section to delete is not there: nothing to write */
-    } else if (!(f = fopen(u, "wb"))) {
-        ok = 0;
-    } else if (cut_b) {                 /* replace or delete an existing line / section */
-        fwrite(buf, 1, cut_b - buf, f);
-        if (key && val)
+    FILE *f = fopen(u, "wb");
+    int ok = 0;
+    if (f) {
+        if (cut_b) {                    /* replace the existing line */
+            fwrite(buf, 1, cut_b - buf, f);
             fprintf(f, "%s=%s%s", key, val, nl);
-        fwrite(cut_e, 1, end - cut_e, f);
-    } else if (sec_b) {                 /* new key at the end of its section */
-        fwrite(buf, 1, ins - buf, f);
-        if (ins > buf && ins[-1] != '\n')
-            fputs(nl, f);
-        fprintf(f, "%s=%s%s", key, val, nl);
-        fwrite(ins, 1, end - ins, f);
-    } else {                            /* new section at the end of the file */
-        fwrite(buf, 1, len, f);
-        if (len && buf[len - 1] != '\n')
-            fputs(nl, f);
-        fprintf(f, "[%s]%s%s=%s%s", section, nl, key, val, nl);
+            fwrite(cut_e, 1, end - cut_e, f);
+        } else if (ins) {               /* new key at the end of its section */
+            fwrite(buf, 1, ins - buf, f);
+            if (ins[-1] != '\n')
+                fputs(nl, f);
+            fprintf(f, "%s=%s%s", key, val, nl);
+            fwrite(ins, 1, end - ins, f);
+        } else {                        /* new section at the end of the file */
+            fwrite(buf, 1, len, f);
+            if (len && buf[len - 1] != '\n')
+                fputs(nl, f);
+            fprintf(f, "[%s]%s%s=%s%s", section, nl, key, val, nl);
+        }
+        ok = fclose(f) == 0;
     }
-    if (f && fclose(f) != 0)
-        ok = 0;
     free(u);
     free(buf);
     return ok;

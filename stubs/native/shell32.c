@@ -1,10 +1,9 @@
 /*
  * Stand-in for Windows' shell32.dll: SHChangeNotify. There is no Explorer to tell, so each
- * notification is appended as one line "event<TAB>flags<TAB>item1[<TAB>item2]" (event and
- * flags in hex) to the file named by the environment variable SHELL_NOTIFY_LOG, when it is
- * set. Items are decoded by the SHCNF type in the low byte of flags: PATHW (UTF-16, as the
- * CharSet.Unicode declaration passes them) and PATHA (UTF-8) as text, DWORD as numbers, an
- * ID list as "-" (it cannot be read here).
+ * notification is appended as one line "event<TAB>flags<TAB>path" (event and flags in hex) to
+ * the file named by the environment variable SHELL_NOTIFY_LOG, when it is set. The callers
+ * pass SHCNF_PATHW: the first item is a UTF-16 path (the CharSet.Unicode declaration), the
+ * second is null.
  */
 #include <fcntl.h>
 #include <stdint.h>
@@ -12,10 +11,6 @@
 #include <stdlib.h>
 #include <string.h>
 #include <unistd.h>
-
-#define SHCNF_PATHA 1
-#define SHCNF_DWORD 3
-#define SHCNF_PATHW 5
 
 /* Appends UTF-16 text s to out (UTF-8); unpaired surrogates become U+FFFD. */
 static size_t utf16_to_utf8(const uint16_t *s, char *out, size_t cap)
@@ -41,20 +36,6 @@ static size_t utf16_to_utf8(const uint16_t *s, char *out, size_t cap)
     return n;
 }
 
-static size_t item(char *out, size_t cap, unsigned type, const void *p)
-{
-    int n;
-    if (type == SHCNF_PATHW)
-        return utf16_to_utf8(p, out, cap);
-    if (type == SHCNF_PATHA)
-        n = snprintf(out, cap, "%s", (const char *)p);
-    else if (type == SHCNF_DWORD)
-        n = snprintf(out, cap, "%u", *(const uint32_t *)p);
-    else
-        n = snprintf(out, cap, "-");
-    return n < 0 ? 0 : (size_t)n < cap ? (size_t)n : cap - 1;    /* what was written */
-}
-
 void SHChangeNotify(int32_t event, uint32_t flags, const void *item1, const void *item2)
 {
     const char *log = getenv("SHELL_NOTIFY_LOG");
@@ -62,14 +43,9 @@ void SHChangeNotify(int32_t event, uint32_t flags, const void *item1, const void
         return;
     char line[16384];
     size_t cap = sizeof line - 1, n;
-    unsigned type = flags & 0xFF;
+    (void)item2;
     n = snprintf(line, cap, "0x%08x\t0x%08x\t", (unsigned)event, flags);
-    if (item1)
-        n += item(line + n, cap - n, type, item1);
-    if (item2 && n + 1 < cap) {
-        line[n++] = '\t';
-        n += item(line + n, cap - n, type, item2);
-    }
+    n += utf16_to_utf8(item1, line + n, cap - n);
     line[n++] = '\n';
     int fd = open(log, O_WRONLY | O_CREAT | O_APPEND, 0644);
     if (fd >= 0) {

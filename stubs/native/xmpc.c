@@ -1,9 +1,9 @@
 /*
  * Stand-in for the video player library xmpc.dll. It renders nothing: it plays a clock. It
- * exports every function that xmpcInterface.cs declares; the old per-player xmp_* API is unused
- * and returns 0 (xmp_toggle_pause pauses the one player of the new API).
+ * exports the functions of xmpcInterface.cs that the program calls; of the old per-player xmp_*
+ * API that is only xmp_toggle_pause, which pauses the one player of the new API.
  *
- * xmpc_play(url, hwnd, present_json) copies its arguments, returns 0 and, on its own thread,
+ * xmpc_play(url, hwnd, present_json) copies url, returns 0 and, on its own thread,
  * reports through the callback registered with xmpc_register_callback, one JSON object per
  * call, each holding only what changed:
  *   {"loadingstep":15}   then, when url is empty or names a local file that does not exist
@@ -14,8 +14,7 @@
  *   {"loadingstep":100,"playstatue":1,"duration":60000000,"position":0,"buffer":60000000,
  *    "playbuffer":60000,"volume":100,"mute":0,"pause":0,"play_speed":100,"stuck":0,
  *    "playdown":0,"videoWidth":1280,"videoHeight":720,"trackid":1,"tracks":[{"id":1,
- *    "type":"audio","title":"unknown","name":"unknown","file_name":""},{"id":2,
- *    "type":"subtitle",...}]}
+ *    "type":"audio","title":"unknown"},{"id":2,"type":"subtitle","title":"unknown"}]}
  *   then every 200 ms while playing {"position":N}, and at the end
  *   {"position":<duration>,"playdown":1} (no more positions until a seek).
  * Controls answer with: xmpc_pause -> {"pause":0|1}; xmpc_position -> {"position":N} (and
@@ -32,7 +31,7 @@
  *
  * xmpc_global_logger(std_level, file_level, path, on) / xmpc_logger_set(on): while on, each
  * call and event (but the 200 ms position ticks) is appended, timestamped, to path (to
- * path/xmpc.log when path is a folder); std_level other than "quiet" copies lines to stderr.
+ * path/xmpc.log when path is a folder).
  * xmpc_toolbox_thumbnail(src, dst, w, h): one frame of src written to dst as JPEG by ffmpeg,
  * scaled to w x h (0 keeps that side of the source, -1 keeps the aspect ratio).
  */
@@ -58,14 +57,13 @@ typedef void (*msg_cb)(void *user, const char *msg);
 
 static pthread_mutex_t logmu = PTHREAD_MUTEX_INITIALIZER;
 static FILE *logf;
-static char *logpath, std_level[16] = "quiet", file_level[16] = "info";
+static char *logpath, file_level[16] = "info";
 static int log_on;
 
 static void logline(const char *fmt, ...)
 {
     pthread_mutex_lock(&logmu);
-    int to_std = strcmp(std_level, "quiet") != 0;
-    if ((log_on && logpath) || to_std) {
+    if (log_on && logpath) {
         char ts[32], line[2048];
         struct timespec t;
         struct tm tm;
@@ -76,14 +74,12 @@ static void logline(const char *fmt, ...)
         va_start(ap, fmt);
         vsnprintf(line, sizeof line, fmt, ap);
         va_end(ap);
-        if (log_on && logpath && !logf)
+        if (!logf)
             logf = fopen(logpath, "a");
-        if (log_on && logf) {
+        if (logf) {
             fprintf(logf, "%s.%03ld [xmpc] [%s] %s\n", ts, t.tv_nsec / 1000000, file_level, line);
             fflush(logf);
         }
-        if (to_std)
-            fprintf(stderr, "%s.%03ld [xmpc] %s\n", ts, t.tv_nsec / 1000000, line);
     }
     pthread_mutex_unlock(&logmu);
 }
@@ -92,7 +88,6 @@ int xmpc_global_logger(const char *stdlvl, const char *filelvl, const char *path
 {
     struct stat st;
     pthread_mutex_lock(&logmu);
-    snprintf(std_level, sizeof std_level, "%s", stdlvl ? stdlvl : "quiet");
     snprintf(file_level, sizeof file_level, "%s", filelvl ? filelvl : "info");
     if (logf)
         fclose(logf);
@@ -113,7 +108,7 @@ int xmpc_global_logger(const char *stdlvl, const char *filelvl, const char *path
     if (log_on && logpath && !(logf = fopen(logpath, "a")))
         rc = -1;
     pthread_mutex_unlock(&logmu);
-    logline("xmpc_global_logger std=%s file=%s on=%d", std_level, file_level, on);
+    logline("xmpc_global_logger std=%s file=%s on=%d", stdlvl ? stdlvl : "", file_level, on);
     return rc;
 }
 
@@ -131,14 +126,13 @@ int xmpc_logger_set(int on)
 enum { D_PAUSE = 1, D_POS = 2, D_SPEED = 4, D_VOL = 8, D_MUTE = 16, D_TRACK = 32,
        D_TRACKS = 64, D_END = 128 };
 
-struct track { int id; const char *type; char *title, *file; };
+struct track { int id; const char *type; char *title; };
 
 static pthread_mutex_t mu = PTHREAD_MUTEX_INITIALIZER;
 static pthread_cond_t cv;
 static pthread_once_t once = PTHREAD_ONCE_INIT;
 static msg_cb cb;
 static void *cb_user;
-static void *last_hwnd;
 static pthread_t worker;
 static int have_worker;
 static unsigned gen;            /* bumped by play and stop; a worker runs while it is its own */
@@ -179,12 +173,11 @@ static void clear_tracks(void)
 {
     for (int i = 0; i < ntracks; i++) {
         free(tracks[i].title);
-        free(tracks[i].file);
     }
     ntracks = 0;
 }
 
-static void add_track(const char *type, const char *title, const char *file)
+static void add_track(const char *type, const char *title)
 {
     if (ntracks == MAX_TRACKS)
         return;
@@ -192,7 +185,6 @@ static void add_track(const char *type, const char *title, const char *file)
     t->id = ntracks ? tracks[ntracks - 1].id + 1 : 1;
     t->type = type;
     t->title = strdup(title);
-    t->file = strdup(file);
     ntracks++;
 }
 
@@ -232,10 +224,6 @@ static void jtracks(FILE *m)
         fprintf(m, "%s{\"id\":%d,\"type\":\"%s\",\"title\":", i ? "," : "", tracks[i].id,
                 tracks[i].type);
         jstr(m, tracks[i].title);
-        fputs(",\"name\":", m);
-        jstr(m, tracks[i].title);
-        fputs(",\"file_name\":", m);
-        jstr(m, tracks[i].file);
         fputc('}', m);
     }
     fputc(']', m);
@@ -457,6 +445,7 @@ int xmpc_stop(void)
 
 int xmpc_play(const char *url, void *hwnd, const char *present)
 {
+    (void)hwnd;
     stop_player();
     logline("xmpc_play url=%s present=%s", url ? url : "", present ? present : "");
     const char *d = getenv("XMPC_DURATION_S");
@@ -465,7 +454,6 @@ int xmpc_play(const char *url, void *hwnd, const char *present)
     s->url = strdup(url ? url : "");
     pthread_mutex_lock(&mu);
     s->gen = ++gen;
-    last_hwnd = hwnd;
     dur = (int64_t)((secs > 0 ? secs : 60) * 1e6);
     pos = json_int(present, "start_time", 0);
     pos = pos < 0 ? 0 : pos > dur ? dur : pos;
@@ -477,8 +465,8 @@ int xmpc_play(const char *url, void *hwnd, const char *present)
     dirty = 0;
     trackid = 1;
     clear_tracks();
-    add_track("audio", "unknown", "");
-    add_track("subtitle", "unknown", "");
+    add_track("audio", "unknown");
+    add_track("subtitle", "unknown");
     int rc = pthread_create(&worker, NULL, play_thread, s);
     have_worker = rc == 0;
     pthread_mutex_unlock(&mu);
@@ -488,11 +476,6 @@ int xmpc_play(const char *url, void *hwnd, const char *present)
         return -1;
     }
     return 0;
-}
-
-int xmpc_switch(const char *url, const char *present)
-{
-    return xmpc_play(url, last_hwnd, present);
 }
 
 /* Applies a control change under mu and wakes the playing thread to report it. */
@@ -562,31 +545,13 @@ int xmpc_subtitle_load(const char *path)
     const char *base = path + strlen(path);
     while (base > path && base[-1] != '/' && base[-1] != '\\')
         base--;
-    CONTROL(D_TRACKS, add_track("subtitle", base, path));
+    CONTROL(D_TRACKS, add_track("subtitle", base));
     return 0;
-}
-
-void xmpc_subtitle_adjust_time(int64_t offset)
-{
-    logline("xmpc_subtitle_adjust_time %lld", (long long)offset);
-}
-
-void xmpc_global_deinit(void)
-{
-    stop_player();
-    logline("xmpc_global_deinit");
-    pthread_mutex_lock(&logmu);
-    if (logf)
-        fclose(logf);
-    logf = NULL;
-    pthread_mutex_unlock(&logmu);
 }
 
 int xmpc_toolbox_thumbnail(const char *src, const char *dst, int w, int h)
 {
     logline("xmpc_toolbox_thumbnail %s -> %s %dx%d", src ? src : "", dst ? dst : "", w, h);
-    if (!src || !dst || !*src || !*dst)
-        return -1;
     char *in = malloc(strlen(src) + 6), *out = malloc(strlen(dst) + 6), vf[64];
     sprintf(in, "file:%s", src);
     sprintf(out, "file:%s", dst);
@@ -608,26 +573,6 @@ int xmpc_toolbox_thumbnail(const char *src, const char *dst, int w, int h)
     return rc;
 }
 
-/* ---- the old per-player API: unused by the program ---- */
+/* ---- the old per-player API: the program calls only this ---- */
 
-void *xmp_player_create(void) { return NULL; }
-int xmp_register_callback(void *h, void (*f)(void *, int), void *a) { (void)h, (void)f, (void)a; return 0; }
-int xmp_attach_native_window(void *h, void *w) { (void)h, (void)w; return 0; }
-int xmp_duration_get(void *h) { (void)h; return 0; }
-int xmp_play(void *h, const char *path) { (void)h, (void)path; return 0; }
-int xmp_stop(void *h) { (void)h; return 0; }
 int xmp_toggle_pause(void *h, int p) { (void)h; xmpc_pause(p); return 0; }
-int xmp_set_loglevel(int level, int log, const char *file, int file_level) { (void)level, (void)log, (void)file, (void)file_level; return 0; }
-int xmp_volume_set(void *h, int v) { (void)h, (void)v; return 0; }
-int xmp_preset_startup_volume(void *h, int v) { (void)h, (void)v; return 0; }
-int xmp_position_step(void *h, int s) { (void)h, (void)s; return 0; }
-int xmp_position_get(void *h) { (void)h; return 0; }
-int xmp_player_destroy(void *h) { (void)h; return 0; }
-int xmp_position_set(void *h, int s) { (void)h, (void)s; return 0; }
-int xmp_preset_start_time(void *h, int s) { (void)h, (void)s; return 0; }
-int xmp_buffer_duration_get(void *h) { (void)h; return 0; }
-int xmp_toggle_mute(void *h, int m) { (void)h, (void)m; return 0; }
-int xmp_volume_get(void *h) { (void)h; return 0; }
-int xmp_get_playstate(void *h) { (void)h; return 0; }
-int xmp_preset_disable_display(void *h, int d) { (void)h, (void)d; return 0; }
-int xmp_get_thumbnail(void *h, void *out, double p1, int p2) { (void)h, (void)out, (void)p1, (void)p2; return 0; }
