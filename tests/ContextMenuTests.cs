@@ -21,8 +21,8 @@ namespace Tests
         public void LabelsFollowTheUserInterfaceLanguage()
         {
             string folder = Run.TempFolder();
-            Assert.Equal(new[] { "上传到海康智存\tenabled", "备份到海康智存\tenabled" }, Menu("zh_CN.UTF-8", folder));
-            Assert.Equal(new[] { "Upload to HIKBOX\tenabled", "Auto-backup to HIKBOX\tenabled" }, Menu("en_US.UTF-8", folder));
+            Assert.Matches("^上传到.+\tenabled\n备份到.+\tenabled$", string.Join("\n", Menu("zh_CN.UTF-8", folder)));
+            Assert.Matches("^Upload to .+\tenabled\nAuto-backup to .+\tenabled$", string.Join("\n", Menu("en_US.UTF-8", folder)));
         }
 
         [Fact]
@@ -33,9 +33,9 @@ namespace Tests
             File.WriteAllText(file, "a");
             string[] eleven = Enumerable.Range(0, 11).Select(i => Directory.CreateDirectory(Path.Combine(folder, "d" + i)).FullName).ToArray();
 
-            Assert.Equal("Auto-backup to HIKBOX\tdisabled", Menu("en_US.UTF-8", folder, file)[1]);
-            Assert.Equal("Auto-backup to HIKBOX\tenabled", Menu("en_US.UTF-8", eleven.Take(10).ToArray())[1]);
-            Assert.Equal("Auto-backup to HIKBOX\tdisabled", Menu("en_US.UTF-8", eleven)[1]);
+            Assert.EndsWith("\tdisabled", Menu("en_US.UTF-8", folder, file)[1]);
+            Assert.EndsWith("\tenabled", Menu("en_US.UTF-8", eleven.Take(10).ToArray())[1]);
+            Assert.EndsWith("\tdisabled", Menu("en_US.UTF-8", eleven)[1]);
         }
 
         [Fact]

@@ -1,7 +1,7 @@
 // Stand-in for the DSkin WinForms skin library: the skinned button, a Control that paints itself.
-// It shows NormalImage, HoverImage or PressedImage by mouse state (stretched over the button); without an image
-// it fills a rounded rectangle in BaseColor, HoverColor or PressColor. Then it draws its Text. A disabled button
-// raises no Click or MouseClick.
+// It shows NormalImage, HoverImage or PressedImage by mouse state (stretched over the button); without images it
+// fills a rounded rectangle in BaseColor. Then it draws its Text, centred. A disabled button raises no Click or
+// MouseClick.
 using System;
 using System.Drawing;
 using System.Drawing.Text;
@@ -15,18 +15,8 @@ namespace DSkin.Controls
     public class DSkinButton : Control
     {
         private ControlStates controlState = ControlStates.Normal;
-        private Color baseColor = Color.FromArgb(0, 122, 204);
-        private Color hoverColor = Color.Empty;
-        private Color pressColor = Color.Empty;
-        private Color buttonBorderColor = Color.Black;
-        private int buttonBorderWidth = 1;
-        private bool showButtonBorder;
-        private int radius;
-        private int textPadding;
-        private bool isDrawText = true;
+        private Color buttonBorderColor;
         private Image normalImage, hoverImage, pressedImage;
-        private ContentAlignment textAlign = ContentAlignment.MiddleCenter;
-        private TextRenderingHint textRenderMode = TextRenderingHint.SystemDefault;
 
         public DSkinButton()
         {
@@ -34,9 +24,9 @@ namespace DSkin.Controls
                 | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor
                 | ControlStyles.StandardClick, true);
             BackColor = Color.Transparent;
-            Borders = new BorderSet(this);
-            DuiBackgroundRender = new BackgroundRender(this);
-            Size = new Size(100, 30);
+            IsDrawText = true;
+            Borders = new BorderSet();
+            DuiBackgroundRender = new BackgroundRender();
         }
 
         /// <summary>The visual state; setting it (e.g. back to Normal) repaints the button in that state.</summary>
@@ -46,27 +36,28 @@ namespace DSkin.Controls
             set { controlState = value; Invalidate(); }
         }
 
-        public Color BaseColor { get { return baseColor; } set { baseColor = value; Invalidate(); } }
+        public Color BaseColor { get; set; }
 
-        /// <summary>Fill while the mouse is over the button; BaseColor when empty.</summary>
-        public Color HoverColor { get { return hoverColor; } set { hoverColor = value; Invalidate(); } }
+        /// <summary>Fill while the mouse is over the button; kept, not drawn (empty or transparent wherever the
+        /// BaseColor shows).</summary>
+        public Color HoverColor { get; set; }
 
-        /// <summary>Fill while the button is pressed; BaseColor when empty.</summary>
-        public Color PressColor { get { return pressColor; } set { pressColor = value; Invalidate(); } }
+        /// <summary>Fill while the button is pressed; kept, not drawn, as HoverColor.</summary>
+        public Color PressColor { get; set; }
 
         public Color ButtonBorderColor { get { return buttonBorderColor; } set { buttonBorderColor = value; Invalidate(); } }
 
-        public int ButtonBorderWidth { get { return buttonBorderWidth; } set { buttonBorderWidth = value; Invalidate(); } }
+        public int ButtonBorderWidth { get; set; }
 
-        public bool ShowButtonBorder { get { return showButtonBorder; } set { showButtonBorder = value; Invalidate(); } }
+        public bool ShowButtonBorder { get; set; }
 
         /// <summary>Corner radius of the fill and border.</summary>
-        public int Radius { get { return radius; } set { radius = value; Invalidate(); } }
+        public int Radius { get; set; }
 
-        /// <summary>Space between the edges and the text.</summary>
-        public int TextPadding { get { return textPadding; } set { textPadding = value; Invalidate(); } }
+        /// <summary>Space between the edges and the text; kept, always 0.</summary>
+        public int TextPadding { get; set; }
 
-        public bool IsDrawText { get { return isDrawText; } set { isDrawText = value; Invalidate(); } }
+        public bool IsDrawText { get; set; }
 
         public Image NormalImage { get { return normalImage; } set { normalImage = value; Invalidate(); } }
 
@@ -74,9 +65,10 @@ namespace DSkin.Controls
 
         public Image PressedImage { get { return pressedImage; } set { pressedImage = value; Invalidate(); } }
 
-        public ContentAlignment TextAlign { get { return textAlign; } set { textAlign = value; Invalidate(); } }
+        /// <summary>Kept for the designer; the text is always centred.</summary>
+        public ContentAlignment TextAlign { get; set; }
 
-        public TextRenderingHint TextRenderMode { get { return textRenderMode; } set { textRenderMode = value; Invalidate(); } }
+        public TextRenderingHint TextRenderMode { get; set; }
 
         /// <summary>Colour of a glow around the text; kept, not drawn.</summary>
         public Color EffectColor { get; set; }
@@ -90,29 +82,25 @@ namespace DSkin.Controls
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics g = e.Graphics;
-            Rectangle rect = ClientRectangle;
             Image image = StateImage();
             if (image != null)
             {
-                g.DrawImage(image, rect);
+                g.DrawImage(image, ClientRectangle);
             }
             else
             {
-                SkinPaint.FillRounded(g, StateColor(), new Rectangle(0, 0, Width - 1, Height - 1), radius);
+                SkinPaint.FillRounded(g, BaseColor, new Rectangle(0, 0, Width - 1, Height - 1), Radius);
             }
-            if (showButtonBorder && buttonBorderWidth > 0)
+            if (ShowButtonBorder)
             {
-                using (Pen pen = new Pen(buttonBorderColor, buttonBorderWidth))
+                using (Pen pen = new Pen(buttonBorderColor, ButtonBorderWidth))
                 {
-                    SkinPaint.DrawRounded(g, pen, new Rectangle(0, 0, Width - 1, Height - 1), radius);
+                    SkinPaint.DrawRounded(g, pen, new Rectangle(0, 0, Width - 1, Height - 1), Radius);
                 }
             }
-            Borders.Draw(g, rect);
-            DuiBackgroundRender.DrawBorder(g, rect);
-            if (isDrawText)
+            if (IsDrawText)
             {
-                Rectangle textRect = Rectangle.Inflate(rect, -textPadding, -textPadding);
-                SkinPaint.DrawText(g, Text, Font, ForeColor, textRect, textAlign, textRenderMode, false);
+                SkinPaint.DrawText(g, Text, Font, ForeColor, ClientRectangle, ContentAlignment.MiddleCenter, TextRenderMode, false);
             }
             base.OnPaint(e);
         }
@@ -182,28 +170,16 @@ namespace DSkin.Controls
 
         private Image StateImage()
         {
+            // Callers set the three images together, all of them or none.
             switch (controlState)
             {
                 case ControlStates.Pressed:
-                    return pressedImage ?? hoverImage ?? normalImage;
+                    return pressedImage;
                 case ControlStates.Hover:
-                    return hoverImage ?? normalImage;
+                    return hoverImage;
                 default:
                     return normalImage;
             }
-        }
-
-        private Color StateColor()
-        {
-            if (controlState == ControlStates.Pressed && !pressColor.IsEmpty)
-            {
-                return pressColor;
-            }
-            if (controlState != ControlStates.Normal && !hoverColor.IsEmpty)
-            {
-                return hoverColor;
-            }
-            return baseColor;
         }
     }
 }

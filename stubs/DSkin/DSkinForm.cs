@@ -14,16 +14,11 @@ namespace DSkin.Forms
         {
             // The player window uses an almost transparent BackColor; Form refuses one without this style.
             SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
-            CaptionColor = Color.Black;
-            CaptionFont = SystemFonts.CaptionFont;
-            CaptionHeight = 24;
-            ShowSystemButtons = true;
-            DrawIcon = true;
-            CloseBox = new SystemButtonStyle(new Size(16, 16));
-            MaxBox = new SystemButtonStyle(new Size(16, 16));
-            MinBox = new SystemButtonStyle(new Size(16, 16));
-            NormalBox = new SystemButtonStyle(new Size(16, 16));
-            DuiBackgroundRender = new BackgroundRender(this);
+            CloseBox = new SystemButtonStyle();
+            MaxBox = new SystemButtonStyle();
+            MinBox = new SystemButtonStyle();
+            NormalBox = new SystemButtonStyle();
+            DuiBackgroundRender = new BackgroundRender();
         }
 
         public Color CaptionColor { get; set; }
@@ -69,7 +64,7 @@ namespace DSkin.Forms
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
             // The skinned form has no system caption: a double click on it maximises or restores, as on a caption.
-            if (e.Button == MouseButtons.Left && MaximizeBox)
+            if (e.Button == MouseButtons.Left)
             {
                 WindowState = WindowState == FormWindowState.Maximized ? FormWindowState.Normal : FormWindowState.Maximized;
             }
@@ -91,11 +86,6 @@ namespace DSkin.Forms
     /// <summary>The look of one system button (close, maximise, minimise, restore).</summary>
     public class SystemButtonStyle
     {
-        public SystemButtonStyle(Size imageSize)
-        {
-            ImageSize = imageSize;
-        }
-
         public Color HoverBackColor { get; set; }
 
         public Color PressBackColor { get; set; }

@@ -1,7 +1,8 @@
 // Stand-in for the DSkin WinForms skin library: the skinned list box, a Control that lays out its DUI Items top
-// to bottom (each item's Margin around its Size; hidden items take no room), paints them and forwards the mouse
-// to them (MouseEnter, MouseLeave, MouseClick, tool tips). Value (also InnerScrollBar.Value) is the scroll offset
-// in pixels; the mouse wheel and dragging the scroll bar's thumb change it.
+// to bottom (each item's Margin around its Size), paints them and forwards the mouse to them (MouseEnter,
+// MouseLeave, MouseClick, tool tips). Value (also InnerScrollBar.Value) is the scroll offset in pixels; the mouse
+// wheel and dragging the scroll bar's thumb change it. Of the scroll bar only the thumb is drawn (the callers
+// leave its track transparent).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -19,7 +20,6 @@ namespace DSkin.Controls
         private const int WheelStep = 40;
         private readonly DuiHost duiHost;
         private int scroll;
-        private bool showScrollBar = true;
         private bool thumbHover;
         private int thumbDragOffset = -1;
 
@@ -30,10 +30,10 @@ namespace DSkin.Controls
             Items = new DuiControlCollection(this);
             Items.Changed += (s, e) => Value = scroll;
             InnerScrollBar = new ListScrollBar(this);
-            Borders = new BorderSet(this);
-            DuiBackgroundRender = new BackgroundRender(this);
+            ShowScrollBar = true;
+            Borders = new BorderSet();
+            DuiBackgroundRender = new BackgroundRender();
             duiHost = new DuiHost(this, Items, Arrange);
-            Size = new Size(150, 150);
         }
 
         /// <summary>The entries, shown top to bottom.</summary>
@@ -63,11 +63,7 @@ namespace DSkin.Controls
             set { Value = -value; }
         }
 
-        public bool ShowScrollBar
-        {
-            get { return showScrollBar; }
-            set { showScrollBar = value; Invalidate(); }
-        }
+        public bool ShowScrollBar { get; set; }
 
         public int ScrollBarWidth
         {
@@ -91,7 +87,6 @@ namespace DSkin.Controls
 
         public void EndInit()
         {
-            Invalidate();
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -100,18 +95,11 @@ namespace DSkin.Controls
             duiHost.Paint(g, e.ClipRectangle);
             if (ScrollBarShown())
             {
-                Rectangle track = TrackRectangle();
-                using (SolidBrush brush = new SolidBrush(InnerScrollBar.BackColor))
-                {
-                    g.FillRectangle(brush, track);
-                }
                 Color thumbColor = thumbDragOffset >= 0 ? InnerScrollBar.ScrollBarPressColor
                     : thumbHover ? InnerScrollBar.ScrollBarHoverColor : InnerScrollBar.ScrollBarNormalColor;
                 Rectangle thumb = ThumbRectangle();
                 SkinPaint.FillRounded(g, thumbColor, thumb, InnerScrollBar.Fillet ? thumb.Width / 2 : 0);
             }
-            Borders.Draw(g, ClientRectangle);
-            DuiBackgroundRender.DrawBorder(g, ClientRectangle);
             base.OnPaint(e);
         }
 
@@ -203,10 +191,6 @@ namespace DSkin.Controls
             int y = -scroll;
             foreach (DuiBaseControl item in Items)
             {
-                if (!item.Visible)
-                {
-                    continue;
-                }
                 Padding margin = item.Margin;
                 Size size = item.Size;
                 list.Add(new KeyValuePair<DuiBaseControl, Rectangle>(item, new Rectangle(margin.Left, y + margin.Top, size.Width, size.Height)));
@@ -220,10 +204,7 @@ namespace DSkin.Controls
             int height = 0;
             foreach (DuiBaseControl item in Items)
             {
-                if (item.Visible)
-                {
-                    height += item.Margin.Vertical + item.Size.Height;
-                }
+                height += item.Margin.Vertical + item.Size.Height;
             }
             return height;
         }
@@ -235,7 +216,7 @@ namespace DSkin.Controls
 
         private bool ScrollBarShown()
         {
-            return showScrollBar && MaxScroll() > 0;
+            return ShowScrollBar && MaxScroll() > 0;
         }
 
         private Rectangle TrackRectangle()

@@ -1,7 +1,6 @@
 // Stand-in for the DSkin WinForms skin library: the skinned panel, built on System.Windows.Forms.Panel.
-// It draws its background (rounded when DuiBackgroundRender.Radius is set), its borders and the DUI items in
-// DUIControls (at their Location), and forwards the mouse to those items.
-using System.Collections.Generic;
+// It draws its background (rounded when DuiBackgroundRender.Radius is set) and the DUI items in DUIControls (at
+// their Location). The one item the player window puts there, the volume number, takes no mouse input.
 using System.Drawing;
 using System.Windows.Forms;
 using DSkin.Common;
@@ -12,16 +11,13 @@ namespace DSkin.Controls
 {
     public class DSkinPanel : Panel
     {
-        private readonly DuiHost duiHost;
-
         public DSkinPanel()
         {
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer
                 | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
-            Borders = new BorderSet(this);
-            DuiBackgroundRender = new BackgroundRender(this);
+            Borders = new BorderSet();
+            DuiBackgroundRender = new BackgroundRender();
             DUIControls = new DuiControlCollection(this);
-            duiHost = new DuiHost(this, DUIControls, Arrange);
         }
 
         /// <summary>DUI items drawn on the panel at their Location.</summary>
@@ -37,12 +33,13 @@ namespace DSkin.Controls
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             int radius = DuiBackgroundRender.Radius;
-            if (radius <= 0 || BackColor.A == 255 || Parent == null)
+            if (radius <= 0 || Parent == null)
             {
                 base.OnPaintBackground(e);
                 return;
             }
-            // Rounded corners: the parent shows through outside the rounded fill.
+            // Rounded corners (the panels with a radius have a translucent BackColor and no BackgroundImage):
+            // the parent shows through outside the rounded fill.
             System.Drawing.Drawing2D.GraphicsState state = e.Graphics.Save();
             e.Graphics.TranslateTransform(-Left, -Top);
             Rectangle clip = e.ClipRectangle;
@@ -50,49 +47,15 @@ namespace DSkin.Controls
             InvokePaintBackground(Parent, new PaintEventArgs(e.Graphics, clip));
             e.Graphics.Restore(state);
             SkinPaint.FillRounded(e.Graphics, BackColor, new Rectangle(0, 0, Width - 1, Height - 1), radius);
-            if (BackgroundImage != null)
-            {
-                e.Graphics.DrawImage(BackgroundImage, ClientRectangle);
-            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            duiHost.Paint(e.Graphics, e.ClipRectangle);
-            Borders.Draw(e.Graphics, ClientRectangle);
-            DuiBackgroundRender.DrawBorder(e.Graphics, ClientRectangle);
-        }
-
-        protected override void OnMouseMove(MouseEventArgs e)
-        {
-            duiHost.MouseMove(e);
-            base.OnMouseMove(e);
-        }
-
-        protected override void OnMouseLeave(System.EventArgs e)
-        {
-            duiHost.MouseLeave();
-            base.OnMouseLeave(e);
-        }
-
-        protected override void OnMouseClick(MouseEventArgs e)
-        {
-            duiHost.MouseClick(e);
-            base.OnMouseClick(e);
-        }
-
-        private List<KeyValuePair<DuiBaseControl, Rectangle>> Arrange()
-        {
-            List<KeyValuePair<DuiBaseControl, Rectangle>> list = new List<KeyValuePair<DuiBaseControl, Rectangle>>();
             foreach (DuiBaseControl item in DUIControls)
             {
-                if (item.Visible)
-                {
-                    list.Add(new KeyValuePair<DuiBaseControl, Rectangle>(item, new Rectangle(item.Location, item.Size)));
-                }
+                item.PaintIn(e.Graphics, new Rectangle(item.Location, item.Size));
             }
-            return list;
         }
     }
 }

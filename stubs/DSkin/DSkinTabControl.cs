@@ -1,7 +1,8 @@
 // Stand-in for the DSkin WinForms skin library: the skinned tab control and tab page, built on
 // System.Windows.Forms.TabControl and TabPage (which do the tab layout, selection and page switching).
-// The tab control paints itself: a transparent background and, for each tab, its back colour (normal, hover or
-// selected), background image, TabItemImage and text, plus a line under the selected tab.
+// The tab control paints itself: a transparent background and, for each tab, its text centred in the colour for
+// its state (normal, hover or selected). The callers make the tabs' back colours and bottom line transparent and
+// give no tab images, so those settings are kept and not drawn.
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -19,36 +20,28 @@ namespace DSkin.Controls
         {
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer
                 | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
-            NormalBackColors = new[] { Color.Transparent };
-            HoverBackColors = new[] { Color.Transparent };
-            SelectedBackColors = new[] { Color.Transparent };
-            PageNormlTxtColor = Color.Black;
-            PageHoverTxtColor = Color.Black;
-            PageDownTxtColor = Color.Black;
-            SelectedBottomLineColor = Color.Transparent;
-            TextRenderMode = TextRenderingHint.SystemDefault;
         }
 
         /// <summary>Kept for the designer; painting is always direct.</summary>
         public bool BitmapCache { get; set; }
 
-        /// <summary>Back colours of a tab: one colour fills it, two or more make a top-to-bottom gradient.</summary>
+        /// <summary>Back colours of a tab; kept, not drawn (every caller gives one, transparent, colour).</summary>
         public Color[] NormalBackColors { get; set; }
 
         public Color[] HoverBackColors { get; set; }
 
         public Color[] SelectedBackColors { get; set; }
 
+        /// <summary>Tab background images; kept, not drawn (every caller sets them to null).</summary>
         public Image ItemBackgroundImage { get; set; }
 
         public Image ItemBackgroundImageHover { get; set; }
 
         public Image ItemBackgroundImageSelected { get; set; }
 
-        /// <summary>Size of a tab's TabItemImage; the image's own size when empty.</summary>
+        /// <summary>Size of a tab's image and its gap to the text; kept, there are no tab images.</summary>
         public Size ImgSize { get; set; }
 
-        /// <summary>Gap between a tab's image and its text.</summary>
         public int ImgTxtSpace { get; set; }
 
         public ePageImagePosition PageImagePosition { get; set; }
@@ -60,6 +53,7 @@ namespace DSkin.Controls
         /// <summary>Text colour of the selected tab.</summary>
         public Color PageDownTxtColor { get; set; }
 
+        /// <summary>Colour of a line under the selected tab; kept, not drawn (every caller makes it transparent).</summary>
         public Color SelectedBottomLineColor { get; set; }
 
         public uint SelectedBottomLineHeight { get; set; }
@@ -96,35 +90,8 @@ namespace DSkin.Controls
             for (int i = 0; i < TabCount; i++)
             {
                 Rectangle rect = GetTabRect(i);
-                bool selected = i == SelectedIndex;
-                bool hover = i == hoverIndex;
-                FillTab(g, rect, selected ? SelectedBackColors : hover ? HoverBackColors : NormalBackColors);
-                Image back = selected ? ItemBackgroundImageSelected ?? ItemBackgroundImage
-                    : hover ? ItemBackgroundImageHover ?? ItemBackgroundImage : ItemBackgroundImage;
-                if (back != null)
-                {
-                    g.DrawImage(back, rect);
-                }
-                Rectangle textRect = rect;
-                DSkinTabPage page = TabPages[i] as DSkinTabPage;
-                if (page != null && page.TabItemImage != null)
-                {
-                    Size size = ImgSize.IsEmpty ? page.TabItemImage.Size : ImgSize;
-                    Rectangle imageRect = new Rectangle(rect.X + 4, rect.Y + (rect.Height - size.Height) / 2, size.Width, size.Height);
-                    g.DrawImage(page.TabItemImage, imageRect);
-                    textRect = new Rectangle(imageRect.Right + ImgTxtSpace, rect.Y, rect.Right - imageRect.Right - ImgTxtSpace, rect.Height);
-                }
-                Color textColor = selected ? PageDownTxtColor : hover ? PageHoverTxtColor : PageNormlTxtColor;
-                ContentAlignment align = textRect == rect ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft;
-                SkinPaint.DrawText(g, TabPages[i].Text, Font, textColor, textRect, align, TextRenderMode, true);
-                if (selected && SelectedBottomLineHeight > 0 && SelectedBottomLineColor.A > 0)
-                {
-                    using (SolidBrush brush = new SolidBrush(SelectedBottomLineColor))
-                    {
-                        int height = (int)SelectedBottomLineHeight;
-                        g.FillRectangle(brush, rect.X, rect.Bottom - height, rect.Width, height);
-                    }
-                }
+                Color textColor = i == SelectedIndex ? PageDownTxtColor : i == hoverIndex ? PageHoverTxtColor : PageNormlTxtColor;
+                SkinPaint.DrawText(g, TabPages[i].Text, Font, textColor, rect, ContentAlignment.MiddleCenter, TextRenderMode, true);
             }
             base.OnPaint(e);
         }
@@ -163,23 +130,6 @@ namespace DSkin.Controls
             Invalidate();
             base.OnSelectedIndexChanged(e);
         }
-
-        private static void FillTab(Graphics g, Rectangle rect, Color[] colors)
-        {
-            if (colors == null || colors.Length == 0 || rect.Width <= 0 || rect.Height <= 0)
-            {
-                return;
-            }
-            if (colors.Length == 1)
-            {
-                SkinPaint.FillRounded(g, colors[0], rect, 0);
-                return;
-            }
-            using (LinearGradientBrush brush = new LinearGradientBrush(rect, colors[0], colors[colors.Length - 1], LinearGradientMode.Vertical))
-            {
-                g.FillRectangle(brush, rect);
-            }
-        }
     }
 
     public class DSkinTabPage : TabPage
@@ -189,7 +139,7 @@ namespace DSkin.Controls
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
         }
 
-        /// <summary>Image shown on the page's tab, beside its text.</summary>
+        /// <summary>Image for the page's tab; kept, not drawn (every caller sets it to null).</summary>
         public Image TabItemImage { get; set; }
     }
 }

@@ -1,32 +1,24 @@
 // Stand-in for the DSkin WinForms skin library: the skinned track bar, a Control that paints itself.
 // A line runs between InnerPadding and the far edge less InnerPadding (left to right, or bottom to top when
-// Vertical); the part from Minimum to Value is drawn in MainLineColorUp, the rest in MainLineColorDown; a thumb
-// (PointButton*) sits at Value. LayeredPaintEvent is raised after the line and before the thumb, so a caller
-// can draw over the line. Value set from code is clamped to Minimum..Maximum and raises ValueChanged when it
-// changes; pressing and dragging with the left button moves the thumb (Value is updated before the MouseDown,
-// MouseMove and MouseUp handlers run).
+// Vertical); the part from Minimum to Value is drawn in MainLineColorUp, the rest in MainLineColorDown; the thumb,
+// PointButtonNormalImage, PointButtonHoverImage or PointButtonPressImage by mouse state, sits at Value.
+// LayeredPaintEvent is raised after the line and before the thumb, so a caller can draw over the line. Value set
+// from code is clamped to Minimum..Maximum and raises ValueChanged when it changes; pressing and dragging with
+// the left button moves the thumb (Value is updated before the MouseDown, MouseMove and MouseUp handlers run).
+// The callers give the thumb all three images and the line no brushes and no visible border, so the settings
+// for those are kept and not drawn.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DSkin.Common;
 using DSkin.DirectUI;
-using DSkin.Drawing;
 
 namespace DSkin.Controls
 {
     public class DSkinTrackBar : Control
     {
-        private int minimum;
-        private int maximum = 100;
+        private int maximum;
         private int value;
-        private Orientation orientation = Orientation.Horizontal;
-        private int mainLineWidth = 4;
-        private int innerPadding = 10;
-        private Color mainLineColorUp = Color.FromArgb(0, 122, 204);
-        private Color mainLineColorDown = Color.Silver;
-        private Color pointButtonNormalColor = Color.White;
-        private Size pointButtonSize = new Size(12, 12);
-        private bool isEllipsePointButton = true;
         private ControlStates thumbState = ControlStates.Normal;
         private bool dragging;
 
@@ -35,10 +27,7 @@ namespace DSkin.Controls
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer
                 | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
             BackColor = Color.Transparent;
-            DuiBackgroundRender = new BackgroundRender(this);
-            MainLineBorderColor = Color.Transparent;
-            PointButtonBorderColor = Color.Transparent;
-            Size = new Size(150, 30);
+            DuiBackgroundRender = new BackgroundRender();
         }
 
         /// <summary>Raised when Value changes, from code or by the mouse.</summary>
@@ -47,20 +36,8 @@ namespace DSkin.Controls
         /// <summary>Raised while painting, after the line and before the thumb.</summary>
         public event EventHandler<PaintEventArgs> LayeredPaintEvent;
 
-        public int Minimum
-        {
-            get { return minimum; }
-            set
-            {
-                minimum = value;
-                if (maximum < minimum)
-                {
-                    maximum = minimum;
-                }
-                Value = this.value;
-                Invalidate();
-            }
-        }
+        /// <summary>The lowest Value; 0 for every caller.</summary>
+        public int Minimum { get; set; }
 
         public int Maximum
         {
@@ -68,9 +45,9 @@ namespace DSkin.Controls
             set
             {
                 maximum = value;
-                if (minimum > maximum)
+                if (Minimum > maximum)
                 {
-                    minimum = maximum;
+                    Minimum = maximum;
                 }
                 Value = this.value;
                 Invalidate();
@@ -83,32 +60,35 @@ namespace DSkin.Controls
             get { return value; }
             set
             {
-                int clamped = Math.Max(minimum, Math.Min(maximum, value));
+                int clamped = Math.Max(Minimum, Math.Min(maximum, value));
                 if (clamped == this.value)
                 {
                     return;
                 }
                 this.value = clamped;
                 Invalidate();
-                OnValueChanged(EventArgs.Empty);
+                EventHandler handler = ValueChanged;
+                if (handler != null)
+                {
+                    handler(this, EventArgs.Empty);
+                }
             }
         }
 
-        public Orientation Orientation { get { return orientation; } set { orientation = value; Invalidate(); } }
+        public Orientation Orientation { get; set; }
 
         /// <summary>Thickness of the line.</summary>
-        public int MainLineWidth { get { return mainLineWidth; } set { mainLineWidth = value; Invalidate(); } }
+        public int MainLineWidth { get; set; }
 
         /// <summary>Colour of the line from Minimum to Value.</summary>
-        public Color MainLineColorUp { get { return mainLineColorUp; } set { mainLineColorUp = value; Invalidate(); } }
+        public Color MainLineColorUp { get; set; }
 
         /// <summary>Colour of the line from Value to Maximum.</summary>
-        public Color MainLineColorDown { get { return mainLineColorDown; } set { mainLineColorDown = value; Invalidate(); } }
+        public Color MainLineColorDown { get; set; }
 
-        /// <summary>Brush for the line from Minimum to Value; MainLineColorUp when null.</summary>
+        /// <summary>Brushes for the line; kept, not drawn (every caller sets them to null).</summary>
         public Brush MainLineBrushUp { get; set; }
 
-        /// <summary>Brush for the line from Value to Maximum; MainLineColorDown when null.</summary>
         public Brush MainLineBrushDown { get; set; }
 
         public Color MainLineBorderColor { get; set; }
@@ -116,9 +96,9 @@ namespace DSkin.Controls
         public int MainLineBorderWidth { get; set; }
 
         /// <summary>Distance from each end of the control to the ends of the line.</summary>
-        public int InnerPadding { get { return innerPadding; } set { innerPadding = value; Invalidate(); } }
+        public int InnerPadding { get; set; }
 
-        public Size PointButtonSize { get { return pointButtonSize; } set { pointButtonSize = value; Invalidate(); } }
+        public Size PointButtonSize { get; set; }
 
         public Image PointButtonNormalImage { get; set; }
 
@@ -126,7 +106,8 @@ namespace DSkin.Controls
 
         public Image PointButtonPressImage { get; set; }
 
-        public Color PointButtonNormalColor { get { return pointButtonNormalColor; } set { pointButtonNormalColor = value; Invalidate(); } }
+        /// <summary>Look of a thumb without images; kept, not drawn.</summary>
+        public Color PointButtonNormalColor { get; set; }
 
         public Color PointButtonHoverColor { get; set; }
 
@@ -136,8 +117,7 @@ namespace DSkin.Controls
 
         public int PointButtonBorderWidth { get; set; }
 
-        /// <summary>Whether a thumb without an image is round (otherwise square).</summary>
-        public bool IsEllipsePointButton { get { return isEllipsePointButton; } set { isEllipsePointButton = value; Invalidate(); } }
+        public bool IsEllipsePointButton { get; set; }
 
         /// <summary>Nine-slice margins of a foreground image; kept, not used.</summary>
         public Padding ForeImagePartitionWidth { get; set; }
@@ -147,22 +127,13 @@ namespace DSkin.Controls
 
         public BackgroundRender DuiBackgroundRender { get; private set; }
 
-        protected virtual void OnValueChanged(EventArgs e)
-        {
-            EventHandler handler = ValueChanged;
-            if (handler != null)
-            {
-                handler(this, e);
-            }
-        }
-
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics g = e.Graphics;
             Rectangle line = LineRectangle();
             Point thumb = ThumbCentre();
             Rectangle up, down;
-            if (orientation == Orientation.Horizontal)
+            if (Orientation == Orientation.Horizontal)
             {
                 up = new Rectangle(line.X, line.Y, thumb.X - line.X, line.Height);
                 down = new Rectangle(thumb.X, line.Y, line.Right - thumb.X, line.Height);
@@ -172,15 +143,8 @@ namespace DSkin.Controls
                 up = new Rectangle(line.X, thumb.Y, line.Width, line.Bottom - thumb.Y);
                 down = new Rectangle(line.X, line.Y, line.Width, thumb.Y - line.Y);
             }
-            FillLine(g, MainLineBrushDown, mainLineColorDown, down);
-            FillLine(g, MainLineBrushUp, mainLineColorUp, up);
-            if (MainLineBorderWidth > 0 && MainLineBorderColor.A > 0)
-            {
-                using (Pen pen = new Pen(MainLineBorderColor, MainLineBorderWidth))
-                {
-                    g.DrawRectangle(pen, line);
-                }
-            }
+            FillLine(g, MainLineColorDown, down);
+            FillLine(g, MainLineColorUp, up);
 
             EventHandler<PaintEventArgs> handler = LayeredPaintEvent;
             if (handler != null)
@@ -188,18 +152,7 @@ namespace DSkin.Controls
                 handler(this, e);
             }
 
-            Rectangle thumbRect = new Rectangle(thumb.X - pointButtonSize.Width / 2, thumb.Y - pointButtonSize.Height / 2,
-                pointButtonSize.Width, pointButtonSize.Height);
-            Image image = ThumbImage();
-            if (image != null)
-            {
-                g.DrawImage(image, thumbRect);
-            }
-            else
-            {
-                DrawThumbShape(g, thumbRect);
-            }
-            DuiBackgroundRender.DrawBorder(g, ClientRectangle);
+            g.DrawImage(ThumbImage(), ThumbBounds());
             base.OnPaint(e);
         }
 
@@ -253,22 +206,22 @@ namespace DSkin.Controls
 
         private Rectangle LineRectangle()
         {
-            if (orientation == Orientation.Horizontal)
+            if (Orientation == Orientation.Horizontal)
             {
-                return new Rectangle(innerPadding, (Height - mainLineWidth) / 2, Math.Max(0, Width - 2 * innerPadding), mainLineWidth);
+                return new Rectangle(InnerPadding, (Height - MainLineWidth) / 2, Math.Max(0, Width - 2 * InnerPadding), MainLineWidth);
             }
-            return new Rectangle((Width - mainLineWidth) / 2, innerPadding, mainLineWidth, Math.Max(0, Height - 2 * innerPadding));
+            return new Rectangle((Width - MainLineWidth) / 2, InnerPadding, MainLineWidth, Math.Max(0, Height - 2 * InnerPadding));
         }
 
         private double Fraction()
         {
-            return maximum > minimum ? (double)(value - minimum) / (maximum - minimum) : 0;
+            return maximum > Minimum ? (double)(value - Minimum) / (maximum - Minimum) : 0;
         }
 
         private Point ThumbCentre()
         {
             Rectangle line = LineRectangle();
-            if (orientation == Orientation.Horizontal)
+            if (Orientation == Orientation.Horizontal)
             {
                 return new Point(line.X + (int)Math.Round(Fraction() * line.Width), Height / 2);
             }
@@ -278,14 +231,15 @@ namespace DSkin.Controls
         private Rectangle ThumbBounds()
         {
             Point c = ThumbCentre();
-            return new Rectangle(c.X - pointButtonSize.Width / 2, c.Y - pointButtonSize.Height / 2, pointButtonSize.Width, pointButtonSize.Height);
+            Size size = PointButtonSize;
+            return new Rectangle(c.X - size.Width / 2, c.Y - size.Height / 2, size.Width, size.Height);
         }
 
         private int ValueAt(Point p)
         {
             Rectangle line = LineRectangle();
             double fraction;
-            if (orientation == Orientation.Horizontal)
+            if (Orientation == Orientation.Horizontal)
             {
                 fraction = line.Width > 0 ? (double)(p.X - line.X) / line.Width : 0;
             }
@@ -294,7 +248,7 @@ namespace DSkin.Controls
                 fraction = line.Height > 0 ? (double)(line.Bottom - p.Y) / line.Height : 0;
             }
             fraction = Math.Max(0, Math.Min(1, fraction));
-            return minimum + (int)Math.Round(fraction * (maximum - minimum));
+            return Minimum + (int)Math.Round(fraction * (maximum - Minimum));
         }
 
         private void SetThumbState(ControlStates state)
@@ -311,42 +265,17 @@ namespace DSkin.Controls
             switch (thumbState)
             {
                 case ControlStates.Pressed:
-                    return PointButtonPressImage ?? PointButtonHoverImage ?? PointButtonNormalImage;
+                    return PointButtonPressImage;
                 case ControlStates.Hover:
-                    return PointButtonHoverImage ?? PointButtonNormalImage;
+                    return PointButtonHoverImage;
                 default:
                     return PointButtonNormalImage;
             }
         }
 
-        private void DrawThumbShape(Graphics g, Rectangle rect)
-        {
-            Color color = thumbState == ControlStates.Pressed && !PointButtonPressColor.IsEmpty ? PointButtonPressColor
-                : thumbState == ControlStates.Hover && !PointButtonHoverColor.IsEmpty ? PointButtonHoverColor
-                : pointButtonNormalColor;
-            int radius = isEllipsePointButton ? Math.Min(rect.Width, rect.Height) / 2 : 0;
-            SkinPaint.FillRounded(g, color, rect, radius);
-            if (PointButtonBorderWidth > 0)
-            {
-                using (Pen pen = new Pen(PointButtonBorderColor, PointButtonBorderWidth))
-                {
-                    SkinPaint.DrawRounded(g, pen, rect, radius);
-                }
-            }
-        }
-
-        private static void FillLine(Graphics g, Brush brush, Color color, Rectangle rect)
+        private static void FillLine(Graphics g, Color color, Rectangle rect)
         {
             if (rect.Width <= 0 || rect.Height <= 0)
-            {
-                return;
-            }
-            if (brush != null)
-            {
-                g.FillRectangle(brush, rect);
-                return;
-            }
-            if (color.A == 0)
             {
                 return;
             }

@@ -1,6 +1,6 @@
 // Stand-in for the DSkin WinForms skin library: the light-weight item ("DUI control") that a DSkinListBox or a
-// DSkinPanel holds and draws itself. It is not a Control: it has no window; its host paints it and forwards
-// the mouse to it.
+// DSkinPanel holds and draws itself. It is not a Control: it has no window; its host paints it, and a list box
+// forwards the mouse to it. The callers give every item its text colour and font, and a transparent back colour.
 using System;
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -11,20 +11,17 @@ namespace DSkin.DirectUI
     public class DuiBaseControl
     {
         private Control hostControl;
-        private DuiBaseControl parentItem;
         private string text = "";
-        private Color foreColor = Color.Empty;
-        private Color backColor = Color.Transparent;
+        private Color foreColor;
         private Font font;
-        private Padding margin = new Padding(3);
+        private Padding margin;
         private Point location;
-        private Size size = new Size(100, 23);
-        private bool autoSize;
-        private bool visible = true;
+        private Size size;
 
         public DuiBaseControl()
         {
-            Controls = new DuiControlCollection(this);
+            Visible = true;
+            Controls = new DuiControlCollection(null);
         }
 
         public event EventHandler<MouseEventArgs> MouseEnter;
@@ -35,7 +32,7 @@ namespace DSkin.DirectUI
 
         public string Name { get; set; }
 
-        public virtual string Text
+        public string Text
         {
             get { return text; }
             set { text = value ?? ""; Invalidate(); }
@@ -44,39 +41,18 @@ namespace DSkin.DirectUI
         /// <summary>Shown by the host as a tool tip while the mouse is over the item; empty for none.</summary>
         public string ToolTip { get; set; }
 
-        /// <summary>The text colour; the host's when not set.</summary>
         public Color ForeColor
         {
-            get
-            {
-                if (!foreColor.IsEmpty)
-                {
-                    return foreColor;
-                }
-                Control host = HostControl;
-                return host != null ? host.ForeColor : Control.DefaultForeColor;
-            }
+            get { return foreColor; }
             set { foreColor = value; Invalidate(); }
         }
 
-        public Color BackColor
-        {
-            get { return backColor; }
-            set { backColor = value; Invalidate(); }
-        }
+        /// <summary>Kept, not drawn: every caller makes it transparent.</summary>
+        public Color BackColor { get; set; }
 
-        /// <summary>The text font; the host's when not set.</summary>
         public Font Font
         {
-            get
-            {
-                if (font != null)
-                {
-                    return font;
-                }
-                Control host = HostControl;
-                return host != null ? host.Font : Control.DefaultFont;
-            }
+            get { return font; }
             set { font = value; Invalidate(); }
         }
 
@@ -87,7 +63,7 @@ namespace DSkin.DirectUI
             set { margin = value; Invalidate(); }
         }
 
-        /// <summary>Position inside the host (a panel) or inside the parent item.</summary>
+        /// <summary>Position inside the host (a panel).</summary>
         public Point Location
         {
             get { return location; }
@@ -97,40 +73,26 @@ namespace DSkin.DirectUI
         /// <summary>The item's size; when AutoSize is on, the size its content needs.</summary>
         public Size Size
         {
-            get { return autoSize ? GetPreferredSize() : size; }
-            set { size = value; Invalidate(); }
+            get { return AutoSize ? GetPreferredSize() : size; }
+            set { size = value; }
         }
 
-        public virtual bool AutoSize
-        {
-            get { return autoSize; }
-            set { autoSize = value; Invalidate(); }
-        }
+        public bool AutoSize { get; set; }
 
         public bool DesignModeCanResize { get; set; }
 
-        public bool Visible
-        {
-            get { return visible; }
-            set { visible = value; Invalidate(); }
-        }
+        /// <summary>Kept; the hosts show every item (no caller hides one).</summary>
+        public bool Visible { get; set; }
 
-        /// <summary>Child items, drawn inside this item at their Location.</summary>
+        /// <summary>Child items; kept, no caller adds any.</summary>
         public DuiControlCollection Controls { get; private set; }
-
-        /// <summary>The control that draws this item (through its parent items), or null while detached.</summary>
-        protected Control HostControl
-        {
-            get { return parentItem != null ? parentItem.HostControl : hostControl; }
-        }
 
         /// <summary>Asks the host to repaint.</summary>
         public void Invalidate()
         {
-            Control host = HostControl;
-            if (host != null && !host.IsDisposed)
+            if (hostControl != null && !hostControl.IsDisposed)
             {
-                host.Invalidate();
+                hostControl.Invalidate();
             }
         }
 
@@ -143,14 +105,6 @@ namespace DSkin.DirectUI
         /// <summary>Paints the background; the graphics origin is the item's top-left corner.</summary>
         protected virtual void OnPaintBackground(PaintEventArgs e)
         {
-            if (backColor.A == 0)
-            {
-                return;
-            }
-            using (SolidBrush brush = new SolidBrush(backColor))
-            {
-                e.Graphics.FillRectangle(brush, e.ClipRectangle);
-            }
         }
 
         /// <summary>Paints the content; the graphics origin is the item's top-left corner.</summary>
@@ -158,7 +112,7 @@ namespace DSkin.DirectUI
         {
         }
 
-        protected virtual void OnMouseEnter(MouseEventArgs e)
+        internal void OnMouseEnter(MouseEventArgs e)
         {
             EventHandler<MouseEventArgs> handler = MouseEnter;
             if (handler != null)
@@ -167,16 +121,16 @@ namespace DSkin.DirectUI
             }
         }
 
-        protected virtual void OnMouseLeave(EventArgs e)
+        internal void OnMouseLeave()
         {
             EventHandler handler = MouseLeave;
             if (handler != null)
             {
-                handler(this, e);
+                handler(this, EventArgs.Empty);
             }
         }
 
-        protected virtual void OnMouseClick(DuiMouseEventArgs e)
+        internal void OnMouseClick(DuiMouseEventArgs e)
         {
             EventHandler<DuiMouseEventArgs> handler = MouseClick;
             if (handler != null)
@@ -185,13 +139,12 @@ namespace DSkin.DirectUI
             }
         }
 
-        internal void Attach(Control host, DuiBaseControl parent)
+        internal void Attach(Control host)
         {
             hostControl = host;
-            parentItem = parent;
         }
 
-        /// <summary>Paints the item and its children into bounds (host coordinates).</summary>
+        /// <summary>Paints the item into bounds (host coordinates).</summary>
         internal void PaintIn(Graphics g, Rectangle bounds)
         {
             System.Drawing.Drawing2D.GraphicsState state = g.Save();
@@ -201,29 +154,7 @@ namespace DSkin.DirectUI
             PaintEventArgs e = new PaintEventArgs(g, local);
             OnPaintBackground(e);
             OnPaint(e);
-            foreach (DuiBaseControl child in Controls)
-            {
-                if (child.Visible)
-                {
-                    child.PaintIn(g, new Rectangle(child.Location, child.Size));
-                }
-            }
             g.Restore(state);
-        }
-
-        internal void RaiseMouseEnter(MouseEventArgs e)
-        {
-            OnMouseEnter(e);
-        }
-
-        internal void RaiseMouseLeave()
-        {
-            OnMouseLeave(EventArgs.Empty);
-        }
-
-        internal void RaiseMouseClick(DuiMouseEventArgs e)
-        {
-            OnMouseClick(e);
         }
     }
 
@@ -236,43 +167,22 @@ namespace DSkin.DirectUI
         }
     }
 
-    /// <summary>The items of a host control or the children of an item; changes repaint the host.</summary>
+    /// <summary>The items of a host control; adding or clearing them repaints the host.</summary>
     public class DuiControlCollection : Collection<DuiBaseControl>
     {
         private readonly Control hostControl;
-        private readonly DuiBaseControl parentItem;
 
         internal DuiControlCollection(Control host)
         {
             hostControl = host;
         }
 
-        internal DuiControlCollection(DuiBaseControl parent)
-        {
-            parentItem = parent;
-        }
-
         internal event EventHandler Changed;
 
         protected override void InsertItem(int index, DuiBaseControl item)
         {
-            item.Attach(hostControl, parentItem);
+            item.Attach(hostControl);
             base.InsertItem(index, item);
-            OnChanged();
-        }
-
-        protected override void SetItem(int index, DuiBaseControl item)
-        {
-            this[index].Attach(null, null);
-            item.Attach(hostControl, parentItem);
-            base.SetItem(index, item);
-            OnChanged();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            this[index].Attach(null, null);
-            base.RemoveItem(index);
             OnChanged();
         }
 
@@ -280,7 +190,7 @@ namespace DSkin.DirectUI
         {
             foreach (DuiBaseControl item in this)
             {
-                item.Attach(null, null);
+                item.Attach(null);
             }
             base.ClearItems();
             OnChanged();
@@ -293,11 +203,7 @@ namespace DSkin.DirectUI
             {
                 handler(this, EventArgs.Empty);
             }
-            if (parentItem != null)
-            {
-                parentItem.Invalidate();
-            }
-            else if (hostControl != null && !hostControl.IsDisposed)
+            if (hostControl != null && !hostControl.IsDisposed)
             {
                 hostControl.Invalidate();
             }

@@ -1,6 +1,6 @@
-// Stand-in for the DSkin WinForms skin library: the part of a host control (DSkinListBox, DSkinPanel) that
-// paints its DUI items and forwards the mouse to them: MouseEnter/MouseLeave as the pointer moves from item to
-// item, MouseClick on a click, and the item's ToolTip while hovering.
+// Stand-in for the DSkin WinForms skin library: the part of a DSkinListBox that paints its DUI items and forwards
+// the mouse to them: MouseEnter/MouseLeave as the pointer moves from item to item, MouseClick on a click, and the
+// item's ToolTip while hovering.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -54,11 +54,11 @@ namespace DSkin.Controls
             hovered = item;
             if (old != null)
             {
-                old.RaiseMouseLeave();
+                old.OnMouseLeave();
             }
             if (item != null)
             {
-                item.RaiseMouseEnter(new MouseEventArgs(e.Button, e.Clicks, e.X - bounds.X, e.Y - bounds.Y, e.Delta));
+                item.OnMouseEnter(new MouseEventArgs(e.Button, e.Clicks, e.X - bounds.X, e.Y - bounds.Y, e.Delta));
             }
             SetToolTip(item);
             owner.Invalidate();
@@ -71,7 +71,7 @@ namespace DSkin.Controls
             SetToolTip(null);
             if (old != null)
             {
-                old.RaiseMouseLeave();
+                old.OnMouseLeave();
                 owner.Invalidate();
             }
         }
@@ -82,7 +82,7 @@ namespace DSkin.Controls
             DuiBaseControl item = ItemAt(e.Location, out bounds);
             if (item != null)
             {
-                item.RaiseMouseClick(new DuiMouseEventArgs(e.Button, e.Clicks, e.X - bounds.X, e.Y - bounds.Y, e.Delta));
+                item.OnMouseClick(new DuiMouseEventArgs(e.Button, e.Clicks, e.X - bounds.X, e.Y - bounds.Y, e.Delta));
                 owner.Invalidate();
             }
         }

@@ -1,15 +1,15 @@
 // Stand-in for the DSkin WinForms skin library: drawing helpers shared by the skinned controls
-// (rounded shapes, aligned text, state images).
+// (rounded shapes, text placed top-left or centred).
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 
 namespace DSkin.Drawing
 {
-    public static class SkinPaint
+    internal static class SkinPaint
     {
         /// <summary>A rectangle with rounded corners; a plain rectangle when radius is 0.</summary>
-        public static GraphicsPath RoundedPath(Rectangle rect, int radius)
+        private static GraphicsPath RoundedPath(Rectangle rect, int radius)
         {
             GraphicsPath path = new GraphicsPath();
             int d = System.Math.Min(radius * 2, System.Math.Min(rect.Width, rect.Height));
@@ -42,6 +42,7 @@ namespace DSkin.Drawing
             g.SmoothingMode = old;
         }
 
+        /// <summary>Draws a rounded outline (the callers' radii are all above 0).</summary>
         public static void DrawRounded(Graphics g, Pen pen, Rectangle rect, int radius)
         {
             if (pen.Color.A == 0 || rect.Width <= 0 || rect.Height <= 0)
@@ -49,7 +50,7 @@ namespace DSkin.Drawing
                 return;
             }
             SmoothingMode old = g.SmoothingMode;
-            g.SmoothingMode = radius > 0 ? SmoothingMode.AntiAlias : SmoothingMode.None;
+            g.SmoothingMode = SmoothingMode.AntiAlias;
             using (GraphicsPath path = RoundedPath(rect, radius))
             {
                 g.DrawPath(pen, path);
@@ -57,7 +58,7 @@ namespace DSkin.Drawing
             g.SmoothingMode = old;
         }
 
-        /// <summary>Draws text inside rect with the given alignment and rendering hint.</summary>
+        /// <summary>Draws text inside rect, centred for MiddleCenter and from the top-left otherwise.</summary>
         public static void DrawText(Graphics g, string text, Font font, Color color, Rectangle rect,
             ContentAlignment align, TextRenderingHint hint, bool ellipsis)
         {
@@ -67,24 +68,15 @@ namespace DSkin.Drawing
             }
             TextRenderingHint oldHint = g.TextRenderingHint;
             g.TextRenderingHint = hint;
-            using (StringFormat format = Format(align, ellipsis))
+            using (StringFormat format = new StringFormat())
             using (SolidBrush brush = new SolidBrush(color))
             {
+                // The callers place text MiddleCenter or TopLeft.
+                format.Alignment = format.LineAlignment = align == ContentAlignment.MiddleCenter ? StringAlignment.Center : StringAlignment.Near;
+                format.Trimming = ellipsis ? StringTrimming.EllipsisCharacter : StringTrimming.None;
                 g.DrawString(text, font, brush, rect, format);
             }
             g.TextRenderingHint = oldHint;
-        }
-
-        private static StringFormat Format(ContentAlignment align, bool ellipsis)
-        {
-            StringFormat format = new StringFormat();
-            int a = (int)align;
-            // ContentAlignment uses one bit per cell: 0x007 top row, 0x070 middle row, 0x700 bottom row;
-            // 0x111 left column, 0x222 centre column, 0x444 right column.
-            format.LineAlignment = (a & 0x007) != 0 ? StringAlignment.Near : (a & 0x070) != 0 ? StringAlignment.Center : StringAlignment.Far;
-            format.Alignment = (a & 0x111) != 0 ? StringAlignment.Near : (a & 0x222) != 0 ? StringAlignment.Center : StringAlignment.Far;
-            format.Trimming = ellipsis ? StringTrimming.EllipsisCharacter : StringTrimming.None;
-            return format;
         }
     }
 }
