@@ -33,9 +33,9 @@ namespace Tests
             File.WriteAllText(file, "a");
             string[] eleven = Enumerable.Range(0, 11).Select(i => Directory.CreateDirectory(Path.Combine(folder, "d" + i)).FullName).ToArray();
 
-            Assert.EndsWith("\tdisabled", Menu("en_US.UTF-8", folder, file)[1]);
-            Assert.EndsWith("\tenabled", Menu("en_US.UTF-8", eleven.Take(10).ToArray())[1]);
-            Assert.EndsWith("\tdisabled", Menu("en_US.UTF-8", eleven)[1]);
+            Assert.Matches("^Auto-backup to .+\tdisabled$", Menu("en_US.UTF-8", folder, file)[1]);
+            Assert.Matches("^Auto-backup to .+\tenabled$", Menu("en_US.UTF-8", eleven.Take(10).ToArray())[1]);
+            Assert.Matches("^Auto-backup to .+\tdisabled$", Menu("en_US.UTF-8", eleven)[1]);
         }
 
         [Fact]
