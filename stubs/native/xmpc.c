@@ -551,7 +551,7 @@ int xmpc_subtitle_load(const char *path)
 
 int xmpc_toolbox_thumbnail(const char *src, const char *dst, int w, int h)
 {
-    logline("xmpc_toolbox_thumbnail %s -> %s %dx%d", src ? src : "", dst ? dst : "", w, h);
+    logline("xmpc_toolbox_thumbnail %s -> %s %dx%d", src, dst, w, h);
     char *in = malloc(strlen(src) + 6), *out = malloc(strlen(dst) + 6), vf[64];
     sprintf(in, "file:%s", src);
     sprintf(out, "file:%s", dst);
