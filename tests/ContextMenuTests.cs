@@ -47,6 +47,7 @@ namespace Tests
             string data = "action=upload&&A&&" + string.Join("&&A&&", @"C:\a b\文件.txt", @"D:\x");
             Assert.Equal("action%3Dupload%26%26A%26%26C%3A%5Ca%20b%5C%E6%96%87%E4%BB%B6.txt%26%26A%26%26D%3A%5Cx",
                 encode.Invoke(menu, new object[] { data, Encoding.UTF8, true }));
+            Assert.Equal("C%3A%5C%F0%9F%93%B7.jpg", encode.Invoke(menu, new object[] { "C:\\\U0001F4F7.jpg", Encoding.UTF8, true }));
         }
     }
 }

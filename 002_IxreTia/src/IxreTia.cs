@@ -181,7 +181,7 @@ namespace IxreTia
             StringBuilder builder = new StringBuilder();
             for (int i = 0; i < strSrc.Length; i++)
             {
-                string text = strSrc[i].ToString();
+                string text = char.IsSurrogatePair(strSrc, i) ? strSrc.Substring(i++, 2) : strSrc[i].ToString();
                 string text2 = HttpUtility.UrlEncode(text, encoding);
                 if (text == text2)
                 {
