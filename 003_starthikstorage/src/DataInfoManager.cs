@@ -78,7 +78,7 @@ namespace starthikstorage
                 return;
             }
             
-            string path = m_strDataDirectory + @"\Config.INI";
+            string path = m_strDataDirectory + @"\PCConfig.INI";
             StringBuilder strbld = new StringBuilder(500);
             WritePrivateProfileString("BackupTime", strDesc, BackupTime, path);
         }
@@ -102,7 +102,7 @@ namespace starthikstorage
         /// </summary>
         public static string IniReadValue(string Section, string Key)
         {
-            string m_strFilePathName = m_strDataDirectory + @"\update\update.ini";
+            string m_strFilePathName = Getpath() + @"\update\update.ini";
             StringBuilder temp = new StringBuilder(500);
             int i = GetPrivateProfileString(Section, Key, "", temp, 500, m_strFilePathName);
             return temp.ToString();

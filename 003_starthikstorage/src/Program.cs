@@ -27,7 +27,7 @@ namespace starthikstorage
             }
             catch (Exception ex)
             {
-                
+                System.Environment.Exit(1);
             }
         }
     }
