@@ -364,6 +364,7 @@ namespace Tests
                 using (RegistryKey k = Registry.CurrentUser.OpenSubKey(FolderKey)) Assert.Null(k);
                 using (RegistryKey k = Registry.CurrentUser.OpenSubKey(NameSpaceKey)) Assert.Null(k);
                 Assert.Null(Value(Registry.CurrentUser, HideKey, Guid));
+                Command.Is(Command.Send("setsysvitualdir", new { isshow = false, target = "/sync" }), "setsysvitualdir", 0);
             }
             finally
             {

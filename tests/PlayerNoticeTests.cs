@@ -80,6 +80,34 @@ namespace Tests
         }
 
         [Fact]
+        public void ATrackOrSubtitleOfTheSameNameIsChosenByItsPlace()
+        {
+            Open(Offline("", "", ""));
+            try
+            {
+                // the player reports two audio and two subtitle tracks that share one name
+                TransForm.MyCallbackFunc(IntPtr.Zero, "{\"loadingstep\":100,\"tracks\":[{\"id\":1,\"type\":\"audio\",\"title\":\"English\"},"
+                    + "{\"id\":2,\"type\":\"audio\",\"title\":\"English\"},{\"id\":3,\"type\":\"subtitle\",\"title\":\"English\"},"
+                    + "{\"id\":4,\"type\":\"subtitle\",\"title\":\"English\"}]}");
+                Assert.True(App.Until(() => Items("insubLB").Count == 2 && Items("myTrackListBox").Count == 2));
+                App.OnUi(() => Click(Items("insubLB")[1]));
+                Assert.Equal(4, Get("m_insubtitleID"));
+                App.OnUi(() => Click(Items("myTrackListBox")[1]));
+                Assert.Equal(2, Get("m_trackid"));
+
+                // external files of one name in two folders
+                Assert.Equal(0, Code(App.Send(OutSubtitle(0, "/media/a/first.srt", "/media/b/first.srt"))));
+                Assert.True(App.Until(() => Items("outsublb").Count == 2));
+                App.OnUi(() => Click(Items("outsublb")[1]));
+                Assert.Equal("/media/b/first.srt", Get("m_outsubpath"));
+            }
+            finally
+            {
+                Close();
+            }
+        }
+
+        [Fact]
         public void SubtitleSwitchIsSavedAndReadByTheNextWindow()
         {
             Open(Offline("", "", ""));

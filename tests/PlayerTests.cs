@@ -118,6 +118,13 @@ namespace Tests
         }
 
         [Fact]
+        public void TheSavedStateStoreReportsAFailedStatement()
+        {
+            Assert.True(Database.m_db.Execute("update initb set opensubtitle = opensubtitle"));
+            Assert.False(Database.m_db.Execute("insert into nosuchtable values (1)"));
+        }
+
+        [Fact]
         public void LanguageCommandsRetextTheWindow()
         {
             Open("first.mp4");

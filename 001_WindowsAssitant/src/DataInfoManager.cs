@@ -1484,10 +1484,10 @@ namespace WindowsAssitant
         public static int changeheic(string heicpath, string jpgpath)
         {
             int result = 0;
+            IntPtr input = IntPtr.Zero;
+            IntPtr output = IntPtr.Zero;
             try
             {
-                IntPtr input = IntPtr.Zero;
-                IntPtr output = IntPtr.Zero;
                 String path = Path.GetDirectoryName(heicpath);
                 char[] ch = heicpath.ToCharArray();
                 byte[] inputarr = Encoding.UTF8.GetBytes(heicpath);
@@ -1513,6 +1513,11 @@ namespace WindowsAssitant
                 result = -1;
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, ee.Message);
                 throw ee;
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(input);
+                Marshal.FreeHGlobal(output);
             }
             return result;
         }
@@ -2276,24 +2281,24 @@ namespace WindowsAssitant
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Error, "收到消息1" + language);
                     if (String.IsNullOrEmpty(language))
                     {
-                        jsonstr = SendMsgEncap(CommandType.SetLanguage, "", ErrorCode.ParamError, message);
+                        jsonstr = SendMsgEncap(CommandType.GetLanguage, "", ErrorCode.ParamError, message);
                     }
                     else
                     {
                         //更新界面语言
                         Program.fm.setLan(language);
-                        jsonstr = SendMsgEncap(CommandType.SetLanguage, "", ErrorCode.Success, "Get Lan Success");
+                        jsonstr = SendMsgEncap(CommandType.GetLanguage, "", ErrorCode.Success, "Get Lan Success");
                     }
                 }
                 else
                 {
-                    jsonstr = SendMsgEncap(CommandType.SetLanguage, "", ErrorCode.ParamError, "cmd is null");
+                    jsonstr = SendMsgEncap(CommandType.GetLanguage, "", ErrorCode.ParamError, "cmd is null");
                 }
 
             }
             catch (Exception e)
             {
-                jsonstr = SendMsgEncap(CommandType.SetLanguage, "", ErrorCode.ParamError, "enter trycatch");
+                jsonstr = SendMsgEncap(CommandType.GetLanguage, "", ErrorCode.ParamError, "enter trycatch");
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "异常" + e);
             }
             return jsonstr;
@@ -2901,6 +2906,7 @@ namespace WindowsAssitant
                 if (myKey != null)
                 {
                     string lua = myKey.GetValue(bKey).ToString();
+                    myKey.Close();
                     if (!String.IsNullOrEmpty(lua))
                     {
                         Int64 luaint = Int64.Parse(lua);
@@ -2914,7 +2920,6 @@ namespace WindowsAssitant
                             return false;
                         }
                     }
-                    myKey.Close();
                 }
                 return false;
             }

@@ -72,9 +72,11 @@ namespace WindowsAssitant
             points.Add(new Point(1, windowHeight - 5));
             points.Add(new Point(0, windowHeight - 5));
             Point[] p = points.ToArray();
-            System.Drawing.Drawing2D.GraphicsPath roundPath = new System.Drawing.Drawing2D.GraphicsPath();
-            roundPath.AddPolygon(p);//生成遮罩多边形
-            this.Region = new Region(roundPath);//通过遮罩来裁剪当前窗体显示的部分
+            using (System.Drawing.Drawing2D.GraphicsPath roundPath = new System.Drawing.Drawing2D.GraphicsPath())
+            {
+                roundPath.AddPolygon(p);//生成遮罩多边形
+                this.Region = new Region(roundPath);//通过遮罩来裁剪当前窗体显示的部分
+            }
             points.Clear();
             //绘制一圈棱角的边线
             points.Add(new Point(0, 5));
@@ -114,9 +116,12 @@ namespace WindowsAssitant
             points.Add(new Point(1, windowHeight - 6));
             points.Add(new Point(0, windowHeight - 6));
             p = points.ToArray();
-            System.Drawing.Drawing2D.GraphicsPath roundPath2 = new System.Drawing.Drawing2D.GraphicsPath();//定义绘图形状
-            roundPath2.AddPolygon(p);//添加polygon 位置信息
-            e.Graphics.DrawPath(new Pen(new SolidBrush(Color.FromArgb(151,151,151))), roundPath2);//绘制出圆角边线
+            using (System.Drawing.Drawing2D.GraphicsPath roundPath2 = new System.Drawing.Drawing2D.GraphicsPath())//定义绘图形状
+            using (Pen pen = new Pen(Color.FromArgb(151,151,151)))
+            {
+                roundPath2.AddPolygon(p);//添加polygon 位置信息
+                e.Graphics.DrawPath(pen, roundPath2);//绘制出圆角边线
+            }
             //下面处理窗口头部
             Color headBackColor = this.m_headBackColor;
             Rectangle headRect = new System.Drawing.Rectangle(0, 0, 200, this.m_headHeight);
@@ -125,9 +130,10 @@ namespace WindowsAssitant
                 e.Graphics.FillRectangle(brush, headRect);//填充矩形框
             }
             Rectangle strRect = new Rectangle(39, 24, 130, 33);
-            Image yang = WindowsAssitant.Properties.Resources.admin;
-
-            e.Graphics.DrawImage(yang, strRect);
+            using (Image yang = WindowsAssitant.Properties.Resources.admin)
+            {
+                e.Graphics.DrawImage(yang, strRect);
+            }
         }
         protected override void OnActivated(EventArgs e)
         {
@@ -145,7 +151,10 @@ namespace WindowsAssitant
 
                 this.Refresh();//更新窗体，触发OnPaint(PaintEventArgs)事件
             }
-            catch { }
+            catch (Exception ex)
+            {
+                RuntimeLog.WriteLine(RuntimeLog.LogType.Error, "OnActivated函数异常" + ex.ToString());
+            }
         }
 
         protected override void OnMouseDown(MouseEventArgs e)

@@ -135,8 +135,10 @@ namespace WindowsAssitant
         public static int GetRandomSeed()
         {
             byte[] bytes = new byte[4];
-            RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
-            rng.GetBytes(bytes);
+            using (RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider())
+            {
+                rng.GetBytes(bytes);
+            }
             return BitConverter.ToInt32(bytes, 0);
         }
     }

@@ -271,14 +271,14 @@ namespace WindowsAssitant
                         string regsubkey3 = @"Software\Microsoft\Windows\CurrentVersion\Explorer\HideDesktopIcons\NewStartPanel";
 
                         RegistryKey regKey2 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regsubkey5, true);
-                        regKey2.DeleteSubKeyTree(guidstr, true);
+                        regKey2.DeleteSubKeyTree(guidstr, false);
                         regKey2.Close();
                         RegistryKey regKey3 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regsubkey3, true);
                         if (regKey3 != null)
                         {
-                            regKey3.DeleteValue(guidstr, true);
+                            regKey3.DeleteValue(guidstr, false);
+                            regKey3.Close();
                         }
-                        regKey3.Close();
                     }
                    
                 }
@@ -373,7 +373,7 @@ namespace WindowsAssitant
                     if (window != null)
                     {
                         string name = System.IO.Path.GetFileName((string)window.FullName);
-                        if (name.ToLower() == "explorer.exe")
+                        if (name.ToLower() == "explorer.exe" && window.document.focuseditem != null)
                         {
                             var path = Path.GetDirectoryName(window.document.focuseditem.path);
 

@@ -240,11 +240,14 @@ namespace WindowsAssitant
             {
                 synctimer.Stop();
                 LocalSysDirOpt.RefreshExporeDir();
-                synctimer.Start();
             }
             catch (Exception err)
             {
 
+            }
+            finally
+            {
+                synctimer.Start();
             }
         }
         //方法二防火墙规则添加

@@ -109,8 +109,8 @@ namespace WindowsAssitant
             {
                 try
                 {
-                    with = true;
                     command.ExecuteNonQuery();
+                    with = true;
                     return with;
                 }
                 catch (Exception err)
@@ -128,11 +128,13 @@ namespace WindowsAssitant
             string strWriteData = "";
             try
             {
-                SQLiteDataReader sdr = cmd.ExecuteReader();
-                while (sdr.Read())
+                using (SQLiteDataReader sdr = cmd.ExecuteReader())
                 {
-                    strWriteData =    sdr[0]+" ";
-                    lt.Add(strWriteData);
+                    while (sdr.Read())
+                    {
+                        strWriteData =    sdr[0]+" ";
+                        lt.Add(strWriteData);
+                    }
                 }
             }
             catch (Exception err)
@@ -153,19 +155,21 @@ namespace WindowsAssitant
             string strWriteData = "";
             try
             {
-                SQLiteDataReader sdr = command.ExecuteReader();
-                while (sdr.Read())
+                using (SQLiteDataReader sdr = command.ExecuteReader())
                 {
-                    strWriteData = "";
-                    for (int i = 0; i < sdr.FieldCount; i++)
+                    while (sdr.Read())
                     {
-                        if (i != 0)
+                        strWriteData = "";
+                        for (int i = 0; i < sdr.FieldCount; i++)
                         {
-                            strWriteData += "|";
+                            if (i != 0)
+                            {
+                                strWriteData += "|";
+                            }
+                            strWriteData += sdr[i].ToString();
                         }
-                        strWriteData += sdr[i].ToString();
+                        lt.Add(strWriteData);
                     }
-                    lt.Add(strWriteData);
                 }
             }
             catch (Exception err)
@@ -179,13 +183,15 @@ namespace WindowsAssitant
         {
             string str = "";
 
-            SQLiteCommand command = new SQLiteCommand(sql, conn);
+            using (SQLiteCommand command = new SQLiteCommand(sql, conn))
             try
             {
-                SQLiteDataReader reader = command.ExecuteReader();
-                while (reader.Read())
+                using (SQLiteDataReader reader = command.ExecuteReader())
                 {
-                    str = reader[0] != null ? reader[0].ToString() : "";
+                    while (reader.Read())
+                    {
+                        str = reader[0] != null ? reader[0].ToString() : "";
+                    }
                 }
                 return str;
             }

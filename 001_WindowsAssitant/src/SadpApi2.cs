@@ -47,7 +47,7 @@ namespace WindowsAssitant
             bool _bReslut = false;
             try
             {
-                m_listDevice.Clear();
+                lock (m_listDevice) m_listDevice.Clear();
                 //开始sadp前清下
                 bool b = SADP_Clearup();
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "SADP_CLEARUP"+b.ToString());
@@ -83,7 +83,8 @@ namespace WindowsAssitant
                     process.StartInfo.CreateNoWindow = true;
                     process.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
                     process.Start();
-                    Thread.Sleep(300);
+                    process.WaitForExit();
+                    process.Dispose();
                     //重新启动
                     _bReslut = SADP_Start_V30(p, 1, IntPtr.Zero);
                 }
@@ -125,6 +126,7 @@ namespace WindowsAssitant
             devInfo.m_strDeviceType = _pDevInfo.dwDeviceType.ToString();
             devInfo.m_nHttpPort = _pDevInfo.wHttpPort;
             devInfo.m_bActived = _pDevInfo.byActivated == 0 ? true : false;
+            lock (m_listDevice)
             if (!Contians(devInfo.m_strSerialNo))
             {
                 if (devInfo.m_strDeviceType == "12345")
@@ -157,6 +159,7 @@ namespace WindowsAssitant
         {
 
             string strVal = "[";
+            lock (m_listDevice)
             for (int i = 0; i < m_listDevice.Count; i++)
             {
                 strVal += "{";

@@ -28,15 +28,15 @@ namespace WindowsAssitant
             // caller receives it.
             TimeSpan myTime = new TimeSpan(0, 0, Convert.ToInt32(duration));
             string showTime = "";
-            if (myTime.Hours > 0)
+            if ((int)myTime.TotalHours > 0)
             {
-                showTime = string.Format("{0:00}", myTime.Hours) + ":" + string.Format("{0:00}", myTime.Minutes) + ":" + string.Format("{0:00}", myTime.Seconds);
+                showTime = string.Format("{0:00}", (int)myTime.TotalHours) + ":" + string.Format("{0:00}", myTime.Minutes) + ":" + string.Format("{0:00}", myTime.Seconds);
             }
-            if (myTime.Hours == 0 && myTime.Minutes > 0)
+            if ((int)myTime.TotalHours == 0 && myTime.Minutes > 0)
             {
                 showTime = "00:" + string.Format("{0:00}", myTime.Minutes) + ":" + string.Format("{0:00}", myTime.Seconds);
             }
-            if (myTime.Hours == 0 && myTime.Minutes == 0)
+            if ((int)myTime.TotalHours == 0 && myTime.Minutes == 0)
             {
                 showTime = "00:00:" + string.Format("{0:00}", myTime.Seconds);
             }

@@ -164,8 +164,13 @@ namespace WindowsAssitant
                 timer1.Start();
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                RuntimeLog.WriteLine(RuntimeLog.LogType.Error, "offlineVideoPlay函数异常" + ex.ToString());
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(unmanagedPointer);
             }
         }
 
@@ -202,7 +207,7 @@ namespace WindowsAssitant
         {
             Point pt = Cursor.Position;
 
-            Point panelRc = panel4.PointToScreen(panel4.Location);
+            Point panelRc = this.PointToScreen(panel4.Location);
             Rectangle rc = new Rectangle(panelRc.X, panelRc.Y, panel4.Width, panel4.Height);
 
             if (!rc.Contains(pt))
@@ -232,7 +237,7 @@ namespace WindowsAssitant
         {
             Point pt = Cursor.Position;
 
-            Point panelRc = panel4.PointToScreen(panel4.Location);
+            Point panelRc = this.PointToScreen(panel4.Location);
             Rectangle rc = new Rectangle(panelRc.X, panelRc.Y, panel4.Width, panel4.Height);
 
             if (!rc.Contains(pt))

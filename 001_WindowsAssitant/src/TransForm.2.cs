@@ -122,7 +122,7 @@ namespace WindowsAssitant
                             // The >= 0 test keeps the index lookup from running with -1, which
                             // stands for "nothing selected" (the external-subtitle click sets it
                             // to -1).
-                            if (DataInfoManager.m_insubselectID >= 0 && mylabel.Text == insubLB.Items[DataInfoManager.m_insubselectID].Text)
+                            if (DataInfoManager.m_insubselectID >= 0 && mylabel == insubLB.Items[DataInfoManager.m_insubselectID])
                             {
                                 mylabel.borderColor = Color.FromArgb(153, 18, 137, 255);
                             }
@@ -168,12 +168,11 @@ namespace WindowsAssitant
                             mylabel.borderColor = Color.FromArgb(153, 18, 137, 255);
                             clearSubSelect(1);//清理外挂字幕
                             int selectid = 0;
-                            // The selected index is found by comparing displayed text and stops at
-                            // the first match. If nothing matches, selectid stays 0 but
-                            // m_insubselectID is left unchanged.
+                            // The selected index is the clicked label's own place in the list, so
+                            // two subtitles of the same name stay apart.
                             for (int k = 0; k < insubLB.Items.Count; k++)
                             {
-                                if (mylabel.Text == insubLB.Items[k].Text)
+                                if (insubLB.Items[k] == mylabel)
                                 {
                                     selectid = k;
                                     DataInfoManager.m_insubselectID = k;
@@ -319,13 +318,12 @@ namespace WindowsAssitant
                         {
                             mylabel.ToolTip = outSubListALL[i].ToString();
                         }
-                        // The selection is compared through tooltips, so two items both without a
-                        // tooltip compare equal. The guard on m_outsubselectID keeps -1 from being
-                        // used as an index.
+                        // The selection is compared by the item itself. The guard on
+                        // m_outsubselectID keeps -1 from being used as an index.
                         mylabel.MouseEnter += (s, e) =>
                         {
                             mylabel.rectColor = Color.FromArgb(25, Color.White);
-                            if (DataInfoManager.m_outsubselectID >= 0 && mylabel.ToolTip == outsublb.Items[DataInfoManager.m_outsubselectID].ToolTip)
+                            if (DataInfoManager.m_outsubselectID >= 0 && mylabel == outsublb.Items[DataInfoManager.m_outsubselectID])
                             {
                                 mylabel.borderColor = Color.FromArgb(153, 18, 137, 255);
                             }
@@ -378,12 +376,11 @@ namespace WindowsAssitant
                             bool noChange = false;
                             for (int k = 0; k < outsublb.Items.Count; k++)
                             {
-                                // A label without a tooltip shows its full name, so it is matched
-                                // by text. A shortened label is matched by its tooltip, which
-                                // holds the full file name.
+                                // Either branch matches the clicked label itself, so two files of
+                                // the same name in different folders stay apart.
                                 if (string.IsNullOrEmpty(mylabel.ToolTip))
                                 {
-                                    if (outsublb.Items[k].Text == mylabel.Text)
+                                    if (outsublb.Items[k] == mylabel)
                                     {
                                         currenSelectID = k;
                                         RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "点击设置字幕文件" + k.ToString() + "     ToolTip " + mylabel.ToolTip+DataInfoManager.subtitleType.ToString());
@@ -420,9 +417,8 @@ namespace WindowsAssitant
                                 }
                                 else
                                 {
-                                    // Same steps as the branch above, except the item is matched
-                                    // by its full-name tooltip.
-                                    if (outsublb.Items[k].ToolTip == mylabel.ToolTip)
+                                    // Same steps as the branch above.
+                                    if (outsublb.Items[k] == mylabel)
                                     {
                                         currenSelectID = k;
                                         RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "点击设置字幕文件" + k.ToString() + "     ToolTip " + mylabel.ToolTip + DataInfoManager.subtitleType.ToString());
@@ -616,7 +612,7 @@ namespace WindowsAssitant
                             mylabel.rectColor = Color.FromArgb(25, Color.White);
                             // The >= 0 test keeps -1 from being used as an index before any track
                             // has been selected.
-                            if (DataInfoManager.m_selectid >= 0 && mylabel.Text == myTrackListBox.Items[DataInfoManager.m_selectid].Text)
+                            if (DataInfoManager.m_selectid >= 0 && mylabel == myTrackListBox.Items[DataInfoManager.m_selectid])
                             {
                                 mylabel.borderColor = Color.FromArgb(153, 18, 137, 255);
                             }
@@ -670,11 +666,11 @@ namespace WindowsAssitant
                                 DataInfoManager.m_tracktitle = mylabel.ToolTip;
                             }
                             int selectid = 0;
-                            // The index is found by displayed text, first match. It is saved to
+                            // The index is the clicked label's own place in the list. It is saved to
                             // m_selectid before changeTrack is called with it.
                             for (int k = 0; k < myTrackListBox.Items.Count; k++)
                             {
-                                if (myTrackListBox.Items[k].Text == mylabel.Text)
+                                if (myTrackListBox.Items[k] == mylabel)
                                 {
                                     selectid = k;
                                     DataInfoManager.m_selectid = k;

@@ -296,7 +296,7 @@ namespace WindowsAssitant
                   this.isLastMovie = false;
                   this.label5.Text = LanguageResx.GetLanResx("Playnext");
                   this.dorderixPlayerButton2.Location = new Point(this.Width / 2 - this.dorderixPlayerButton2.Width / 2, this.Height / 2 - this.dorderixPlayerButton2.Height / 2);
-                  this.label5.Location = new Point(this.Width / 2 - this.label5.Width / 2, this.dorderixPlayerButton2.Location.Y + this.dorderixPlayerButton2.Width + 2);
+                  this.label5.Location = new Point(this.Width / 2 - this.label5.Width / 2, this.dorderixPlayerButton2.Location.Y + this.dorderixPlayerButton2.Height + 2);
                   this.label5.Visible = true;
                   this.dorderixPlayerButton2.Visible = true;
                   this.dorderixPlayerButton4.Visible = false;

@@ -141,7 +141,7 @@ namespace WindowsAssitant
                 }
             }
 
-            if (direction == MouseDirection.Herizontal)
+            else if (direction == MouseDirection.Herizontal)
             {
                 this.Cursor = Cursors.SizeWE;
 
@@ -156,7 +156,7 @@ namespace WindowsAssitant
 
             }
 
-            if (direction == MouseDirection.Left)
+            else if (direction == MouseDirection.Left)
             {
                 this.Cursor = Cursors.SizeWE;
 
@@ -272,7 +272,7 @@ namespace WindowsAssitant
         private void panel4_MouseLeave(object sender, EventArgs e)
         {
             Point mouse = Cursor.Position;
-            Point location = this.panel4.PointToScreen(panel4.Location);
+            Point location = this.PointToScreen(panel4.Location);
 
             Rectangle rectangle = new Rectangle(location.X, location.Y, panel4.Width, panel4.Height);
 

@@ -225,7 +225,7 @@ namespace WindowsAssitant
            
             
             System.Drawing.Point point = System.Windows.Forms.Cursor.Position; //获取鼠标所在点
-            System.Drawing.Point point2 = panel4.PointToScreen(panel4.Location);//将窗口上所示点转换至屏幕上的点
+            System.Drawing.Point point2 = this.PointToScreen(panel4.Location);//将窗口上所示点转换至屏幕上的点
             System.Drawing.Rectangle rc = new System.Drawing.Rectangle(point2.X, point2.Y, panel4.Width, panel4.Height); //这两点确定此矩形的宽高
             if (!rc.Contains(point)) // 用Contains函数判断point点是否在矩形rc内
                 if (!TrackPanel.Visible)//弹幕积分  列表没有显示

@@ -338,8 +338,9 @@ namespace WindowsAssitant
 					base.Invoke(this.playUI);
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				RuntimeLog.WriteLine(RuntimeLog.LogType.Error, "threadClickt函数异常" + ex.ToString());
 			}
 		}
 
@@ -532,7 +533,7 @@ namespace WindowsAssitant
 					RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "播放大小" + value.ToString());
 					long num = (long)(this.dSkinTrackBar1.Width - 40);
 					long num2 = (long)TransForm.playbuffer;
-					int num3 = (int)(num2 * num) / this.dSkinTrackBar1.Maximum - 7;
+					int num3 = (int)(num2 * num / this.dSkinTrackBar1.Maximum) - 7;
 					if (num3 < 0)
 					{
 						num3 = 0;
@@ -542,7 +543,7 @@ namespace WindowsAssitant
 					{
 						TransForm.playbuffer = TransForm.alltime - this.dSkinTrackBar1.Value;
 						num2 = (long)TransForm.playbuffer;
-						num3 = (int)(num2 * num) / this.dSkinTrackBar1.Maximum - 7;
+						num3 = (int)(num2 * num / this.dSkinTrackBar1.Maximum) - 7;
 						RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "playbuffer" + TransForm.playbuffer.ToString());
 						rectangle = new Rectangle((int)(value * num / (long)this.dSkinTrackBar1.Maximum) + 28, (this.dSkinTrackBar1.Height - this.dSkinTrackBar1.MainLineWidth) / 2, num3, this.dSkinTrackBar1.MainLineWidth);
 					}
@@ -571,7 +572,10 @@ namespace WindowsAssitant
 					}));
 					if (TransForm.playdown != 1)
 					{
-						graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 219, 219, 219)), rectangle);
+						using (SolidBrush brush = new SolidBrush(Color.FromArgb(255, 219, 219, 219)))
+						{
+							graphics.FillRectangle(brush, rectangle);
+						}
 					}
 				}
 			}

@@ -199,10 +199,10 @@ namespace WindowsAssitant
         /// </summary>
         public static int createThumbnail(string spath, string jpgpath, int param1, int param2)
         {
+            IntPtr ptrSrc = IntPtr.Zero;
+            IntPtr ptrDst = IntPtr.Zero;
             try
             {
-                IntPtr ptrSrc = IntPtr.Zero;
-                IntPtr ptrDst = IntPtr.Zero;
                 string path = System.IO.Path.GetDirectoryName(spath);
 
                 char[] chars = spath.ToCharArray();
@@ -238,6 +238,11 @@ namespace WindowsAssitant
                 // caller.
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, e.Message);
                 throw e;
+            }
+            finally
+            {
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(ptrSrc);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(ptrDst);
             }
         }
     }
