@@ -47,19 +47,17 @@ namespace starthikstorage
             string path = m_strDataDirectory + @"\PCConfig.INI";
             StringBuilder strbld;
 
-            if (System.IO.File.Exists(path))
-            {}
-            else
+            if (!System.IO.File.Exists(path))
             {
                 string strLine = "[BackupTime]";
                 FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write);
-                StreamWriter m_streamWriter = new StreamWriter((Stream)fs);
-                m_streamWriter.WriteLine(strLine);
+                StreamWriter streamWriter = new StreamWriter(fs);
+                streamWriter.WriteLine(strLine);
                 strLine = "AutoBackupStart=0";
-                m_streamWriter.WriteLine(strLine);
+                streamWriter.WriteLine(strLine);
                 strLine = "AutoBackupEnd=24";
-                m_streamWriter.WriteLine(strLine);
-                m_streamWriter.Close();
+                streamWriter.WriteLine(strLine);
+                streamWriter.Close();
                 fs.Close();
             }
             strbld = new StringBuilder(500);
@@ -79,7 +77,6 @@ namespace starthikstorage
             }
             
             string path = m_strDataDirectory + @"\PCConfig.INI";
-            StringBuilder strbld = new StringBuilder(500);
             WritePrivateProfileString("BackupTime", strDesc, BackupTime, path);
         }
 
@@ -93,8 +90,8 @@ namespace starthikstorage
         public static void IniWriteValue(string Section, string Key, string Value)
         {
             string path = Getpath();
-            string m_strFilePathName = path + @"\update\update.ini";
-            WritePrivateProfileString(Section, Key, Value, m_strFilePathName);
+            string filePathName = path + @"\update\update.ini";
+            WritePrivateProfileString(Section, Key, Value, filePathName);
         }
 
         /// <summary>
@@ -102,20 +99,20 @@ namespace starthikstorage
         /// </summary>
         public static string IniReadValue(string Section, string Key)
         {
-            string m_strFilePathName = Getpath() + @"\update\update.ini";
+            string filePathName = Getpath() + @"\update\update.ini";
             StringBuilder temp = new StringBuilder(500);
-            int i = GetPrivateProfileString(Section, Key, "", temp, 500, m_strFilePathName);
+            GetPrivateProfileString(Section, Key, "", temp, 500, filePathName);
             return temp.ToString();
         }
 
         /// <summary>
         /// 获取备份恢复文件信息
         /// </summary>
-        public static string IniReadValue1(string path, string Section, string Key)
+        public static string IniReadConfigValue(string path, string Section, string Key)
         {
-            string m_strFilePathName = path + @"\Config.INI";
+            string filePathName = path + @"\Config.INI";
             StringBuilder temp = new StringBuilder(500);
-            int i = GetPrivateProfileString(Section, Key, "", temp, 500, m_strFilePathName);
+            GetPrivateProfileString(Section, Key, "", temp, 500, filePathName);
             return temp.ToString();
         }
 
