@@ -19,7 +19,7 @@
 #include <stdlib.h>
 #include <string.h>
 
-/* Same layout as the C# struct tagSADP_DEVICE_INFO (001_WindowsAssitant/src). */
+/* Same layout as the C# struct tagSADP_DEVICE_INFO (WindowsAssitant/). */
 struct sadp_device_info {
     char szMAC[20];
     char szIPv4Address[16];
