@@ -87,7 +87,7 @@ namespace IxreTia
             menuItem.ImageAlign = ContentAlignment.MiddleLeft;
 
             List<String> files = SelectedItemPaths.ToList();
-            bool exitfile = false;
+            bool hasFile = false;
 
             if (files.Count <= 10)
             {
@@ -97,7 +97,7 @@ namespace IxreTia
                     {
                         if (File.Exists(files[i]))
                         {
-                            exitfile = true;
+                            hasFile = true;
                             break;
                         }
                         else
@@ -121,7 +121,7 @@ namespace IxreTia
             foreach (var kv in ActionList)
             {
                 ToolStripMenuItem item = new ToolStripMenuItem(kv.Key);
-                if ((files.Count > 10 | exitfile) && kv.Value=="backup")
+                if ((files.Count > 10 || hasFile) && kv.Value=="backup")
                 {
                     item.Enabled = false;
                 }
@@ -140,11 +140,11 @@ namespace IxreTia
         {
             string RootPath = getRootPath();
 
-            var sdktoolexe = string.Format("{0}\\{1}", RootPath, "DorderixStorage.exe");
-            if (!File.Exists(sdktoolexe))
+            var clientExe = string.Format("{0}\\{1}", RootPath, "DorderixStorage.exe");
+            if (!File.Exists(clientExe))
             {
 
-                System.Windows.Forms.MessageBox.Show(string.Format("cannot found:{0}{1}", Environment.NewLine, sdktoolexe), "DorderixStorage error", MessageBoxButtons.OK);
+                System.Windows.Forms.MessageBox.Show(string.Format("cannot found:{0}{1}", Environment.NewLine, clientExe), "DorderixStorage error", MessageBoxButtons.OK);
                 return;
             }
 
@@ -182,18 +182,18 @@ namespace IxreTia
             for (int i = 0; i < strSrc.Length; i++)
             {
                 string text = char.IsSurrogatePair(strSrc, i) ? strSrc.Substring(i++, 2) : strSrc[i].ToString();
-                string text2 = HttpUtility.UrlEncode(text, encoding);
-                if (text == text2)
+                string encodedText = HttpUtility.UrlEncode(text, encoding);
+                if (text == encodedText)
                 {
                     builder.Append(text);
                 }
                 else if (bToUpper)
                 {
-                    builder.Append(text2.ToUpper());
+                    builder.Append(encodedText.ToUpper());
                 }
                 else
                 {
-                    builder.Append(text2);
+                    builder.Append(encodedText);
                 }
             }
             if (bToUpper)
