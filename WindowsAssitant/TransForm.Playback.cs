@@ -211,7 +211,7 @@ namespace WindowsAssitant
 
         }
 
-        private void MaxBoxtt_MouseClick(object sender, DSkin.Forms.SystemButtonMouseClickEventArgs e)
+        private void MaxBox_MouseClick(object sender, DSkin.Forms.SystemButtonMouseClickEventArgs e)
         {
             lastlocation = this.Location;
             this.Location = new Point(0, 0);
@@ -219,7 +219,7 @@ namespace WindowsAssitant
             lastsize = this.Size;
             this.Size = new Size(Screen.PrimaryScreen.WorkingArea.Width, Screen.PrimaryScreen.WorkingArea.Height);
         }
-        private void MinBoxtt_MouseClick(object sender, DSkin.Forms.SystemButtonMouseClickEventArgs e)
+        private void MinBox_MouseClick(object sender, DSkin.Forms.SystemButtonMouseClickEventArgs e)
         {
             if (minclick != null)
             {
@@ -227,7 +227,7 @@ namespace WindowsAssitant
             }
         }
 
-        private void CloseBoxtt_MouseClick(object sender, DSkin.Forms.SystemButtonMouseClickEventArgs e)
+        private void CloseBox_MouseClick(object sender, DSkin.Forms.SystemButtonMouseClickEventArgs e)
         {
             if (closeclick != null)
             {
@@ -320,14 +320,14 @@ namespace WindowsAssitant
                     }
                     else
                     {
-                        long timett03 = seekTempPosition - 10 * 1000 * 1000;
-                        if (timett03 <= 0)
+                        long timett = seekTempPosition - 10 * 1000 * 1000;
+                        if (timett <= 0)
                         {
-                            timett03 = 0;
+                            timett = 0;
                         }
-                        xmpcInterface.xmpc_position(timett03);
-                        RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "seek的时间" + timett03);
-                        seekTempPosition = timett03;
+                        xmpcInterface.xmpc_position(timett);
+                        RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "seek的时间" + timett);
+                        seekTempPosition = timett;
 
                         if (m_playitem.type == "video")
                         {
@@ -340,7 +340,7 @@ namespace WindowsAssitant
                                     onlineBackData backClass = new onlineBackData()
                                     {
                                         path = m_playitem.fullpath,
-                                        playtime = (int)(timett03 / (1000 * 1000)),
+                                        playtime = (int)(timett / (1000 * 1000)),
                                         sharpness = ToolManager.getShapness(DataInfoManager.videoPlayType),
                                         seek = 1,
                                         type = m_playitem.type,
@@ -364,7 +364,7 @@ namespace WindowsAssitant
                                     onlineBackData backClass = new onlineBackData()
                                     {
                                         path = m_playitem.fullpath,
-                                        playtime = (int)(timett03 / (1000 * 1000)),
+                                        playtime = (int)(timett / (1000 * 1000)),
                                         sharpness = ToolManager.getShapness(DataInfoManager.videoPlayType),
                                         seek = 1,
                                         type = m_playitem.type,
@@ -522,28 +522,28 @@ namespace WindowsAssitant
         {
             if (loadingstep == 100)
             {
-                int valuett = dorderixVoiceProgress1.Value;
+                int currentVolume = dorderixVoiceProgress1.Value;
                 if (value > 0)
                 {
-                    int tt = valuett + 10;
-                    if (tt >= 100)
+                    int newVolume = currentVolume + 10;
+                    if (newVolume >= 100)
                     {
-                        tt = 100;
+                        newVolume = 100;
                     }
-                    xmpcInterface.xmpc_volume(tt);
-                    dorderixVoiceProgress1.Value = tt;
-                    voicetext.Text = tt.ToString();
+                    xmpcInterface.xmpc_volume(newVolume);
+                    dorderixVoiceProgress1.Value = newVolume;
+                    voicetext.Text = newVolume.ToString();
                 }
                 else
                 {
-                    int tt = valuett - 10;
-                    if (tt <= 0)
+                    int newVolume = currentVolume - 10;
+                    if (newVolume <= 0)
                     {
-                        tt = 0;
+                        newVolume = 0;
                     }
-                    xmpcInterface.xmpc_volume(tt);
-                    dorderixVoiceProgress1.Value = tt;
-                    voicetext.Text = tt.ToString();
+                    xmpcInterface.xmpc_volume(newVolume);
+                    dorderixVoiceProgress1.Value = newVolume;
+                    voicetext.Text = newVolume.ToString();
                 }
             }
         }
@@ -636,30 +636,30 @@ namespace WindowsAssitant
             }
 
             int nMaxWidth = 300;  //设定最大宽度
-            SizeF stringSizestart = TextRenderer.MeasureText(strResult, font);
+            SizeF textSize = TextRenderer.MeasureText(strResult, font);
             string strChange = strResult;
-            string strResulttt = "";
+            string strShortened = "";
             int index = 0;
 
             //如果长度不够就直接返回
-            if (stringSizestart.Width <= nMaxWidth)
+            if (textSize.Width <= nMaxWidth)
             {
                 return strResult;
             }
 
             //否则就开始循环试验字符长度
-            stringSizestart = TextRenderer.MeasureText(strResulttt, font);
+            textSize = TextRenderer.MeasureText(strShortened, font);
 
-            while (stringSizestart.Width < nMaxWidth)
+            while (textSize.Width < nMaxWidth)
             {
-                strResulttt = strResulttt + strChange[index].ToString();
-                stringSizestart = TextRenderer.MeasureText(strResulttt, font);
+                strShortened = strShortened + strChange[index].ToString();
+                textSize = TextRenderer.MeasureText(strShortened, font);
                 index++;
             }
 
-            strResulttt = strResulttt + "...";//最后加入结尾省略号
+            strShortened = strShortened + "...";//最后加入结尾省略号
 
-            return strResulttt;
+            return strShortened;
         }
 
         public void setLastBufferValue()
