@@ -65,36 +65,36 @@ namespace WindowsAssitant
                     label4.Text = LanguageResx.GetLanResx("loading");
                 }
                 label5.Text = LanguageResx.GetLanResx("Playnext");
-                string laer = label2.Text;
-                if(string.Equals(laer,videoend_CN)||string.Equals(laer,videoend_EN))
+                string labelText = label2.Text;
+                if(string.Equals(labelText,videoend_CN)||string.Equals(labelText,videoend_EN))
                 {
                     label2.Text = LanguageResx.GetLanResx("videoEnd");
                 }
-                else if(string.Equals(laer,videoCannotPlay_CN)||string.Equals(laer,videoCannotPlay_EN))
+                else if(string.Equals(labelText,videoCannotPlay_CN)||string.Equals(labelText,videoCannotPlay_EN))
                 {
                     label2.Text = LanguageResx.GetLanResx("videoCannotPlay");
                 }
-                else if(string.Equals(laer,shareDel_CN)||string.Equals(laer,shareDel_EN))
+                else if(string.Equals(labelText,shareDel_CN)||string.Equals(labelText,shareDel_EN))
                 {
                     label2.Text = LanguageResx.GetLanResx("ShareDel");
                 }
-                else if(string.Equals(laer,CancelShare_CN)||string.Equals(laer,CancelShare_EN))
+                else if(string.Equals(labelText,CancelShare_CN)||string.Equals(labelText,CancelShare_EN))
                 {
                     label2.Text = LanguageResx.GetLanResx("CancelShare");
                 }
-                else if(string.Equals(laer,ExitShare_CN)||string.Equals(laer,ExitShare_EN))
+                else if(string.Equals(labelText,ExitShare_CN)||string.Equals(labelText,ExitShare_EN))
                 {
                     label2.Text = LanguageResx.GetLanResx("ExitShare");
                 }
-                else if(string.Equals(laer,pathNoPermit_CN)||string.Equals(laer,pathNoPermit_EN))
+                else if(string.Equals(labelText,pathNoPermit_CN)||string.Equals(labelText,pathNoPermit_EN))
                 {
                     label2.Text = LanguageResx.GetLanResx("pathNoPermit");
                 }
-                else if(string.Equals(laer,RemoveShare_CN)||string.Equals(laer,RemoveShare_EN))
+                else if(string.Equals(labelText,RemoveShare_CN)||string.Equals(labelText,RemoveShare_EN))
                 {
                     label2.Text = LanguageResx.GetLanResx("RemoveShare");
                 }
-                else if(string.Equals(laer,shareNoPermit_CN)||string.Equals(laer,shareNoPermit_EN))
+                else if(string.Equals(labelText,shareNoPermit_CN)||string.Equals(labelText,shareNoPermit_EN))
                 {
                     label2.Text = LanguageResx.GetLanResx("shareNoPermit");
                 }
@@ -297,7 +297,7 @@ namespace WindowsAssitant
                 //判断是否存在
                 if (PlayDataInfo.IsVideo(m_playitem))
                 {
-                    bool notcheck = Database.getVideoFilePath(enMsg.user, m_playitem.fullpath, enMsg.sn);
+                    bool videoStored = Database.getVideoFilePath(enMsg.user, m_playitem.fullpath, enMsg.sn);
                      string[] tData = Database.datdaCount();
                      SubtitleDataBase subtitlebase = new SubtitleDataBase();
                      subtitlebase.subtitletype = DataInfoManager.subtitleType;
@@ -305,16 +305,16 @@ namespace WindowsAssitant
                      subtitlebase.insubtitleid = DataInfoManager.m_insubtitleID;
                      subtitlebase.outsubselid = DataInfoManager.m_outsubselectID;
                      subtitlebase.outsubpath = DataInfoManager.m_outsubpath;
-                     if (!notcheck && tData == null)//不存在
+                     if (!videoStored && tData == null)//不存在
                      {
                          Database.InsertVideoTb(enMsg.user, m_playitem.fullpath, enMsg.sn, presentTime, DataInfoManager.m_tracktitle, DataInfoManager.m_trackid, DataInfoManager.m_selectid,subtitlebase);
                      }
-                     else if (!notcheck && tData != null)//超过十条的删除超过添加
+                     else if (!videoStored && tData != null)//超过十条的删除超过添加
                      {
                          Database.deleteFirstCount(tData[0], tData[1], tData[2], int.Parse(tData[3]));
                          Database.InsertVideoTb(enMsg.user, m_playitem.fullpath, enMsg.sn, presentTime, DataInfoManager.m_tracktitle, DataInfoManager.m_trackid, DataInfoManager.m_selectid,subtitlebase);
                      }
-                     else if (notcheck)//存在
+                     else if (videoStored)//存在
                      {
                          Database.updataPlaytime(enMsg.user, m_playitem.fullpath, enMsg.sn, presentTime, DataInfoManager.m_tracktitle, DataInfoManager.m_trackid, DataInfoManager.m_selectid,subtitlebase);
                      }
