@@ -103,9 +103,9 @@ namespace WindowsAssitant
         this.label6.Visible = false;
         TransForm.isCantPlay = false;
         if (PlayDataInfo.IsVideo(this.m_playitem))
-          this.BackgroundImage = (Image) Properties.Resources.defVoid;
+          this.BackgroundImage = Properties.Resources.defVoid;
         else
-          this.BackgroundImage = (Image) Properties.Resources.music;
+          this.BackgroundImage = Properties.Resources.music;
         this.dSkinTrackBar1.Enabled = true;
         this.label2.Visible = false;
         this.panel3.Visible = true;
@@ -133,7 +133,7 @@ namespace WindowsAssitant
         if (DataInfoManager.vedioExName(extension))
         {
           RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "收到后缀名" + extension);
-          this.typeNotPlay((string) null);
+          this.typeNotPlay(null);
         }
         else
         {
@@ -147,11 +147,11 @@ namespace WindowsAssitant
             case PlayerError.Busy:
             case PlayerError.NetError:
             case PlayerError.FormatError:
-              this.CanNotPlay((string) null);
+              this.CanNotPlay(null);
               break;
             default:
               RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "其他的错误码");
-              this.CanNotPlay((string) null);
+              this.CanNotPlay(null);
               break;
           }
         }
@@ -161,7 +161,7 @@ namespace WindowsAssitant
         this.label6.Visible = false;
         if (TransForm.loadingstep == 100)
         {
-          this.BackgroundImage = (Image) null;
+          this.BackgroundImage = null;
           RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "视频加载完成" + TransForm.isSetTrack.ToString());
           if (!TransForm.isSetTrack)
           {
@@ -423,9 +423,9 @@ namespace WindowsAssitant
         {
           TransForm.isCantPlay = false;
           if (PlayDataInfo.IsVideo(this.m_playitem))
-            this.BackgroundImage = (Image) Properties.Resources.defVoid;
+            this.BackgroundImage = Properties.Resources.defVoid;
           else
-            this.BackgroundImage = (Image) Properties.Resources.music;
+            this.BackgroundImage = Properties.Resources.music;
           this.dSkinTrackBar1.Enabled = true;
           this.label2.Visible = false;
           ++this.timercount;
