@@ -64,7 +64,7 @@ namespace WindowsAssitant
                     {
                         while (ShowCursor(false) >= 0)
                         {
-                            int num = ShowCursor(false);
+                            ShowCursor(false);
                         }
                     }
                 }
