@@ -227,8 +227,7 @@ namespace WindowsAssitant
         }
         public void setResoltionBtn(int type)
         {
-            PlayVideoType itype = (PlayVideoType)type;
-            switch (itype)
+            switch ((PlayVideoType)type)
             {
                 case PlayVideoType.origin:
                     resoltionBtn.Text = LanguageResx.GetLanResx("yuanhua");

@@ -96,8 +96,7 @@ namespace WindowsAssitant
                     else
                     {
                   //字幕内嵌
-                  bool IsUseTrancode = isUseTrancode(DataInfoManager.videoPlayType);
-                        if (IsUseTrancode)
+                        if (isUseTrancode(DataInfoManager.videoPlayType))
                         {
                             play.setsubtitlestream(-1);
                             RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "内嵌字幕（转码)使用设备端字幕文件1");
@@ -845,9 +844,7 @@ namespace WindowsAssitant
                 isPushErrorToSever = true;
             }
 
-            int viewListIndex = DataInfoManager.getPlayIndex();
-
-            ShowUIByVideoCount(m_medialist.Count, viewListIndex);
+            ShowUIByVideoCount(m_medialist.Count, DataInfoManager.getPlayIndex());
         }
 
     }
