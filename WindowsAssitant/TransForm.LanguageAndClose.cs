@@ -482,8 +482,8 @@ namespace WindowsAssitant
                 toolTipmax.SetToolTip(maxPlayerButton, LanguageResx.GetLanResx("maxmize"));
                 if (lastweight != 0)
                 {
-                    this.Width = (int)this.lastweight;
-                    this.Height = (int)this.lastheight;
+                    this.Width = this.lastweight;
+                    this.Height = this.lastheight;
                     this.Location = lastlocation;
                 }
                 else
