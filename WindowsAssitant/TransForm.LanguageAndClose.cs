@@ -465,8 +465,7 @@ namespace WindowsAssitant
             {
                 try
                 {
-                    MaxType mm = (MaxType)sender;
-                    if (mm == MaxType.title)
+                    if ((MaxType)sender == MaxType.title)
                     {
                         System.Console.WriteLine("burnpoint/_PlayMedia_TitleBar_Normal/1");
                     }
@@ -498,8 +497,7 @@ namespace WindowsAssitant
             {
                 try
                 {
-                    MaxType mm = (MaxType)sender;
-                    if (mm == MaxType.title)
+                    if ((MaxType)sender == MaxType.title)
                     {
                         System.Console.WriteLine("burnpoint/_PlayMedia_TitleBar_Max/1");
                     }
