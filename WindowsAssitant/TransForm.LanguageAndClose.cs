@@ -320,32 +320,32 @@ namespace WindowsAssitant
                      }
                 }
                 //声音的保存校验
-                int test = volume;
-                RuntimeLog.WriteLine(RuntimeLog.LogType.Normal,"voice0的值"+test);
-                if (ismute == true && test != 0)
+                int voiceToSave = volume;
+                RuntimeLog.WriteLine(RuntimeLog.LogType.Normal,"voice0的值"+voiceToSave);
+                if (ismute == true && voiceToSave != 0)
                 {
-                    if (test < 0)
+                    if (voiceToSave < 0)
                     {
-                        test = this.dorderixVoiceProgress1.Value;
-                        RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "voice的值" + test);
+                        voiceToSave = this.dorderixVoiceProgress1.Value;
+                        RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "voice的值" + voiceToSave);
                     }
-                    PlayDataInfo.muteVoice = test;
-                    test = 0;
+                    PlayDataInfo.muteVoice = voiceToSave;
+                    voiceToSave = 0;
                 }
                 else
                 {
-                    test = volume;
-                    if (test < 0)
+                    voiceToSave = volume;
+                    if (voiceToSave < 0)
                     {
-                        test = this.dorderixVoiceProgress1.Value;
-                        RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "voice1的值" + test);
+                        voiceToSave = this.dorderixVoiceProgress1.Value;
+                        RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "voice1的值" + voiceToSave);
                     }
                 }
-                bool istrue = Database.isExitVoice(enMsg.user, enMsg.sn);
-                if (test >= 0 && test <= 100)
+                bool voiceStored = Database.isExitVoice(enMsg.user, enMsg.sn);
+                if (voiceToSave >= 0 && voiceToSave <= 100)
                 {
-                    PlayDataInfo.oldVoice = test;
-                    if (istrue)
+                    PlayDataInfo.oldVoice = voiceToSave;
+                    if (voiceStored)
                     {
                         Database.updataPlayvoice(enMsg.user, enMsg.sn, PlayDataInfo.oldVoice, PlayDataInfo.muteVoice, PlayDataInfo.setVoice0);
                     }
