@@ -39,19 +39,19 @@ namespace WindowsAssitant
                 {
                     toolTipmax.SetToolTip(maxPlayerButton, LanguageResx.GetLanResx("maxmize"));
                 }
-                string s = toolTipplay.GetToolTip(beginhikPlayerBtn);
-                if (string.IsNullOrEmpty(s))
+                string playTipText = toolTipplay.GetToolTip(beginhikPlayerBtn);
+                if (string.IsNullOrEmpty(playTipText))
                 {
                     toolTipplay.SetToolTip(beginhikPlayerBtn, LanguageResx.GetLanResx("pause"));
                 }
-                RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "开始按钮的值" + s);
-                if (string.Equals(s, pausebtn_CN)||string.Equals(s,pausebtn_EN))
+                RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "开始按钮的值" + playTipText);
+                if (string.Equals(playTipText, pausebtn_CN)||string.Equals(playTipText,pausebtn_EN))
                 {
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "设置开始按钮的值");
                     toolTipplay.SetToolTip(beginhikPlayerBtn, LanguageResx.GetLanResx("pause"));
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "设置的值为" + LanguageResx.GetLanResx("pause"));
                 }
-                else if (string.Equals(s, playbtn_CN) || string.Equals(s, playbtn_EN))
+                else if (string.Equals(playTipText, playbtn_CN) || string.Equals(playTipText, playbtn_EN))
                 {
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "设置开始按钮的值1");
                     toolTipplay.SetToolTip(beginhikPlayerBtn, LanguageResx.GetLanResx("play"));
