@@ -36,7 +36,7 @@ namespace WindowsAssitant
 
         private delegate void PDEVICE_FIND_CALLBACK(ref tagSADP_DEVICE_INFO _pDevInfo, IntPtr _pUserData);
 
-        static PDEVICE_FIND_CALLBACK p = new PDEVICE_FIND_CALLBACK(SadpDataCallBack);
+        static PDEVICE_FIND_CALLBACK deviceFindCallback = new PDEVICE_FIND_CALLBACK(SadpDataCallBack);
 
         private static ConcurrentQueue<DeviceInfo> m_queDevice = new ConcurrentQueue<DeviceInfo>();
 
@@ -48,15 +48,15 @@ namespace WindowsAssitant
             {
                 lock (m_listDevice) m_listDevice.Clear();
                 //开始sadp前清下
-                bool b = SADP_Clearup();
-                RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "SADP_CLEARUP"+b.ToString());
-                if (!b)
+                bool cleared = SADP_Clearup();
+                RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "SADP_CLEARUP"+cleared.ToString());
+                if (!cleared)
                 {
                     int error = SADP_GetLastError();
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Error, "SADP_CLEARUP" + error.ToString());
                 }
                 StopSearch();
-                _bReslut = SADP_Start_V30(p, 1, IntPtr.Zero);
+                _bReslut = SADP_Start_V30(deviceFindCallback, 1, IntPtr.Zero);
             }
             catch (Exception ex)
             {
@@ -76,16 +76,16 @@ namespace WindowsAssitant
                     System.Diagnostics.Process process = new System.Diagnostics.Process();
                     string sAppPath = AppDomain.CurrentDomain.BaseDirectory;
                     string sPath = Directory.GetParent(sAppPath).FullName;
-                    string ffplayFilePath = Path.Combine(sPath, "npfInstall.exe");
-                    RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "安装下npf驱动" + ffplayFilePath);
-                    process.StartInfo.FileName = ffplayFilePath;
+                    string npfInstallPath = Path.Combine(sPath, "npfInstall.exe");
+                    RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "安装下npf驱动" + npfInstallPath);
+                    process.StartInfo.FileName = npfInstallPath;
                     process.StartInfo.CreateNoWindow = true;
                     process.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
                     process.Start();
                     process.WaitForExit();
                     process.Dispose();
                     //重新启动
-                    _bReslut = SADP_Start_V30(p, 1, IntPtr.Zero);
+                    _bReslut = SADP_Start_V30(deviceFindCallback, 1, IntPtr.Zero);
                 }
                 catch (Exception ex)
                 {
