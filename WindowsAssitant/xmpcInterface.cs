@@ -205,7 +205,6 @@ namespace WindowsAssitant
             {
                 string path = System.IO.Path.GetDirectoryName(spath);
 
-                char[] chars = spath.ToCharArray();
                 // Encoding.Default is the system ANSI code page, so a path character missing from
                 // that page is replaced during encoding.
                 byte[] bytes = System.Text.Encoding.Default.GetBytes(spath);
@@ -217,12 +216,9 @@ namespace WindowsAssitant
                 // the buffer a C string.
                 System.Runtime.InteropServices.Marshal.WriteByte(ptrSrc, bytes.Length, (byte)0);
 
-                string dstfile = jpgpath;
-
-                char[] dstchars = dstfile.ToCharArray();
                 // The output path gets the same encoding and zero-terminated buffer as the source
                 // path.
-                byte[] dstbytes = System.Text.Encoding.Default.GetBytes(dstfile);
+                byte[] dstbytes = System.Text.Encoding.Default.GetBytes(jpgpath);
                 ptrDst = System.Runtime.InteropServices.Marshal.AllocHGlobal(dstbytes.Length + 1);
                 System.Runtime.InteropServices.Marshal.Copy(dstbytes, 0, ptrDst, dstbytes.Length);
                 System.Runtime.InteropServices.Marshal.WriteByte(ptrDst, dstbytes.Length, (byte)0);
