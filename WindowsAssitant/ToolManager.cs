@@ -163,37 +163,35 @@ namespace WindowsAssitant
         /// <returns></returns>
         public static string FormatShortStr(string str,Font font)
         {
-            string text = str;
             // A null input returns an empty string instead of failing in MeasureText.
-            if (text == null)
+            if (str == null)
             {
                 return "";
             }
             // Pixel width that the text must fit. Text measuring at or under it is returned
             // unchanged.
-            int num = 265;//显示文本框的宽度
-            System.Drawing.SizeF sizeF = System.Windows.Forms.TextRenderer.MeasureText(text, font);
-            string text2 = text;
-            string text3 = "";
-            int num2 = 0;
-            if (sizeF.Width <= num)
+            int maxWidth = 265;//显示文本框的宽度
+            System.Drawing.SizeF sizeF = System.Windows.Forms.TextRenderer.MeasureText(str, font);
+            string shortText = "";
+            int index = 0;
+            if (sizeF.Width <= maxWidth)
             {
-                return text;
+                return str;
             }
-            sizeF = System.Windows.Forms.TextRenderer.MeasureText(text3, font);
+            sizeF = System.Windows.Forms.TextRenderer.MeasureText(shortText, font);
             // Builds a prefix one character at a time, measuring after each addition. It stops at
             // the first prefix whose width reaches 265, so the kept text is about one box wide
             // before the ellipsis.
-            while (sizeF.Width < num)
+            while (sizeF.Width < maxWidth)
             {
-                text3 += text2[num2].ToString();
-                sizeF = System.Windows.Forms.TextRenderer.MeasureText(text3, font);
-                num2++;
+                shortText += str[index].ToString();
+                sizeF = System.Windows.Forms.TextRenderer.MeasureText(shortText, font);
+                index++;
             }
             // The ellipsis is added after the loop, so the returned string is wider than the box
             // by the width of "...".
-            text3 += "...";
-            return text3;
+            shortText += "...";
+            return shortText;
         }
 
         /// <summary>
