@@ -149,10 +149,8 @@ namespace WindowsAssitant
         /// </summary>
         public static string get_uft8(string str)
         {
-            string output = null;
             Byte[] bytes = UTF8Encoding.Default.GetBytes(str);
-            output = UTF8Encoding.UTF8.GetString(bytes);
-            return output;
+            return UTF8Encoding.UTF8.GetString(bytes);
         }
 
         /// <summary>
@@ -226,8 +224,7 @@ namespace WindowsAssitant
             // inside the try and comes back as null.
             try
             {
-                string[] data = str.Split(',');
-                return data;
+                return str.Split(',');
             }
             catch (Exception)
             {
@@ -396,13 +393,12 @@ namespace WindowsAssitant
             string os_version = "Windows 10";
             try
             {
-                String retVal = string.Empty;
                 // The class name comes from the enum member name, so the query is for
                 // Win32_OperatingSystem.
                 ManagementClass wmi = new ManagementClass(WindowsAPIType.Win32_OperatingSystem.ToString());
-                ManagementObjectCollection moc3 = wmi.GetInstances();
+                ManagementObjectCollection instances = wmi.GetInstances();
 
-                foreach (ManagementObject mo in moc3)
+                foreach (ManagementObject mo in instances)
                 {
                     //字符串截取,仅需显示Windows10 
                     //原WinName = Microsoft Windows 10 企业版|C:\Windows|\Device\Harddisk3\Partition4
