@@ -59,11 +59,11 @@ namespace WindowsAssitant
                     regKey.Close();
                     subkey.Close();
 
-                    RegistryKey regkey2 = localKey.OpenSubKey(@"SOFTWARE\Classes\CLSID\{6e0f7662-350b-4fb6-8a48-409bb9182745}", true);
-                    RegistryKey dkey = regkey2.CreateSubKey("DefaultIcon");
-                    RegistryKey inskey = regkey2.CreateSubKey("InprocServer32");
-                    RegistryKey inkey = regkey2.CreateSubKey("Instance");
-                    RegistryKey shkey = regkey2.CreateSubKey("ShellFolder");
+                    RegistryKey guidKey = localKey.OpenSubKey(@"SOFTWARE\Classes\CLSID\{6e0f7662-350b-4fb6-8a48-409bb9182745}", true);
+                    RegistryKey dkey = guidKey.CreateSubKey("DefaultIcon");
+                    RegistryKey inskey = guidKey.CreateSubKey("InprocServer32");
+                    RegistryKey inkey = guidKey.CreateSubKey("Instance");
+                    RegistryKey shkey = guidKey.CreateSubKey("ShellFolder");
                     if (dkey != null)
                     {
                         string projpath = System.Windows.Forms.Application.StartupPath;
@@ -82,10 +82,10 @@ namespace WindowsAssitant
                         inkey.SetValue("", "");
                         inkey.SetValue("CLSID", "{0AFACED1-E828-11D1-9187-B532F1E9575D}");
                     }
-                    int hex = Convert.ToInt32("f080004d", 16);
+                    int shellFolderAttributes = Convert.ToInt32("f080004d", 16);
                     if (shkey != null)
                     {
-                        shkey.SetValue("Attributes", hex);
+                        shkey.SetValue("Attributes", shellFolderAttributes);
                         shkey.SetValue("FolderValueFlags", 40);
                     }
 
@@ -93,7 +93,7 @@ namespace WindowsAssitant
                     inskey.Close();
                     inkey.Close();
                     shkey.Close();
-                    regkey2.Close();
+                    guidKey.Close();
                     RegistryKey inkey2 = localKey.OpenSubKey(@"SOFTWARE\Classes\CLSID\{6e0f7662-350b-4fb6-8a48-409bb9182745}\Instance", true);
                     RegistryKey inbagkey = inkey2.CreateSubKey("InitPropertyBag");
                     if (inbagkey != null)
@@ -104,24 +104,24 @@ namespace WindowsAssitant
                     inkey2.Close();
                     inbagkey.Close();
                     localKey.Close();
-                    string regsubkey5 = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Desktop\NameSpace";
-                    string regsubkey3 = @"Software\Microsoft\Windows\CurrentVersion\Explorer\HideDesktopIcons\NewStartPanel";
-                    RegistryKey regKey2 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regsubkey3, true);
-                    if (regKey2 != null)
+                    string nameSpacePath = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Desktop\NameSpace";
+                    string newStartPanelPath = @"Software\Microsoft\Windows\CurrentVersion\Explorer\HideDesktopIcons\NewStartPanel";
+                    RegistryKey newStartPanelKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(newStartPanelPath, true);
+                    if (newStartPanelKey != null)
                     {
-                        regKey2.SetValue(guidstr, 1);
+                        newStartPanelKey.SetValue(guidstr, 1);
                     }
-                    regKey2.Close();
+                    newStartPanelKey.Close();
 
-                    RegistryKey regKey7 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regsubkey5, true);
-                    RegistryKey subkey4 = regKey7.CreateSubKey(guidstr);
+                    RegistryKey nameSpaceKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(nameSpacePath, true);
+                    RegistryKey nameSpaceEntry = nameSpaceKey.CreateSubKey(guidstr);
 
-                    if (subkey4 != null)
+                    if (nameSpaceEntry != null)
                     {
-                        subkey4.SetValue(string.Empty, "智存同步空间");
+                        nameSpaceEntry.SetValue(string.Empty, "智存同步空间");
                     }
-                    regKey7.Close();
-                    subkey4.Close();
+                    nameSpaceKey.Close();
+                    nameSpaceEntry.Close();
                 }
                 
             }
@@ -151,7 +151,7 @@ namespace WindowsAssitant
                 else
                 {
                 RegistryKey localKey = null;
-                RegistryKey keypath = null;
+                RegistryKey propertyBagKey = null;
                 if (Environment.Is64BitOperatingSystem)
                 {
                     localKey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry64);
@@ -160,12 +160,12 @@ namespace WindowsAssitant
                 {
                     localKey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry32);
                 }
-                keypath = localKey.OpenSubKey(@"SOFTWARE\Classes\CLSID\{6e0f7662-350b-4fb6-8a48-409bb9182745}\Instance\InitPropertyBag",true);
-                if (keypath != null)
+                propertyBagKey = localKey.OpenSubKey(@"SOFTWARE\Classes\CLSID\{6e0f7662-350b-4fb6-8a48-409bb9182745}\Instance\InitPropertyBag",true);
+                if (propertyBagKey != null)
                 {
-                    keypath.SetValue("Target", target);
+                    propertyBagKey.SetValue("Target", target);
                 }
-                keypath.Close();
+                propertyBagKey.Close();
                 localKey.Close();
 
                 }
@@ -227,7 +227,6 @@ namespace WindowsAssitant
                     if (osvstr.Contains("Windows 8") || osvstr.Contains("Windows 7"))
                     {
                         string shortcutname = "海康智存同步空间.lnk";
-                        string projpath = System.Windows.Forms.Application.StartupPath;
                         string hiksyncpath = Path.Combine(Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.Desktop)), @"Links\", shortcutname);
                         if (System.IO.File.Exists(hiksyncpath))
                         {
@@ -258,26 +257,26 @@ namespace WindowsAssitant
                             regKey.Close();
                         }
 
-                        RegistryKey regKey1 = localKey.OpenSubKey(@"SOFTWARE\Classes\CLSID", true);
-                        if (regKey1 != null)
+                        RegistryKey clsidKey = localKey.OpenSubKey(@"SOFTWARE\Classes\CLSID", true);
+                        if (clsidKey != null)
                         {
-                            regKey1.DeleteSubKeyTree(guidstr, false);
-                            regKey1.Close();
+                            clsidKey.DeleteSubKeyTree(guidstr, false);
+                            clsidKey.Close();
                         }
 
                         localKey.Close();
                         // 删除文件资源管理器中的项
-                        string regsubkey5 = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Desktop\NameSpace";
-                        string regsubkey3 = @"Software\Microsoft\Windows\CurrentVersion\Explorer\HideDesktopIcons\NewStartPanel";
+                        string nameSpacePath = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Desktop\NameSpace";
+                        string newStartPanelPath = @"Software\Microsoft\Windows\CurrentVersion\Explorer\HideDesktopIcons\NewStartPanel";
 
-                        RegistryKey regKey2 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regsubkey5, true);
-                        regKey2.DeleteSubKeyTree(guidstr, false);
-                        regKey2.Close();
-                        RegistryKey regKey3 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regsubkey3, true);
-                        if (regKey3 != null)
+                        RegistryKey nameSpaceKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(nameSpacePath, true);
+                        nameSpaceKey.DeleteSubKeyTree(guidstr, false);
+                        nameSpaceKey.Close();
+                        RegistryKey newStartPanelKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(newStartPanelPath, true);
+                        if (newStartPanelKey != null)
                         {
-                            regKey3.DeleteValue(guidstr, false);
-                            regKey3.Close();
+                            newStartPanelKey.DeleteValue(guidstr, false);
+                            newStartPanelKey.Close();
                         }
                     }
                    
@@ -339,13 +338,13 @@ namespace WindowsAssitant
         }
         public static void RemoveShortCutFolder(string name)
         {
-            string exepath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\" + name;
+            string shortcutPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\" + name;
             try
             {
                 
-                if (System.IO.File.Exists(exepath))
+                if (System.IO.File.Exists(shortcutPath))
                 {
-                    System.IO.File.Delete(exepath);
+                    System.IO.File.Delete(shortcutPath);
                 }
             }
             catch (Exception e)
