@@ -101,31 +101,31 @@ namespace WindowsAssitant
                     {
                         RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, "err" + err.Message);
                     }
-                    string spath = Path.Combine(exeDir, "hiko", "hiko.exe");
-                    RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "path2" + spath);
+                    string hikoPath = Path.Combine(exeDir, "hiko", "hiko.exe");
+                    RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "path2" + hikoPath);
                     try
                     {
-                        NetFwInPolicyAddApps("hiko", spath);
+                        NetFwInPolicyAddApps("hiko", hikoPath);
                     }
                     catch (Exception err)
                     {
                         RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, "err" + err.Message);
                     }
-                    string spath1 = Path.Combine(exeDir, "hiko", "hikos.exe");
-                    RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "path3" + spath1);
+                    string hikosPath = Path.Combine(exeDir, "hiko", "hikos.exe");
+                    RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "path3" + hikosPath);
                     try
                     {
-                        NetFwInPolicyAddApps("hikos", spath1);
+                        NetFwInPolicyAddApps("hikos", hikosPath);
                     }
                     catch (Exception err)
                     {
                         RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, "err" + err.Message);
                     }
-                    string tpath1 = Path.Combine(exeDir, "hikt", "hikt.exe");
-                    RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "path4" + tpath1);
+                    string hiktPath = Path.Combine(exeDir, "hikt", "hikt.exe");
+                    RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "path4" + hiktPath);
                     try
                     {
-                        NetFwInPolicyAddApps("hikt", tpath1);
+                        NetFwInPolicyAddApps("hikt", hiktPath);
                     }
                     catch (Exception err)
                     {
@@ -267,16 +267,16 @@ namespace WindowsAssitant
             app.ProcessImageFileName = executablePath;
             app.Enabled = true;
             mgr.LocalPolicy.CurrentProfile.AuthorizedApplications.Add(app);
-            bool add = false;
+            bool alreadyAdded = false;
             foreach (INetFwAuthorizedApplication p in mgr.LocalPolicy.CurrentProfile.AuthorizedApplications)
             {
                 if (app == p)
                 {
-                    add = true;
+                    alreadyAdded = true;
                     break;
                 }
             }
-            if (!add)
+            if (!alreadyAdded)
             {
                 mgr.LocalPolicy.CurrentProfile.AuthorizedApplications.Add(app);
             }
@@ -304,16 +304,16 @@ namespace WindowsAssitant
                 firewallRule.Direction = NET_FW_RULE_DIRECTION_.NET_FW_RULE_DIR_IN;
                 firewallRule.Action = NET_FW_ACTION_.NET_FW_ACTION_ALLOW;
                 firewallRule.Enabled = true;
-                bool add = false;
+                bool alreadyAdded = false;
                 foreach (INetFwRule p in firewallPolicy.Rules)
                 {
                     if (firewallRule.ApplicationName == p.ApplicationName)
                     {
-                        add = true;
+                        alreadyAdded = true;
                         break;
                     }
                 }
-                if (!add)
+                if (!alreadyAdded)
                 {
                     firewallPolicy.Rules.Add(firewallRule);
                 }
@@ -383,8 +383,6 @@ namespace WindowsAssitant
         }
         private static void WriteErrorLog(string errorMsg)
         {
-            string dir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-
             string fileDir = DataInfoManager.getAssLogDir();
             if (!Directory.Exists(fileDir))
             {
