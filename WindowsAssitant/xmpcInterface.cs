@@ -214,14 +214,14 @@ namespace WindowsAssitant
                 System.Runtime.InteropServices.Marshal.Copy(bytes, 0, ptrSrc, bytes.Length);
                 // Writes the zero at offset bytes.Length, just after the copied text, which makes
                 // the buffer a C string.
-                System.Runtime.InteropServices.Marshal.WriteByte(ptrSrc, bytes.Length, (byte)0);
+                System.Runtime.InteropServices.Marshal.WriteByte(ptrSrc, bytes.Length, 0);
 
                 // The output path gets the same encoding and zero-terminated buffer as the source
                 // path.
                 byte[] dstbytes = System.Text.Encoding.Default.GetBytes(jpgpath);
                 ptrDst = System.Runtime.InteropServices.Marshal.AllocHGlobal(dstbytes.Length + 1);
                 System.Runtime.InteropServices.Marshal.Copy(dstbytes, 0, ptrDst, dstbytes.Length);
-                System.Runtime.InteropServices.Marshal.WriteByte(ptrDst, dstbytes.Length, (byte)0);
+                System.Runtime.InteropServices.Marshal.WriteByte(ptrDst, dstbytes.Length, 0);
 
                 // param1 and param2 are passed to the native function unchanged.
                 int err = xmpc_toolbox_thumbnail(ptrSrc, ptrDst, param1, param2);
