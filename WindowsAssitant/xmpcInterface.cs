@@ -162,7 +162,7 @@ namespace WindowsAssitant
 
         //播放视频定位ms
         [DllImport("xmpc.dll", CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
-        public static extern void xmpc_position(long volume);
+        public static extern void xmpc_position(long position);
 
         //视频倍速和听力秒数呢,1代表正常
         [DllImport("xmpc.dll", CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
