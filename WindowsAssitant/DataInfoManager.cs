@@ -638,7 +638,6 @@ namespace WindowsAssitant
         public static string ParseSyncSuccess(string cmd)
         {
             string jsonstr = "";
-            string message = "get syncsuccess is null";
             try
             {
                 if (!string.IsNullOrEmpty(cmd))
@@ -673,7 +672,6 @@ namespace WindowsAssitant
         public static string ParseOptShortIcon(string cmd)
         {
             string jsonstr = "";
-            string message = "get OptShortIcon is null";
             try
             {
                 if (!string.IsNullOrEmpty(cmd))
@@ -719,7 +717,6 @@ namespace WindowsAssitant
         public static string ParseSetSysVitualDir(string cmd)
         {
             string jsonstr = "";
-            string message = "setsysvitualdir is null";
             try
             {
                 if (!string.IsNullOrEmpty(cmd))
@@ -759,7 +756,6 @@ namespace WindowsAssitant
         public static string ParseModSysVitualDir(string cmd)
         {
             string jsonstr = "";
-            string message = "modsysvitualdir is null";
             try
             {
                 if (!string.IsNullOrEmpty(cmd))
@@ -797,7 +793,6 @@ namespace WindowsAssitant
         public static string ParseSendSyncPath(string cmd)
         {
             string jsonstr = "";
-            string message = "SendSyncPath is null";
             try
             {
                 if (!string.IsNullOrEmpty(cmd))
@@ -1136,7 +1131,7 @@ namespace WindowsAssitant
                     if (m_playlist.Count > m_playIndex)
                     {
                         //构造映射播放列表 供播放器自己维护
-                        List<playItem> maplist = new List<playItem>(); ;
+                        List<playItem> maplist = new List<playItem>();
                         for (int i = 0; i < m_playlist.Count; i++)
                         {
                             playItem item = new playItem();
@@ -1489,13 +1484,11 @@ namespace WindowsAssitant
             try
             {
                 String path = Path.GetDirectoryName(heicpath);
-                char[] ch = heicpath.ToCharArray();
                 byte[] inputarr = Encoding.UTF8.GetBytes(heicpath);
                 input = Marshal.AllocHGlobal(inputarr.Length + 1);
                 Marshal.Copy(inputarr, 0, input, inputarr.Length);
                 Marshal.WriteByte(input, inputarr.Length, 0);
                 string tpdpath = jpgpath;
-                char[] chdpath = tpdpath.ToCharArray();
                 byte[] opparr = Encoding.UTF8.GetBytes(tpdpath);
                 output = Marshal.AllocHGlobal(opparr.Length + 1);
                 Marshal.Copy(opparr, 0, output, opparr.Length);
@@ -2311,7 +2304,6 @@ namespace WindowsAssitant
         public static string ParselogSetData(string cmd)
         {
             string jsonstr = "";
-            string message = "get language is null";
             try
             {
                 if (!string.IsNullOrEmpty(cmd))
@@ -2503,7 +2495,6 @@ namespace WindowsAssitant
         public static string ParseVideoOffline(string cmd)
         {
             string jsonstr = "";
-            string message = "get VideoOffline is null";
             try
             {
                 if (!string.IsNullOrEmpty(cmd))
