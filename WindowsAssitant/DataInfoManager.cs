@@ -1488,18 +1488,16 @@ namespace WindowsAssitant
                 input = Marshal.AllocHGlobal(inputarr.Length + 1);
                 Marshal.Copy(inputarr, 0, input, inputarr.Length);
                 Marshal.WriteByte(input, inputarr.Length, 0);
-                string tpdpath = jpgpath;
-                byte[] opparr = Encoding.UTF8.GetBytes(tpdpath);
-                output = Marshal.AllocHGlobal(opparr.Length + 1);
-                Marshal.Copy(opparr, 0, output, opparr.Length);
-                Marshal.WriteByte(output, opparr.Length, 0);
-                int theic_convert = heic_convert(input, output, -1);
-                result = theic_convert;
-                if (File.Exists(tpdpath))
+                byte[] outputarr = Encoding.UTF8.GetBytes(jpgpath);
+                output = Marshal.AllocHGlobal(outputarr.Length + 1);
+                Marshal.Copy(outputarr, 0, output, outputarr.Length);
+                Marshal.WriteByte(output, outputarr.Length, 0);
+                result = heic_convert(input, output, -1);
+                if (File.Exists(jpgpath))
                 {
-                    File.Move(tpdpath, jpgpath);
+                    File.Move(jpgpath, jpgpath);
                 }
-                RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "转换heic结果=" + theic_convert + "   spurce=" + heicpath);
+                RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "转换heic结果=" + result + "   spurce=" + heicpath);
             }
             catch (Exception ee)
             {
