@@ -249,25 +249,25 @@ namespace WindowsAssitant
         }
         static void ModifyRegeditLUA()
         {
-            string aKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system";
-            string bKey = "EnableLUA";
+            string uacKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system";
+            string luaName = "EnableLUA";
            
             try
             {
                 
                 RegistryKey rootKey = Registry.LocalMachine;
 
-                RegistryKey myKey = rootKey.OpenSubKey(aKey, true);
+                RegistryKey myKey = rootKey.OpenSubKey(uacKey, true);
 
                 if (myKey != null)
                 {
-                    string lua = myKey.GetValue(bKey).ToString();
+                    string lua = myKey.GetValue(luaName).ToString();
                     if (!String.IsNullOrEmpty(lua))
                     {
                         Int64 luaint = Int64.Parse(lua);
                         if (luaint != 0)
                         {
-                            myKey.SetValue(bKey, 0);
+                            myKey.SetValue(luaName, 0);
                                 RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, "EnablueLUA设置成0");
                         }
                         else
@@ -2786,27 +2786,27 @@ namespace WindowsAssitant
         public static bool UACLUA(bool sta)
         {
 
-            string aKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system";
-            string bKey = "EnableLUA";
+            string uacKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system";
+            string luaName = "EnableLUA";
 
             try
             {
                 RegistryKey rootKey = Registry.LocalMachine;
-                RegistryKey myKey = rootKey.OpenSubKey(aKey, true);
+                RegistryKey myKey = rootKey.OpenSubKey(uacKey, true);
                 if (myKey != null)
                 {
-                    string lua = myKey.GetValue(bKey).ToString();
+                    string lua = myKey.GetValue(luaName).ToString();
                     if (!String.IsNullOrEmpty(lua))
                     {
                         Int64 luaint = Int64.Parse(lua);
                         if (sta)
                         {
-                            myKey.SetValue(bKey, 0);
+                            myKey.SetValue(luaName, 0);
                             RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, "EnablueLUA设置成0");
                         }
                         else
                         {
-                            myKey.SetValue(bKey, 1);
+                            myKey.SetValue(luaName, 1);
                             RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "EnablueLUA设置成1");
                         }
                     }
@@ -2829,8 +2829,8 @@ namespace WindowsAssitant
         /// <returns></returns>
         public static bool quickSetaction(bool sta)
         {
-            string xKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\MyComputer\NameSpace";
-            string zKey = @"{963b15cb-2581-b84c-a797-5ec25b78112f}";
+            string namespaceKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\MyComputer\NameSpace";
+            string clsidKey = @"{963b15cb-2581-b84c-a797-5ec25b78112f}";
             if (sta)
             {///添加我的电脑快捷方式
                 try
@@ -2839,14 +2839,14 @@ namespace WindowsAssitant
                     string infotipStr = LanguageResx.GetLanResx("quicktips");
 
                     RegistryKey rootKey = Registry.CurrentUser;
-                    RegistryKey myKey = rootKey.OpenSubKey(xKey, true);
-                    RegistryKey binKey = myKey.CreateSubKey(zKey);
-                    if (binKey != null)
+                    RegistryKey myKey = rootKey.OpenSubKey(namespaceKey, true);
+                    RegistryKey shortcutKey = myKey.CreateSubKey(clsidKey);
+                    if (shortcutKey != null)
                     {
-                        binKey.SetValue("", titleStr);
+                        shortcutKey.SetValue("", titleStr);
                     }
                     myKey.Close();
-                    binKey.Close();
+                    shortcutKey.Close();
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "设置我的电脑图标显示");
                 }
                 catch (Exception e)
@@ -2887,14 +2887,14 @@ namespace WindowsAssitant
         public static bool GetUACSta()
         {
             string uacKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system";
-            string bKey = "EnableLUA";
+            string luaName = "EnableLUA";
             try
             {
                 RegistryKey rootKey = Registry.LocalMachine;
                 RegistryKey myKey = rootKey.OpenSubKey(uacKey, true);
                 if (myKey != null)
                 {
-                    string lua = myKey.GetValue(bKey).ToString();
+                    string lua = myKey.GetValue(luaName).ToString();
                     myKey.Close();
                     if (!String.IsNullOrEmpty(lua))
                     {
