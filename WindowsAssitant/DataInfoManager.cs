@@ -307,10 +307,10 @@ namespace WindowsAssitant
                     if (ndpKey != null && ndpKey.GetValue("Release") != null)
                     {
                         RuntimeLog.WriteLine(RuntimeLog.LogType.Normal,".net版本大于4.5");
-                        string vs= CheckFor45PlusVersion((int)ndpKey.GetValue("Release"));
-                        RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, vs);
+                        string netVersion= CheckFor45PlusVersion((int)ndpKey.GetValue("Release"));
+                        RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, netVersion);
                         Thread.Sleep(20000);
-                        Console.WriteLine("burnpoint/_Env_Sys_Net/" + vs);
+                        Console.WriteLine("burnpoint/_Env_Sys_Net/" + netVersion);
 
                     }
                     else
@@ -1586,12 +1586,12 @@ namespace WindowsAssitant
                     }
                     if (!String.IsNullOrEmpty(m_clipboard))
                     {
-                        string tp = m_clipboard;
-                        Console.WriteLine("剪切板结果" + tp);
-                        tp = "{\"list\":" + tp + "}";
+                        string clipList = m_clipboard;
+                        Console.WriteLine("剪切板结果" + clipList);
+                        clipList = "{\"list\":" + clipList + "}";
                         string message = "querySysClipBoard success";
                         ErrorCode error = ErrorCode.Success;
-                        jsonstr = SendMsgEncap(CommandType.querySysClipBoard, tp, error, message);
+                        jsonstr = SendMsgEncap(CommandType.querySysClipBoard, clipList, error, message);
                     }
                     else
                     {
@@ -2509,9 +2509,9 @@ namespace WindowsAssitant
                     {
 
                         //切换播放源
-                        Thread qinglefan = new Thread(new ParameterizedThreadStart(Form1.ts.myChangeReqacannotPlay));
-                        qinglefan.IsBackground = true;
-                        qinglefan.Start(recv);
+                        Thread cannotPlayThread = new Thread(new ParameterizedThreadStart(Form1.ts.myChangeReqacannotPlay));
+                        cannotPlayThread.IsBackground = true;
+                        cannotPlayThread.Start(recv);
                         jsonstr = SendMsgEncap(CommandType.offlinevideo, "", ErrorCode.Success, "Get videooffline Success");
 
                     }
@@ -2563,9 +2563,9 @@ namespace WindowsAssitant
                             videoPlayType = 0;
                             currentSelectType = 0;//分辨率一致修改
                         }
-                        Thread qingle = new Thread(new ParameterizedThreadStart(Form1.ts.myChangeReqFun));
-                        qingle.IsBackground = true;
-                        qingle.Start(recv);
+                        Thread changeVideoThread = new Thread(new ParameterizedThreadStart(Form1.ts.myChangeReqFun));
+                        changeVideoThread.IsBackground = true;
+                        changeVideoThread.Start(recv);
                         jsonstr = SendMsgEncap(CommandType.offlinevideo, "", ErrorCode.Success, "Get videooffline Success");
 
                     }
