@@ -1942,18 +1942,18 @@ namespace WindowsAssitant
                 {
                     //如果开机自启动则添加到注册表
                     RegistryKey LocalMachine = Registry.LocalMachine;
-                    RegistryKey HKCU = LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
-                    HKCU.SetValue(autoKey, filePath);
-                    HKCU.Close();
+                    RegistryKey runKey = LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
+                    runKey.SetValue(autoKey, filePath);
+                    runKey.Close();
                     LocalMachine.Close();
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "开机自启动设置成功!");
                 }
                 else
                 {
                     RegistryKey LocalMachine = Registry.LocalMachine;
-                    RegistryKey HKCU = LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
-                    HKCU.DeleteValue(autoKey, false);
-                    HKCU.Close();
+                    RegistryKey runKey = LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
+                    runKey.DeleteValue(autoKey, false);
+                    runKey.Close();
                     LocalMachine.Close();
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "取消开机自动!");
                 }
@@ -1994,9 +1994,9 @@ namespace WindowsAssitant
             try
             {
                 RegistryKey LocalMachine = Registry.LocalMachine;
-                RegistryKey HKCU = LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
-                object dorderixPlayStart = HKCU.GetValue(autoKey, "nofind");
-                HKCU.Close();
+                RegistryKey runKey = LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
+                object dorderixPlayStart = runKey.GetValue(autoKey, "nofind");
+                runKey.Close();
                 LocalMachine.Close();
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "获取自启动设置!" + dorderixPlayStart?.ToString());
                 string isok = dorderixPlayStart.ToString();
