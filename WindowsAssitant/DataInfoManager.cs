@@ -1889,8 +1889,8 @@ namespace WindowsAssitant
                 {
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "cmd是" + cmd);
                     JavaScriptSerializer serializer = new JavaScriptSerializer();
-                    autoStartUpParamFromE picpath = serializer.Deserialize<autoStartUpParamFromE>(cmd);
-                    bool autostart = picpath.data.IsAutoStartUp;
+                    autoStartUpParamFromE startup = serializer.Deserialize<autoStartUpParamFromE>(cmd);
+                    bool autostart = startup.data.IsAutoStartUp;
                     bool ret = SetAutoStartUp(autostart);
                     if (ret)
                     {
@@ -1999,8 +1999,8 @@ namespace WindowsAssitant
                 runKey.Close();
                 LocalMachine.Close();
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "获取自启动设置!" + dorderixPlayStart?.ToString());
-                string isok = dorderixPlayStart.ToString();
-                if (isok == "nofind")
+                string startValue = dorderixPlayStart.ToString();
+                if (startValue == "nofind")
                 {
                     return false;
                 }
@@ -2126,8 +2126,8 @@ namespace WindowsAssitant
                         int ret = readPictureDegree(path);
                         RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "方向信息是" + ret);
                         string msg = "get picture direction success";
-                        string dd = "{\"direction\":" + ret + "}";
-                        jsonstr = SendMsgEncap(CommandType.getPicDirection, dd, ErrorCode.Success, msg);
+                        string directionJson = "{\"direction\":" + ret + "}";
+                        jsonstr = SendMsgEncap(CommandType.getPicDirection, directionJson, ErrorCode.Success, msg);
                     }
                 }
                 else
