@@ -1376,8 +1376,7 @@ namespace WindowsAssitant
             {
                 JavaScriptSerializer serializer = new JavaScriptSerializer();
                 mediaNotiParamFromE noti = serializer.Deserialize<mediaNotiParamFromE>(cmd);
-                int num = noti.data.code;
-                medianotiCode codeval = (medianotiCode)Enum.ToObject(typeof(medianotiCode), num);
+                medianotiCode codeval = (medianotiCode)Enum.ToObject(typeof(medianotiCode), noti.data.code);
                 if (mediaErrorEvent != null)
                 {
                     mediaErrorEvent(noti, new EventArgs());
