@@ -2064,11 +2064,11 @@ namespace WindowsAssitant
         /// 返回带数据的data消息
         /// </summary>
         /// <param name="cmdtype"></param>
-        /// <param name="isAuto"></param>
+        /// <param name="status"></param>
         /// <param name="code"></param>
         /// <param name="msg"></param>
         /// <returns></returns>
-        public static string SendMsgEncapQuick(CommandType cmdtype, bool isAuto, ErrorCode code, string msg)
+        public static string SendMsgEncapQuick(CommandType cmdtype, bool status, ErrorCode code, string msg)
         {
             string jsonstr = "";
             try
@@ -2078,7 +2078,7 @@ namespace WindowsAssitant
                 param.code = Convert.ToInt32(code);
                 param.msg = msg;
                 IsQuickData data = new IsQuickData();
-                data.status = isAuto;
+                data.status = status;
                 param.data = data;
                 jsonstr = JsonConvert.SerializeObject(param);
             }
@@ -2436,9 +2436,9 @@ namespace WindowsAssitant
             ErrorCode error = ErrorCode.ParamError;
             try
             {
-                bool isauto = quickGetaction();
+                bool status = quickGetaction();
                 string msg = "get quickaction success";
-                jsonstr = SendMsgEncapQuick(CommandType.quickGet, isauto, ErrorCode.Success, msg);
+                jsonstr = SendMsgEncapQuick(CommandType.quickGet, status, ErrorCode.Success, msg);
             }
             catch (Exception e)
             {
@@ -2459,9 +2459,9 @@ namespace WindowsAssitant
             ErrorCode error = ErrorCode.ParamError;
             try
             {
-                bool isauto = GetUACSta();
+                bool status = GetUACSta();
                 string msg = "get Uacsta success";
-                jsonstr = SendMsgEncapQuick(CommandType.UACGet, isauto, ErrorCode.Success, msg);
+                jsonstr = SendMsgEncapQuick(CommandType.UACGet, status, ErrorCode.Success, msg);
             }
             catch (Exception e)
             {
