@@ -534,7 +534,6 @@ namespace WindowsAssitant
                         play.setDisplay_disable(1);
                     }
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "xxxxx播放url=" + playurl);
-                    char[] xurl = playurl.ToCharArray();
                     // The URL is passed as a NUL-terminated UTF-8 buffer: for "abc" the buffer
                     // holds 4 bytes, with the 0 written at offset 3; the finally block frees it.
                     byte[] urlBytes = Encoding.UTF8.GetBytes(playurl);
@@ -649,7 +648,7 @@ namespace WindowsAssitant
                     // The native call receives the UTF-8 buffer, the window handle and the JSON
                     // settings; its return value is not checked, and timer1 starts right after to
                     // drive the progress updates.
-                    int b = xmpcInterface.xmpc_play(intPtr, Formtt.Gethande(), playjson);
+                    xmpcInterface.xmpc_play(intPtr, Formtt.Gethande(), playjson);
                     timer1.Start();
 
                 }
@@ -756,7 +755,6 @@ namespace WindowsAssitant
                         play.setDisplay_disable(1);
                     }
 
-                char[] xurl = playurl.ToCharArray();
                 byte[] urlBytes = Encoding.UTF8.GetBytes(playurl);
                 // Same NUL-terminated UTF-8 buffer as in the Next branch, released in the finally
                 // block below.
@@ -855,7 +853,7 @@ namespace WindowsAssitant
 
                 // Starts playback with the buffer, handle and JSON, then starts timer1; the return
                 // value is not checked.
-                int b = xmpcInterface.xmpc_play(intPtr, Formtt.Gethande(), playjson);
+                xmpcInterface.xmpc_play(intPtr, Formtt.Gethande(), playjson);
                 timer1.Start();
 
                 }
@@ -892,7 +890,7 @@ namespace WindowsAssitant
             Formtt.setmusicbackupFinish();
             // The second argument 1 is passed to the pause toggle, and playhand is the handle it
             // acts on.
-            int r = xmpcInterface.xmp_toggle_pause(playhand, 1);
+            xmpcInterface.xmp_toggle_pause(playhand, 1);
             // isCantPlay records this state for the rest of the form.
             isCantPlay = true;
             panel3.Visible = false;

@@ -933,7 +933,6 @@ namespace WindowsAssitant
 					workdirpath = Path.GetDirectoryName(RuntimeLog.globalLogPath);
 				}
 				string downloadpath = workdirpath + "\\TempOutSubtitle\\" + ToolManager.md5Str(subtitlePath) + Path.GetExtension(subtitlePath);
-                string _extName = Path.GetExtension(subtitlePath);
 				if (File.Exists(downloadpath)) {
 					RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "设置记忆存在1");
                     obj.setexternalsubtitle(downloadpath);
