@@ -592,8 +592,7 @@ namespace WindowsAssitant
                         // When the chosen mode uses a transcoded stream, the embedded subtitle
                         // stream is set to -1 and the device-side subtitle file at m_outsubpath is
                         // used instead; otherwise the restored embedded subtitle id is used.
-                        bool isUseTranSubtitle = isUseTrancode(DataInfoManager.videoPlayType);
-                        if (isUseTranSubtitle)
+                        if (isUseTrancode(DataInfoManager.videoPlayType))
                         {
                             play.setsubtitlestream(-1);
                             RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "内嵌字幕（转码)使用设备端字幕文件2");
@@ -806,8 +805,7 @@ namespace WindowsAssitant
                 }
                 else
                 {
-                    bool isUseTranSubtitle = isUseTrancode(DataInfoManager.videoPlayType);
-                    if (isUseTranSubtitle)
+                    if (isUseTrancode(DataInfoManager.videoPlayType))
                     {
                         play.setsubtitlestream(-1);
                         RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "内嵌字幕（转码)使用设备端字幕文件3");

@@ -808,8 +808,7 @@ namespace WindowsAssitant
                     if (subtitle[i].name == "unknown")
                     {
                         notitleSubtitleCount++;
-                        string unKnowSubtitle = "字幕" + notitleSubtitleCount.ToString();
-                        insubtitleLB.Add(unKnowSubtitle);
+                        insubtitleLB.Add("字幕" + notitleSubtitleCount.ToString());
                     }
                     else
                     {
@@ -845,8 +844,7 @@ namespace WindowsAssitant
                         if (mTracks[i].title == "unknown")
                         {
                             notitleSubtitleCount++;
-                            string unKnowSubtitle = "字幕" + notitleSubtitleCount.ToString();
-                            insubtitleLB.Add(unKnowSubtitle);
+                            insubtitleLB.Add("字幕" + notitleSubtitleCount.ToString());
                         }
                         else
                         {

@@ -44,8 +44,7 @@ namespace WindowsAssitant
                         if (tracklst[i].title == "unknown")
                         {
                             index = index + 1;
-                            string titlestr = LanguageResx.GetLanResx("trackStr") + index.ToString();
-                            list.Add(titlestr);
+                            list.Add(LanguageResx.GetLanResx("trackStr") + index.ToString());
                         }
                         else
                         {
@@ -675,8 +674,7 @@ namespace WindowsAssitant
         {
 			fronttrans();
 			try {
-                bool isok = Database.selectInI();
-                if (!isok) {
+                if (!Database.selectInI()) {
 
 					Database.updataIniTb(true);
 				}
