@@ -1079,7 +1079,7 @@ namespace WindowsAssitant
         }
 
         //exit
-        public void ClosePlayForm(object e, EventArgs e1)
+        public void ClosePlayForm(object sender, EventArgs e)
         {
             // The signature matches EventHandler so it can be bound to a control event; both
             // arguments are ignored, and closing is left to closeplayNo.

@@ -36,53 +36,53 @@ namespace WindowsAssitant
         {
             try
             {
-                ArrayList insubtitleLB = new ArrayList();
+                ArrayList insubtitleNames = new ArrayList();
                 if (currentType == (int)PlayType.PLAY_MUSIC_TYPE)
                 {
                     if (DataInfoManager.getEnvObj().isofftrancode == false && DataInfoManager.getEnvObj().isonlinetrancode == true)
                     {
-                        insubtitleLB = getDevInSubtitle(subtitle);
+                        insubtitleNames = getDevInSubtitle(subtitle);
                     }
                     else
                     {
-                        insubtitleLB = getInSubtitle(backdata);
+                        insubtitleNames = getInSubtitle(backdata);
                     }
                 }
                 else if (currentType == (int)PlayType.PLAY_SET_TYPE || currentType == (int)PlayType.PLAY_MIX_DATA_TYPE)
                 {
                     if (DataInfoManager.getEnvObj().isonlinetrancode == true)
                     {
-                        insubtitleLB = getDevInSubtitle(subtitle);
+                        insubtitleNames = getDevInSubtitle(subtitle);
                     }
                     else
                     {
-                        insubtitleLB = getInSubtitle(backdata);
+                        insubtitleNames = getInSubtitle(backdata);
                     }
                 }
                 else
                 {
-                    insubtitleLB = getInSubtitle(backdata);
+                    insubtitleNames = getInSubtitle(backdata);
                 }
                 // The old labels are cleared before the count is published, so insubtitleCount
                 // always matches the list that is being built.
                 insubLB.Items.Clear();
                 setinSubLBScrollUI();
-                RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "字幕数量" + insubtitleLB.Count.ToString());
+                RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "字幕数量" + insubtitleNames.Count.ToString());
                 // The count is published even when it is zero, so other code sees an empty list as
                 // 0 and not as the previous video's count.
-                DataInfoManager.insubtitleCount = insubtitleLB.Count;
-                if (insubtitleLB.Count > 0)
+                DataInfoManager.insubtitleCount = insubtitleNames.Count;
+                if (insubtitleNames.Count > 0)
                 {
-                    for (int i = 0; i < insubtitleLB.Count; i++)
+                    for (int i = 0; i < insubtitleNames.Count; i++)
                     {
                         Font mfont = new Font("微软雅黑", 14.0f,FontStyle.Regular,GraphicsUnit.Pixel,134);
                         // FormatShortStr may return a shortened name. When it does, the full name
                         // is kept as the tooltip further down.
-                        string showtext = ToolManager.FormatShortStr(insubtitleLB[i].ToString(), mfont);
+                        string showtext = ToolManager.FormatShortStr(insubtitleNames[i].ToString(), mfont);
                         // The full name is measured, not the shortened one. If it is wider than
                         // 180 pixels, the item becomes 180×56 with ellipsis; otherwise it is
                         // 204×36. For example, a name 250 px wide gets the taller box.
-                        SizeF mSize = System.Windows.Forms.TextRenderer.MeasureText(insubtitleLB[i].ToString(), mfont);
+                        SizeF mSize = System.Windows.Forms.TextRenderer.MeasureText(insubtitleNames[i].ToString(), mfont);
                         Size newSize = new Size(204, 36);
                         bool isAuto = false;
                         if(mSize.Width > 180)
@@ -109,9 +109,9 @@ namespace WindowsAssitant
                         };
                         // A tooltip is set only when the text was shortened. An empty tooltip
                         // therefore means the displayed text is the full name.
-                        if (showtext != insubtitleLB[i].ToString())
+                        if (showtext != insubtitleNames[i].ToString())
                         {
-                            mylabel.ToolTip = insubtitleLB[i].ToString();
+                            mylabel.ToolTip = insubtitleNames[i].ToString();
                         }
                         // Hover gives a light fill. The border stays in the selection colour when
                         // the hovered label is the selected one, and gets a faint white outline
@@ -796,7 +796,7 @@ namespace WindowsAssitant
         /// </summary>
         public ArrayList getDevInSubtitle(List<DevInSubtitle>  subtitle)
         {
-            ArrayList insubtitleLB = new ArrayList();
+            ArrayList insubtitleNames = new ArrayList();
             try
             {
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "字幕从设备端获取");
@@ -808,11 +808,11 @@ namespace WindowsAssitant
                     if (subtitle[i].name == "unknown")
                     {
                         notitleSubtitleCount++;
-                        insubtitleLB.Add("字幕" + notitleSubtitleCount.ToString());
+                        insubtitleNames.Add("字幕" + notitleSubtitleCount.ToString());
                     }
                     else
                     {
-                        insubtitleLB.Add(subtitle[i].name);
+                        insubtitleNames.Add(subtitle[i].name);
                     }
                 }
             }
@@ -820,7 +820,7 @@ namespace WindowsAssitant
             {
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "getDevInSubtitle" + e.ToString());
             }
-            return insubtitleLB;
+            return insubtitleNames;
         }
 
         /// <summary>
@@ -829,7 +829,7 @@ namespace WindowsAssitant
         /// </summary>
         public ArrayList getInSubtitle(xmpcDataBack data)
         {
-            ArrayList insubtitleLB = new ArrayList();
+            ArrayList insubtitleNames = new ArrayList();
             try
             {
                 List<tracksInfo> mTracks = data.tracks;
@@ -844,11 +844,11 @@ namespace WindowsAssitant
                         if (mTracks[i].title == "unknown")
                         {
                             notitleSubtitleCount++;
-                            insubtitleLB.Add("字幕" + notitleSubtitleCount.ToString());
+                            insubtitleNames.Add("字幕" + notitleSubtitleCount.ToString());
                         }
                         else
                         {
-                            insubtitleLB.Add(mTracks[i].title);
+                            insubtitleNames.Add(mTracks[i].title);
                         }
                     }
                 }
@@ -857,7 +857,7 @@ namespace WindowsAssitant
             {
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "getInSubtitle" + e.ToString());
             }
-            return insubtitleLB;
+            return insubtitleNames;
         }
     }
 }
