@@ -78,8 +78,8 @@ namespace WindowsAssitant
                             // selection id is 2 when supportReso contains "high" and 1 otherwise,
                             // e.g. a list offering only "low" and "mid" gives 1.
                             isUseOffline = true;
-                            DataInfoManager.videoPlayType = 2;
-                            DataInfoManager.currentSelectType = 2;
+                            DataInfoManager.videoPlayType = (int)PlayVideoType.mid;
+                            DataInfoManager.currentSelectType = (int)PlayVideoType.mid;
                             if(DataInfoManager.getEnvObj().supportReso.Contains("high"))
                             {
                                 DataInfoManager.m_resolutionselID = 2;
@@ -99,8 +99,8 @@ namespace WindowsAssitant
                                 if (DataInfoManager.getEnvObj().currentvideostatus == "ready")
                                 {
                                     isUseOnline = true;
-                                    DataInfoManager.videoPlayType = 2;
-                                    DataInfoManager.currentSelectType = 2;
+                                    DataInfoManager.videoPlayType = (int)PlayVideoType.mid;
+                                    DataInfoManager.currentSelectType = (int)PlayVideoType.mid;
                                     if(DataInfoManager.getEnvObj().supportReso.Contains("high"))
                                     {
                                         DataInfoManager.m_resolutionselID = 2;
@@ -114,16 +114,16 @@ namespace WindowsAssitant
                                 {
                                     isUseOffline = false;
                                     isUseOnline = false;
-                                    DataInfoManager.videoPlayType = 0;
-                                    DataInfoManager.currentSelectType = 0;
+                                    DataInfoManager.videoPlayType = (int)PlayVideoType.origin;
+                                    DataInfoManager.currentSelectType = (int)PlayVideoType.origin;
                                 }
                             }
                             else
                             {
                                 isUseOffline = false;
                                 isUseOnline = false;
-                                DataInfoManager.videoPlayType = 0;
-                                DataInfoManager.currentSelectType = 0;
+                                DataInfoManager.videoPlayType = (int)PlayVideoType.origin;
+                                DataInfoManager.currentSelectType = (int)PlayVideoType.origin;
                             }
 
                         }
@@ -131,8 +131,8 @@ namespace WindowsAssitant
                         {
                             isUseOffline = false;
                             isUseOnline = false;
-                            DataInfoManager.videoPlayType = 0;
-                            DataInfoManager.currentSelectType = 0;
+                            DataInfoManager.videoPlayType = (int)PlayVideoType.origin;
+                            DataInfoManager.currentSelectType = (int)PlayVideoType.origin;
                         }
 
 
@@ -142,8 +142,8 @@ namespace WindowsAssitant
                         //星域或者客户端播放的情况
                         isUseOffline = false;
                         isUseOnline = false;
-                        DataInfoManager.videoPlayType = 0;
-                        DataInfoManager.currentSelectType = 0;
+                        DataInfoManager.videoPlayType = (int)PlayVideoType.origin;
+                        DataInfoManager.currentSelectType = (int)PlayVideoType.origin;
                         DataInfoManager.m_resolutionselID = 0;
                     }
                 }
@@ -154,7 +154,7 @@ namespace WindowsAssitant
                     // anything else goes back to the original.
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "非首次播放"+DataInfoManager.videoPlayType.ToString());
                     //此时说明已经播放过了，已经离线转码请求过一次了
-                    if (DataInfoManager.videoPlayType == 2)
+                    if (DataInfoManager.videoPlayType == (int)PlayVideoType.mid)
                     {
                         //可以继续强制播放离线
                         if (DataInfoManager.getEnvObj().isofftrancode)
@@ -188,26 +188,26 @@ namespace WindowsAssitant
                                     // Falling back resets type, selection id and currentSelectType
                                     // together, so the resolution button and the URL phase both
                                     // see mode 0.
-                                    DataInfoManager.videoPlayType = 0;
+                                    DataInfoManager.videoPlayType = (int)PlayVideoType.origin;
                                     DataInfoManager.m_resolutionselID = 0;
-                                    DataInfoManager.currentSelectType = 0;
+                                    DataInfoManager.currentSelectType = (int)PlayVideoType.origin;
                                 }
                             }
                             else
                             {
-                                DataInfoManager.videoPlayType = 0;
+                                DataInfoManager.videoPlayType = (int)PlayVideoType.origin;
                                 DataInfoManager.m_resolutionselID = 0;
-                                DataInfoManager.currentSelectType = 0;
+                                DataInfoManager.currentSelectType = (int)PlayVideoType.origin;
                             }
                         }
                         else
                         {
-                            DataInfoManager.videoPlayType = 0;
+                            DataInfoManager.videoPlayType = (int)PlayVideoType.origin;
                             DataInfoManager.m_resolutionselID = 0;
-                            DataInfoManager.currentSelectType = 0;
+                            DataInfoManager.currentSelectType = (int)PlayVideoType.origin;
                         }
                     }
-                    else if (DataInfoManager.videoPlayType == 1 || DataInfoManager.videoPlayType == 3)
+                    else if (DataInfoManager.videoPlayType == (int)PlayVideoType.high || DataInfoManager.videoPlayType == (int)PlayVideoType.low)
                     {
                         //意味在线播放成功过，根据当前的播放状态，继续强制播放
                         if (DataInfoManager.getEnvObj().isonlinetrancode)
@@ -216,14 +216,14 @@ namespace WindowsAssitant
                             // "high" and type 3 needs "low" among the offered resolutions.
                             if (DataInfoManager.getEnvObj().currentvideostatus == "ready")
                             {
-                                if (DataInfoManager.videoPlayType == 1 && DataInfoManager.getEnvObj().supportReso.Contains("high"))
+                                if (DataInfoManager.videoPlayType == (int)PlayVideoType.high && DataInfoManager.getEnvObj().supportReso.Contains("high"))
                                 {
                                     isUseOnline = true;
                                     // Type 1 always maps to selection id 1, while type 3 asks
                                     // getOnlineResolPosition for its position.
                                     DataInfoManager.m_resolutionselID = 1;
                                 }
-                                else if(DataInfoManager.videoPlayType == 3 && DataInfoManager.getEnvObj().supportReso.Contains("low"))
+                                else if(DataInfoManager.videoPlayType == (int)PlayVideoType.low && DataInfoManager.getEnvObj().supportReso.Contains("low"))
                                 {
                                     isUseOnline = true;
                                     DataInfoManager.m_resolutionselID = ToolManager.getOnlineResolPosition(DataInfoManager.getEnvObj().supportReso, DataInfoManager.videoPlayType); 
@@ -239,16 +239,16 @@ namespace WindowsAssitant
                             }
                             else
                             {
-                                DataInfoManager.videoPlayType = 0;
+                                DataInfoManager.videoPlayType = (int)PlayVideoType.origin;
                                 DataInfoManager.m_resolutionselID = 0;
-                                DataInfoManager.currentSelectType = 0;
+                                DataInfoManager.currentSelectType = (int)PlayVideoType.origin;
                             }
                         }
                         else
                         {
-                            DataInfoManager.videoPlayType = 0;
+                            DataInfoManager.videoPlayType = (int)PlayVideoType.origin;
                             DataInfoManager.m_resolutionselID = 0;
-                            DataInfoManager.currentSelectType = 0;
+                            DataInfoManager.currentSelectType = (int)PlayVideoType.origin;
                         }
                         
                     }
@@ -257,18 +257,18 @@ namespace WindowsAssitant
                         // Any other earlier type, including 0, goes back to the original file.
                         isUseOffline = false;
                         isUseOnline = false;
-                        DataInfoManager.videoPlayType = 0;
+                        DataInfoManager.videoPlayType = (int)PlayVideoType.origin;
                         DataInfoManager.m_resolutionselID = 0;
-                        DataInfoManager.currentSelectType = 0;
+                        DataInfoManager.currentSelectType = (int)PlayVideoType.origin;
                     }
                 }
             }
             else
             {
                 // A failed reply always means the original file at selection id 0.
-                DataInfoManager.videoPlayType = 0;
+                DataInfoManager.videoPlayType = (int)PlayVideoType.origin;
                 DataInfoManager.m_resolutionselID = 0;
-                DataInfoManager.currentSelectType = 0;
+                DataInfoManager.currentSelectType = (int)PlayVideoType.origin;
             }
 
             // The resolution button is updated from the decided type before the URL is chosen, so
@@ -278,11 +278,11 @@ namespace WindowsAssitant
             // The URL phase checks the flags again so that the URL always agrees with the mode;
             // e.g. type 2 uses offlinepath when offline transcoding is on, and otherwise the HLS
             // playlist under hashpath only if "mid" is offered and the status is "ready".
-            if (DataInfoManager.videoPlayType == 0)
+            if (DataInfoManager.videoPlayType == (int)PlayVideoType.origin)
             {
                 playurl = DataInfoManager.makeUrl(m_playitem.fullpath);
             }
-            else if (DataInfoManager.videoPlayType == 2)
+            else if (DataInfoManager.videoPlayType == (int)PlayVideoType.mid)
             {
                 if (DataInfoManager.getEnvObj().isofftrancode)
                 {
@@ -314,7 +314,7 @@ namespace WindowsAssitant
                     playurl = DataInfoManager.makeUrl(m_playitem.fullpath);
                 }
             }
-            else if (DataInfoManager.videoPlayType == 1)
+            else if (DataInfoManager.videoPlayType == (int)PlayVideoType.high)
             {
                 if (DataInfoManager.getEnvObj().isonlinetrancode)
                 {
@@ -342,7 +342,7 @@ namespace WindowsAssitant
                 }
                 
             }
-            else if (DataInfoManager.videoPlayType == 3)
+            else if (DataInfoManager.videoPlayType == (int)PlayVideoType.low)
             {
                 // Type 3 needs online transcoding and a "low" entry before the playlist is used.
                 if (DataInfoManager.getEnvObj().isonlinetrancode && DataInfoManager.getEnvObj().supportReso.Contains("low"))

@@ -773,7 +773,7 @@ namespace WindowsAssitant
 			if (str.Contains("清晰") || str.Contains("SD"))
 			{
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "获取播放url2");
-                if (DataInfoManager.videoPlayType == 2)
+                if (DataInfoManager.videoPlayType == (int)PlayVideoType.mid)
                 {
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "获取播放url3");
                     issame = true;
@@ -781,8 +781,8 @@ namespace WindowsAssitant
                 else
                 {
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "获取播放url4"+m_playitem.offlineurl);
-                    DataInfoManager.videoPlayType= 2;
-                    DataInfoManager.currentSelectType = 2;
+                    DataInfoManager.videoPlayType= (int)PlayVideoType.mid;
+                    DataInfoManager.currentSelectType = (int)PlayVideoType.mid;
                 }
                 resoltionBtn.Text = LanguageResx.GetLanResx("qingxi");
 				string urlstr = m_playitem.offlineurl;
@@ -799,14 +799,14 @@ namespace WindowsAssitant
 			}
 			else if (str.Contains("高清") || str.Contains("HD"))
 			{
-				if (DataInfoManager.videoPlayType == 1)
+				if (DataInfoManager.videoPlayType == (int)PlayVideoType.high)
 				{
 					issame = true;
 				}
 				else
 				{
-					DataInfoManager.videoPlayType = 1;
-					DataInfoManager.currentSelectType = 1;
+					DataInfoManager.videoPlayType = (int)PlayVideoType.high;
+					DataInfoManager.currentSelectType = (int)PlayVideoType.high;
 				}
 				// HD and LD both return onlineurl and differ only in label and play type; neither
 				// branch changes resoltionBtn.Text, unlike SD and original.
@@ -815,22 +815,22 @@ namespace WindowsAssitant
 			}
 			else if (str.Contains("省流") || str.Contains("LD"))
 			{
-				if (DataInfoManager.videoPlayType == 3)
+				if (DataInfoManager.videoPlayType == (int)PlayVideoType.low)
 				{
 					issame = true;
 				}
 				else
 				{
 
-					DataInfoManager.videoPlayType = 3;
-					DataInfoManager.currentSelectType = 3;
+					DataInfoManager.videoPlayType = (int)PlayVideoType.low;
+					DataInfoManager.currentSelectType = (int)PlayVideoType.low;
 				}
 				urllist.Add(m_playitem.onlineurl);
                 urllist.Add(LanguageResx.GetLanResx("low"));
 			}
 			else
 			{
-				if (DataInfoManager.videoPlayType == 0)
+				if (DataInfoManager.videoPlayType == (int)PlayVideoType.origin)
 				{
 					issame = true;
 				}
@@ -838,8 +838,8 @@ namespace WindowsAssitant
 				{
 
 
-					DataInfoManager.videoPlayType = 0;
-					DataInfoManager.currentSelectType = 0;
+					DataInfoManager.videoPlayType = (int)PlayVideoType.origin;
+					DataInfoManager.currentSelectType = (int)PlayVideoType.origin;
 				}
 				resoltionBtn.Text = LanguageResx.GetLanResx("yuanhua");
 				urllist.Add(m_playitem.url);
