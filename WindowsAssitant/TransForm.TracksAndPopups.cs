@@ -195,12 +195,12 @@ namespace WindowsAssitant
                         {
                             index = index + 1;
                             string titlestr = "字幕" + index.ToString();
-                            TitleList list = new TitleList();
-                            list.title = titlestr;
-                            list.m_titleid = tempid;
+                            TitleList key = new TitleList();
+                            key.title = titlestr;
+                            key.m_titleid = tempid;
                             try
                             {
-                                temtrackdic.Add(list, subtitle[i]);
+                                temtrackdic.Add(key, subtitle[i]);
                             }
                             catch (Exception ex)
                             {
@@ -210,12 +210,12 @@ namespace WindowsAssitant
                         }
                         else
                         {
-                            TitleList list = new TitleList();
-                            list.title = subtitle[i].name;
-                            list.m_titleid = tempid;
+                            TitleList key = new TitleList();
+                            key.title = subtitle[i].name;
+                            key.m_titleid = tempid;
                             try
                             {
-                                temtrackdic.Add(list, subtitle[i]);
+                                temtrackdic.Add(key, subtitle[i]);
                             }
                             catch (Exception ex)
                             {
@@ -258,21 +258,21 @@ namespace WindowsAssitant
 						if (tracklst[i].title == "unknown") {
 							index = index + 1;
 							string titlestr = "字幕" + index.ToString();
-							TitleList list = new TitleList();
-							list.title = titlestr;
-							list.m_titleid = tempid;
+							TitleList key = new TitleList();
+							key.title = titlestr;
+							key.m_titleid = tempid;
 							try {
-								temtrackdic.Add(list, tracklst[i]);
+								temtrackdic.Add(key, tracklst[i]);
 							} catch (Exception ex) {
 								RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "添加track字典对应消息错误" + ex.ToString());
 							}
 
 						} else {
-							TitleList list = new TitleList();
-							list.title = tracklst[i].title;
-							list.m_titleid = tempid;
+							TitleList key = new TitleList();
+							key.title = tracklst[i].title;
+							key.m_titleid = tempid;
 							try {
-								temtrackdic.Add(list, tracklst[i]);
+								temtrackdic.Add(key, tracklst[i]);
 							} catch (Exception ex) {
 								RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "添加track字典对应消息错误" + ex.ToString());
 							}
@@ -388,21 +388,21 @@ namespace WindowsAssitant
 						if (tracklst[i].title == "unknown") {
 							index = index + 1;
 							string titlestr = LanguageResx.GetLanResx("trackStr") + index.ToString();
-							TitleList list = new TitleList();
-							list.title = titlestr;
-							list.m_titleid = tempid;
+							TitleList key = new TitleList();
+							key.title = titlestr;
+							key.m_titleid = tempid;
 							try {
-								temtrackdic.Add(list, tracklst[i]);
+								temtrackdic.Add(key, tracklst[i]);
 							} catch (Exception ex) {
 								RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "添加track字典对应消息错误" + ex.ToString());
 							}
 
 						} else {
-							TitleList list = new TitleList();
-							list.title = tracklst[i].title;
-							list.m_titleid = tempid;
+							TitleList key = new TitleList();
+							key.title = tracklst[i].title;
+							key.m_titleid = tempid;
 							try {
-								temtrackdic.Add(list, tracklst[i]);
+								temtrackdic.Add(key, tracklst[i]);
 							} catch (Exception ex) {
 								RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "添加track字典对应消息错误" + ex.ToString());
 							}
