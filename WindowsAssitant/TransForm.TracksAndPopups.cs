@@ -103,12 +103,11 @@ namespace WindowsAssitant
 
             tracksInfo obj = new tracksInfo();
             try {
-                TitleList listkey = new TitleList { title = title, m_titleid = id };
                 Dictionary<TitleList, tracksInfo> dic = getTrackDictionary(backdata);
                 foreach (var kvp in dic)
                 {
        
-                    if (kvp.Key.title.Equals(listkey.title) && kvp.Key.m_titleid.Equals(listkey.m_titleid))
+                    if (kvp.Key.title.Equals(title) && kvp.Key.m_titleid.Equals(id))
                     {
                         obj = kvp.Value;
                         break;
@@ -132,11 +131,10 @@ namespace WindowsAssitant
 
 			DevInSubtitle obj = new DevInSubtitle();
 			try {
-				TitleList listkey = new TitleList { title = title, m_titleid = id };
                 Dictionary<TitleList, DevInSubtitle> dic = getDevInSubDictionary(subtitle);
 				foreach (var kvp in dic) {
 
-					if (kvp.Key.title.Equals(listkey.title) && kvp.Key.m_titleid.Equals(listkey.m_titleid)) {
+					if (kvp.Key.title.Equals(title) && kvp.Key.m_titleid.Equals(id)) {
 						obj = kvp.Value;
 						break;
 					}
@@ -158,11 +156,10 @@ namespace WindowsAssitant
 
 			tracksInfo obj = new tracksInfo();
 			try {
-				TitleList listkey = new TitleList { title = title, m_titleid = id };
 				Dictionary<TitleList, tracksInfo> dic = getInSubDictionary(backdata);
 				foreach (var kvp in dic) {
 
-					if (kvp.Key.title.Equals(listkey.title) && kvp.Key.m_titleid.Equals(listkey.m_titleid)) {
+					if (kvp.Key.title.Equals(title) && kvp.Key.m_titleid.Equals(id)) {
 						obj = kvp.Value;
 						break;
 					}
