@@ -183,7 +183,7 @@ namespace WindowsAssitant
             try
             {
                 int index = 0;
-                int tempid = 0;
+                int position = 0;
                 for (int i = 0; i < subtitle.Count; i++)
                 {
 
@@ -194,7 +194,7 @@ namespace WindowsAssitant
                             string titlestr = "字幕" + index.ToString();
                             TitleList key = new TitleList();
                             key.title = titlestr;
-                            key.m_titleid = tempid;
+                            key.m_titleid = position;
                             try
                             {
                                 temtrackdic.Add(key, subtitle[i]);
@@ -209,7 +209,7 @@ namespace WindowsAssitant
                         {
                             TitleList key = new TitleList();
                             key.title = subtitle[i].name;
-                            key.m_titleid = tempid;
+                            key.m_titleid = position;
                             try
                             {
                                 temtrackdic.Add(key, subtitle[i]);
@@ -221,9 +221,9 @@ namespace WindowsAssitant
 
                         }
                     }
-                    // tempid grows for every entry, not only some kind of entry, so each key's
+                    // position grows for every entry, not only some kind of entry, so each key's
                     // position always equals the list index i.
-                    tempid = tempid + 1;
+                    position = position + 1;
 
                 }
             }
@@ -247,7 +247,7 @@ namespace WindowsAssitant
             {
                 List<tracksInfo> tracklst = data.tracks;
                 int index = 0;
-                int tempid = 0;
+                int position = 0;
                 for (int i = 0; i < tracklst.Count; i++)
                 {
 
@@ -257,7 +257,7 @@ namespace WindowsAssitant
 							string titlestr = "字幕" + index.ToString();
 							TitleList key = new TitleList();
 							key.title = titlestr;
-							key.m_titleid = tempid;
+							key.m_titleid = position;
 							try {
 								temtrackdic.Add(key, tracklst[i]);
 							} catch (Exception ex) {
@@ -267,7 +267,7 @@ namespace WindowsAssitant
 						} else {
 							TitleList key = new TitleList();
 							key.title = tracklst[i].title;
-							key.m_titleid = tempid;
+							key.m_titleid = position;
 							try {
 								temtrackdic.Add(key, tracklst[i]);
 							} catch (Exception ex) {
@@ -275,7 +275,7 @@ namespace WindowsAssitant
 							}
 
 						}
-						tempid = tempid + 1;
+						position = position + 1;
 					}
 
                 }
@@ -379,7 +379,7 @@ namespace WindowsAssitant
             try {
 				List<tracksInfo> tracklst = data.tracks;
 				int index = 0;
-				int tempid = 0;
+				int position = 0;
 				for (int i = 0; i < tracklst.Count; i++) {
 					if (tracklst[i].type == "audio") {
 						if (tracklst[i].title == "unknown") {
@@ -387,7 +387,7 @@ namespace WindowsAssitant
 							string titlestr = LanguageResx.GetLanResx("trackStr") + index.ToString();
 							TitleList key = new TitleList();
 							key.title = titlestr;
-							key.m_titleid = tempid;
+							key.m_titleid = position;
 							try {
 								temtrackdic.Add(key, tracklst[i]);
 							} catch (Exception ex) {
@@ -397,7 +397,7 @@ namespace WindowsAssitant
 						} else {
 							TitleList key = new TitleList();
 							key.title = tracklst[i].title;
-							key.m_titleid = tempid;
+							key.m_titleid = position;
 							try {
 								temtrackdic.Add(key, tracklst[i]);
 							} catch (Exception ex) {
@@ -405,7 +405,7 @@ namespace WindowsAssitant
 							}
 
 						}
-						tempid = tempid + 1;
+						position = position + 1;
 					}
 
 				}
