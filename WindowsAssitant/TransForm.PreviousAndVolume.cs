@@ -321,18 +321,18 @@ namespace WindowsAssitant
 			try
 			{
 				Thread.Sleep(500);
-				long num = (long)o;
-				long num2 = this.transFormlastdowntime - num;
-				if (num2 < 0L || num2 > 500L)
+				long clickTime = (long)o;
+				long span = this.transFormlastdowntime - clickTime;
+				if (span < 0L || span > 500L)
 				{
 					RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, string.Concat(new string[]
 					{
 						"单击执行播放函数",
-						num.ToString(),
+						clickTime.ToString(),
 						"  transFormlastdowntime=",
 						this.transFormlastdowntime.ToString(),
 						"   span=",
-						num2.ToString()
+						span.ToString()
 					}));
 					this.playUI = new TransForm.InitMainUI(this.playOrStop);
 					base.Invoke(this.playUI);
@@ -529,27 +529,27 @@ namespace WindowsAssitant
 					{
 						return;
 					}
-					long value = (long)this.dSkinTrackBar1.Value;
+					long value = this.dSkinTrackBar1.Value;
 					RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "播放大小" + value.ToString());
-					long num = (long)(this.dSkinTrackBar1.Width - 40);
-					long num2 = (long)TransForm.playbuffer;
-					int num3 = (int)(num2 * num / this.dSkinTrackBar1.Maximum) - 7;
-					if (num3 < 0)
+					long trackWidth = this.dSkinTrackBar1.Width - 40;
+					long buffered = TransForm.playbuffer;
+					int bufferWidth = (int)(buffered * trackWidth / this.dSkinTrackBar1.Maximum) - 7;
+					if (bufferWidth < 0)
 					{
-						num3 = 0;
+						bufferWidth = 0;
 					}
 					Rectangle rectangle;
 					if (TransForm.playbuffer + this.dSkinTrackBar1.Value >= TransForm.alltime)
 					{
 						TransForm.playbuffer = TransForm.alltime - this.dSkinTrackBar1.Value;
-						num2 = (long)TransForm.playbuffer;
-						num3 = (int)(num2 * num / this.dSkinTrackBar1.Maximum) - 7;
+						buffered = TransForm.playbuffer;
+						bufferWidth = (int)(buffered * trackWidth / this.dSkinTrackBar1.Maximum) - 7;
 						RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "playbuffer" + TransForm.playbuffer.ToString());
-						rectangle = new Rectangle((int)(value * num / (long)this.dSkinTrackBar1.Maximum) + 28, (this.dSkinTrackBar1.Height - this.dSkinTrackBar1.MainLineWidth) / 2, num3, this.dSkinTrackBar1.MainLineWidth);
+						rectangle = new Rectangle((int)(value * trackWidth / this.dSkinTrackBar1.Maximum) + 28, (this.dSkinTrackBar1.Height - this.dSkinTrackBar1.MainLineWidth) / 2, bufferWidth, this.dSkinTrackBar1.MainLineWidth);
 					}
 					else
 					{
-						rectangle = new Rectangle((int)(value * num / (long)this.dSkinTrackBar1.Maximum) + 28, (this.dSkinTrackBar1.Height - this.dSkinTrackBar1.MainLineWidth) / 2, num3, this.dSkinTrackBar1.MainLineWidth);
+						rectangle = new Rectangle((int)(value * trackWidth / this.dSkinTrackBar1.Maximum) + 28, (this.dSkinTrackBar1.Height - this.dSkinTrackBar1.MainLineWidth) / 2, bufferWidth, this.dSkinTrackBar1.MainLineWidth);
 					}
 					RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "缓冲条大小" + rectangle.ToString());
 					RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, string.Concat(new string[]
@@ -557,9 +557,9 @@ namespace WindowsAssitant
 						"缓冲大小",
 						TransForm.playbuffer.ToString(),
 						"计算值:",
-						((int)(num2 * num)).ToString(),
+						((int)(buffered * trackWidth)).ToString(),
 						"值width:",
-						num.ToString(),
+						trackWidth.ToString(),
 						"maxtime",
 						this.dSkinTrackBar1.Maximum.ToString()
 					}));
