@@ -371,7 +371,7 @@ namespace WindowsAssitant
                     }
 
                     bool isselect = Database.getVideoFilePath(enMsg.user, m_playitem.fullpath, enMsg.sn);
-                    string[] datdastr = Database.datdaCount();
+                    string[] firstRecord = Database.datdaCount();
 
                     SubtitleDataBase subtitledatabase = new SubtitleDataBase();
                     subtitledatabase.subtitletype = DataInfoManager.subtitleType;
@@ -379,13 +379,13 @@ namespace WindowsAssitant
                     subtitledatabase.insubtitleid = DataInfoManager.m_insubtitleID;
                     subtitledatabase.outsubselid = DataInfoManager.m_outsubselectID;
                     subtitledatabase.outsubpath = DataInfoManager.m_outsubpath;
-                    if (!isselect && datdastr == null)//没有记录，直接插入
+                    if (!isselect && firstRecord == null)//没有记录，直接插入
                     {
                         Database.InsertVideoTb(enMsg.user, m_playitem.fullpath, enMsg.sn, presentTime, DataInfoManager.m_tracktitle, DataInfoManager.m_trackid, DataInfoManager.m_selectid, subtitledatabase);
                     }
-                    else if (!isselect && datdastr != null)//数据库有数据，没有的话插入之前刷新第一个
+                    else if (!isselect && firstRecord != null)//数据库有数据，没有的话插入之前刷新第一个
                     {
-                        Database.deleteFirstCount(datdastr[0], datdastr[1], datdastr[2], int.Parse(datdastr[3]));
+                        Database.deleteFirstCount(firstRecord[0], firstRecord[1], firstRecord[2], int.Parse(firstRecord[3]));
                         Database.InsertVideoTb(enMsg.user, m_playitem.fullpath, enMsg.sn, presentTime, DataInfoManager.m_tracktitle, DataInfoManager.m_trackid, DataInfoManager.m_selectid, subtitledatabase);
                     }
                     else if (isselect)//更新

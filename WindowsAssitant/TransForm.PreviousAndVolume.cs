@@ -44,8 +44,8 @@ namespace WindowsAssitant
 			this.dorderixPlayerButton4.Visible = false;
 			this.label2.Visible = false;
 			this.BeginBtnNormal();
-			int num = DataInfoManager.getPlayIndex();
-			RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "index1" + num.ToString());
+			int index = DataInfoManager.getPlayIndex();
+			RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "index1" + index.ToString());
 			if (PlayDataInfo.IsVideo(this.m_playitem))
 			{
 				try
@@ -55,8 +55,8 @@ namespace WindowsAssitant
 					{
 						needOfflinetrans = true;
 					}
-					bool videoFilePath = Database.getVideoFilePath(this.enMsg.user, this.m_playitem.fullpath, this.enMsg.sn);
-					string[] array = Database.datdaCount();
+					bool hasRecord = Database.getVideoFilePath(this.enMsg.user, this.m_playitem.fullpath, this.enMsg.sn);
+					string[] firstRecord = Database.datdaCount();
 					SubtitleDataBase sub = new SubtitleDataBase
 					{
 						subtitletype = DataInfoManager.subtitleType,
@@ -65,16 +65,16 @@ namespace WindowsAssitant
 						outsubselid = DataInfoManager.m_outsubselectID,
 						outsubpath = DataInfoManager.m_outsubpath
 					};
-					if (!videoFilePath && array == null)
+					if (!hasRecord && firstRecord == null)
 					{
 						Database.InsertVideoTb(this.enMsg.user, this.m_playitem.fullpath, this.enMsg.sn, TransForm.presentTime, DataInfoManager.m_tracktitle, DataInfoManager.m_trackid, DataInfoManager.m_selectid, sub);
 					}
-					else if (!videoFilePath && array != null)
+					else if (!hasRecord && firstRecord != null)
 					{
-						Database.deleteFirstCount(array[0], array[1], array[2], int.Parse(array[3]));
+						Database.deleteFirstCount(firstRecord[0], firstRecord[1], firstRecord[2], int.Parse(firstRecord[3]));
 						Database.InsertVideoTb(this.enMsg.user, this.m_playitem.fullpath, this.enMsg.sn, TransForm.presentTime, DataInfoManager.m_tracktitle, DataInfoManager.m_trackid, DataInfoManager.m_selectid, sub);
 					}
-					else if (videoFilePath)
+					else if (hasRecord)
 					{
 						Database.updataPlaytime(this.enMsg.user, this.m_playitem.fullpath, this.enMsg.sn, TransForm.presentTime, DataInfoManager.m_tracktitle, DataInfoManager.m_trackid, DataInfoManager.m_selectid, sub);
 					}
@@ -94,14 +94,14 @@ namespace WindowsAssitant
 					}));
 				}
 			}
-			num--;
-			RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "index1" + num.ToString());
+			index--;
+			RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "index1" + index.ToString());
 			RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "上一个m_medialist Count" + this.m_medialist.Count.ToString());
-			if (num >= 0 && num <= this.m_medialist.Count - 1)
+			if (index >= 0 && index <= this.m_medialist.Count - 1)
 			{
 				this.dorderixPlayerButton4.Visible = false;
 				this.label2.Visible = false;
-				if (num == 0)
+				if (index == 0)
 				{
 					this.lastPlayerButton.NormalImage = Resources.图标_视频_上一个_禁用;
 					this.lastPlayerButton.Enabled = false;
@@ -126,9 +126,9 @@ namespace WindowsAssitant
 					this.lastPlayerButton.PressedImage = Resources.图标_视频_上一个_hov;
 				}
 				RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "上一个m_medialist Count" + this.m_medialist.Count.ToString());
-				this.m_playitem = this.m_medialist[num];
+				this.m_playitem = this.m_medialist[index];
 				int videoTime = Database.GetVideoTime(DataInfoManager.getEnvObj().user, this.m_playitem.fullpath, DataInfoManager.getEnvObj().sn);
-				DataInfoManager.SetPlayIndex(num);
+				DataInfoManager.SetPlayIndex(index);
 				if (DataInfoManager.getEnvObj().isShare)
 				{
 					onlineBackData backData = new onlineBackData
@@ -146,7 +146,7 @@ namespace WindowsAssitant
 				}
 				else
 				{
-					onlineBackData backData2 = new onlineBackData
+					onlineBackData backData = new onlineBackData
 					{
 						path = this.m_playitem.fullpath,
 						playtime = videoTime / 1000,
@@ -155,7 +155,7 @@ namespace WindowsAssitant
 						currentpath = path,
 						needstoptrancode = needOfflinetrans
 					};
-					StdoutToMain.getOfflineTrCode(backData2, false);
+					StdoutToMain.getOfflineTrCode(backData, false);
 				}
 				xmpcInterface.xmpc_stop();
 				TransForm.playstatue = 200;
