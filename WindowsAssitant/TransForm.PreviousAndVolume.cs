@@ -352,13 +352,13 @@ namespace WindowsAssitant
 			if (this.ismute)
 			{
 				Console.WriteLine("burnpoint/_PlayMedia_Silence/1");
-				int xmpc_volume = TransForm.volume;
+				int currentVolume = TransForm.volume;
 				xmpcInterface.xmpc_mute(1);
 				PlayDataInfo.downVoice0 = true;
 				this.setVoiceBackGround(this.ismute);
 				this.dorderixVoiceProgress1.Value = 0;
 				this.voicetext.Text = "0";
-				PlayDataInfo.muteVoice = xmpc_volume;
+				PlayDataInfo.muteVoice = currentVolume;
 				PlayDataInfo.oldVoice = 0;
 			}
 			else
@@ -393,11 +393,11 @@ namespace WindowsAssitant
 				}
 				else
 				{
-					int xmpc_volume2 = TransForm.volume;
-					this.dorderixVoiceProgress1.Value = xmpc_volume2;
-					this.voicetext.Text = xmpc_volume2.ToString();
+					int currentVolume = TransForm.volume;
+					this.dorderixVoiceProgress1.Value = currentVolume;
+					this.voicetext.Text = currentVolume.ToString();
 					PlayDataInfo.downVoice0 = false;
-					PlayDataInfo.oldVoice = xmpc_volume2;
+					PlayDataInfo.oldVoice = currentVolume;
 				}
 			}
 			this.nanelb.Focus();
@@ -475,9 +475,7 @@ namespace WindowsAssitant
 			{
 				xmpcInterface.xmpc_mute(0);
 			}
-			string text = e.ToString();
-			DSkinTrackBar dSkinTrackBar = (DSkinTrackBar)sender;
-			int value = dSkinTrackBar.Value;
+			int value = ((DSkinTrackBar)sender).Value;
 			if (value < 10)
 			{
 				this.voicetext.Location = new Point(19, 8);
