@@ -43,15 +43,15 @@ namespace WindowsAssitant
                 {
                    if (DataInfoManager.videoPlayType==(int)VideoPlayCodeType.onlineHD || DataInfoManager.videoPlayType == (int)VideoPlayCodeType.onlineSD || DataInfoManager.videoPlayType== (int)VideoPlayCodeType.Other)
                    {
-                        onlineBackData tempen = new onlineBackData { path = m_playitem.fullpath, playtime = (int)presentTime / 1000, sharpness = ToolManager.getShapness(DataInfoManager.videoPlayType), seek = 0, type = m_playitem.type, sn = DataInfoManager.getEnvObj().sn,shareid=DataInfoManager.getEnvObj().shareid};
+                        onlineBackData backData = new onlineBackData { path = m_playitem.fullpath, playtime = presentTime / 1000, sharpness = ToolManager.getShapness(DataInfoManager.videoPlayType), seek = 0, type = m_playitem.type, sn = DataInfoManager.getEnvObj().sn,shareid=DataInfoManager.getEnvObj().shareid};
                             RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "调用切换分辨率流程1" +  DataInfoManager.getEnvObj().isofftrancode.ToString()+ DataInfoManager.getEnvObj().isonlinetrancode.ToString()+ DataInfoManager.videoPlayType.ToString());
                             if (DataInfoManager.getEnvObj().isShare)
                             {
-                                StdoutToMain.onlineSeekOrPlay(tempen,true);
+                                StdoutToMain.onlineSeekOrPlay(backData,true);
                             }
                             else
                             {
-                                StdoutToMain.onlineSeekOrPlay(tempen);
+                                StdoutToMain.onlineSeekOrPlay(backData);
                     }
                         }
                    else
@@ -62,15 +62,15 @@ namespace WindowsAssitant
                    else if(DataInfoManager.getEnvObj().isofftrancode && DataInfoManager.getEnvObj().isonlinetrancode)//2.2 在线和文件全转
                    {
                     if (DataInfoManager.videoPlayType== (int)VideoPlayCodeType.onlineHD || DataInfoManager.videoPlayType == (int)VideoPlayCodeType.Other) {
-                            onlineBackData tempen = new onlineBackData { path = m_playitem.fullpath, playtime = (int)presentTime / 1000, sharpness = ToolManager.getShapness(DataInfoManager.videoPlayType), seek = 0, type = m_playitem.type, sn = DataInfoManager.getEnvObj().sn, shareid = DataInfoManager.getEnvObj().shareid };
+                            onlineBackData backData = new onlineBackData { path = m_playitem.fullpath, playtime = presentTime / 1000, sharpness = ToolManager.getShapness(DataInfoManager.videoPlayType), seek = 0, type = m_playitem.type, sn = DataInfoManager.getEnvObj().sn, shareid = DataInfoManager.getEnvObj().shareid };
                             RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "调用切换分辨率流程2" + DataInfoManager.getEnvObj().isofftrancode.ToString() + DataInfoManager.getEnvObj().isonlinetrancode.ToString() + DataInfoManager.videoPlayType.ToString());
                             if (DataInfoManager.getEnvObj().isShare)
                             {
-                                StdoutToMain.onlineSeekOrPlay(tempen, true);
+                                StdoutToMain.onlineSeekOrPlay(backData, true);
                             }
                             else
                             {
-                                StdoutToMain.onlineSeekOrPlay(tempen);
+                                StdoutToMain.onlineSeekOrPlay(backData);
                             }
                         }
 
@@ -118,10 +118,10 @@ namespace WindowsAssitant
                 char[] PathChar;
 
                 PathChar = url.ToCharArray();       //主要是这一步转换不然会乱码
-                byte[] stcstr = System.Text.Encoding.UTF8.GetBytes(url);//转化为utf-8编码（顺序为读写）
-                 unmanagedPointer = System.Runtime.InteropServices.Marshal.AllocHGlobal(stcstr.Length + 1);//定义一块流缓冲区
-                System.Runtime.InteropServices.Marshal.Copy(stcstr, 0, unmanagedPointer, stcstr.Length);//转换为流
-                Marshal.WriteByte(unmanagedPointer, stcstr.Length, 0);
+                byte[] urlBytes = System.Text.Encoding.UTF8.GetBytes(url);//转化为utf-8编码（顺序为读写）
+                 unmanagedPointer = System.Runtime.InteropServices.Marshal.AllocHGlobal(urlBytes.Length + 1);//定义一块流缓冲区
+                System.Runtime.InteropServices.Marshal.Copy(urlBytes, 0, unmanagedPointer, urlBytes.Length);//转换为流
+                Marshal.WriteByte(unmanagedPointer, urlBytes.Length, 0);
 
                 //site设置字体
                 if (!File.Exists("C:\\WINDOWS\\Fonts\\msyh.ttc"))
@@ -144,8 +144,7 @@ namespace WindowsAssitant
                 }
                 else//mergesub合并
                 {
-                   bool flagsubfix= isUseTrancode(DataInfoManager.videoPlayType);
-                    if (flagsubfix)
+                    if (isUseTrancode(DataInfoManager.videoPlayType))
                     {
                        
                         RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "内嵌字幕（转码)使用设备端字幕文件4");
@@ -160,7 +159,7 @@ namespace WindowsAssitant
 
                 string jsonstr = JsonConvert.SerializeObject(info);
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "切换分辨率转换的json字符串为" + jsonstr);
-                int playedsc = xmpcInterface.xmpc_play(unmanagedPointer, Formtt.Gethande(), jsonstr);
+                xmpcInterface.xmpc_play(unmanagedPointer, Formtt.Gethande(), jsonstr);
                 timer1.Start();
 
             }
@@ -180,14 +179,14 @@ namespace WindowsAssitant
             if (DataInfoManager.getEnvObj().isonlinetrancode)
             {
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "触发关闭在线转码接口");
-                StopOnlineData tempen = new StopOnlineData {path=m_playitem.fullpath,sn=DataInfoManager.getEnvObj().sn, shareid = DataInfoManager.getEnvObj().shareid};
+                StopOnlineData stopData = new StopOnlineData {path=m_playitem.fullpath,sn=DataInfoManager.getEnvObj().sn, shareid = DataInfoManager.getEnvObj().shareid};
                 if (DataInfoManager.getEnvObj().isShare)
                 {
-                    StdoutToMain.onlineTrancodeStop(tempen, true);
+                    StdoutToMain.onlineTrancodeStop(stopData, true);
                 }
                 else
                 {
-                    StdoutToMain.onlineTrancodeStop(tempen);
+                    StdoutToMain.onlineTrancodeStop(stopData);
                 }
             }
             else
