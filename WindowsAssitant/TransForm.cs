@@ -477,11 +477,11 @@ namespace WindowsAssitant
         {
             if (drag && loadingstep == 100)
             {
-                long timett = dSkinTrackBar1.Value * 1000L;
-                RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "拖动进度条seek的时间" + timett);
-                seekTempPosition = timett;
+                long seekTime = dSkinTrackBar1.Value * 1000L;
+                RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "拖动进度条seek的时间" + seekTime);
+                seekTempPosition = seekTime;
                 presentTime = dSkinTrackBar1.Value;
-                xmpcInterface.xmpc_position(timett);
+                xmpcInterface.xmpc_position(seekTime);
                 //转码分享向上层发送得消息
                 if (m_playitem.type == "video")
                 {
@@ -491,7 +491,7 @@ namespace WindowsAssitant
                         onlineBackData backClass = new onlineBackData()
                         {
                             path = m_playitem.fullpath,
-                            playtime = (int)(timett / (1000 * 1000)),
+                            playtime = (int)(seekTime / (1000 * 1000)),
                             sharpness = ToolManager.getShapness(DataInfoManager.videoPlayType),
                             seek = 1,
                             type = m_playitem.type,
