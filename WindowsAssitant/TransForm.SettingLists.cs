@@ -390,18 +390,15 @@ namespace WindowsAssitant
                         lb.ForeColor = tracklbcolor;
                         lb.Font = hoverfont;
                         lb.Margin = new Padding(hoverMarginLeft, lb.Margin.Top, lb.Margin.Right, lb.Margin.Bottom);
-                        var selIndex = 0;
                         for (var i2 = 0; i2 < speedListBox.Items.Count; i2++)
                         {
                             if (speedListBox.Items[i2].Text == lb.Text)
                             {
-                                selIndex = i2;
                                 DataInfoManager.m_speedselectID = i2;
                                 break;
                             }
                         }
-                        string selStr = lb.Text;
-                        setSpeed(selStr);
+                        setSpeed(lb.Text);
                     });
                     speedListBox.Items.Add(lb);
                 }
