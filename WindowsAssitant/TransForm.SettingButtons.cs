@@ -336,8 +336,7 @@ namespace WindowsAssitant
 
             try
             {
-                bool istrue = Database.selectOfflineTip();
-                if (!istrue)
+                if (!Database.selectOfflineTip())
                 {
                     Database.updataOfflineIniTb(true);
                 }
@@ -383,8 +382,7 @@ namespace WindowsAssitant
             fronttrans();
             try
             {
-                bool istrue = Database.selectOutSubTip();
-                if (!istrue)
+                if (!Database.selectOutSubTip())
                 {
                     Database.updataOutsubIniTb(true);
                 }
@@ -629,7 +627,6 @@ namespace WindowsAssitant
                                 string tempid = DataInfoManager.m_outsubpath;
                                 string savepath = subtitledir + "\\DorderixStorageData\\TempOutSubtitle\\" + ToolManager.md5Str(tempid) + Path.GetExtension(tempid);
                                 string name = DataInfoManager.makeUrl(tempid);
-                                string extension = Path.GetExtension(tempid);
 
                                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "恢复是字幕文件");
                                 if (File.Exists(savepath))
