@@ -571,7 +571,7 @@ namespace WindowsAssitant
         public static Boolean isUseTrancode(int currentType)
         {
             Boolean Retusetranscode = false;
-            if (currentType == 1)
+            if (currentType == (int)PlayType.PLAY_MUSIC_TYPE)
             {
                 if (DataInfoManager.getEnvObj().isofftrancode == false && DataInfoManager.getEnvObj().isonlinetrancode == true)
                 {
@@ -582,7 +582,7 @@ namespace WindowsAssitant
                     Retusetranscode = false;
                 }
             }
-            else if (currentType == 2 || currentType == 3)
+            else if (currentType == (int)PlayType.PLAY_SET_TYPE || currentType == (int)PlayType.PLAY_MIX_DATA_TYPE)
             {
                 if (DataInfoManager.getEnvObj().isonlinetrancode == true)
                 {
