@@ -101,31 +101,31 @@ namespace WindowsAssitant
                     {
                         RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, "err" + err.Message);
                     }
-                    string hikoPath = Path.Combine(exeDir, "hiko", "hiko.exe");
-                    RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "path2" + hikoPath);
+                    string spath = Path.Combine(exeDir, "hiko", "hiko.exe");
+                    RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "path2" + spath);
                     try
                     {
-                        NetFwInPolicyAddApps("hiko", hikoPath);
+                        NetFwInPolicyAddApps("hiko", spath);
                     }
                     catch (Exception err)
                     {
                         RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, "err" + err.Message);
                     }
-                    string hikosPath = Path.Combine(exeDir, "hiko", "hikos.exe");
-                    RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "path3" + hikosPath);
+                    string spath1 = Path.Combine(exeDir, "hiko", "hikos.exe");
+                    RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "path3" + spath1);
                     try
                     {
-                        NetFwInPolicyAddApps("hikos", hikosPath);
+                        NetFwInPolicyAddApps("hikos", spath1);
                     }
                     catch (Exception err)
                     {
                         RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, "err" + err.Message);
                     }
-                    string hiktPath = Path.Combine(exeDir, "hikt", "hikt.exe");
-                    RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "path4" + hiktPath);
+                    string tpath1 = Path.Combine(exeDir, "hikt", "hikt.exe");
+                    RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "path4" + tpath1);
                     try
                     {
-                        NetFwInPolicyAddApps("hikt", hiktPath);
+                        NetFwInPolicyAddApps("hikt", tpath1);
                     }
                     catch (Exception err)
                     {

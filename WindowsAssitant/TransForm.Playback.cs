@@ -253,14 +253,14 @@ namespace WindowsAssitant
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "按键小于1s" + diffTime);
                     if (value > 0)
                     {
-                        long timett = seekTempPosition + 10 * 1000 * 1000;
-                        if (timett >= duration)
+                        long seekTime = seekTempPosition + 10 * 1000 * 1000;
+                        if (seekTime >= duration)
                         {
-                            timett = duration;
+                            seekTime = duration;
                         }
-                        seekTempPosition = timett;
-                        RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "seek的时间" + timett);
-                        xmpcInterface.xmpc_position(timett);
+                        seekTempPosition = seekTime;
+                        RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "seek的时间" + seekTime);
+                        xmpcInterface.xmpc_position(seekTime);
                         //转码分享向上层发送得消息
                         if (m_playitem.type == "video")
                         {
@@ -273,7 +273,7 @@ namespace WindowsAssitant
                                     onlineBackData backClass = new onlineBackData()
                                     {
                                         path = m_playitem.fullpath,
-                                        playtime = (int)(timett / (1000 * 1000)),
+                                        playtime = (int)(seekTime / (1000 * 1000)),
                                         sharpness = ToolManager.getShapness(DataInfoManager.videoPlayType),
                                         seek = 1,
                                         type = m_playitem.type,
@@ -297,7 +297,7 @@ namespace WindowsAssitant
                                     onlineBackData backClass = new onlineBackData()
                                     {
                                         path = m_playitem.fullpath,
-                                        playtime = (int)(timett / (1000 * 1000)),
+                                        playtime = (int)(seekTime / (1000 * 1000)),
                                         sharpness = ToolManager.getShapness(DataInfoManager.videoPlayType),
                                         seek = 1,
                                         type = m_playitem.type,
@@ -319,14 +319,14 @@ namespace WindowsAssitant
                     }
                     else
                     {
-                        long timett = seekTempPosition - 10 * 1000 * 1000;
-                        if (timett <= 0)
+                        long seekTime = seekTempPosition - 10 * 1000 * 1000;
+                        if (seekTime <= 0)
                         {
-                            timett = 0;
+                            seekTime = 0;
                         }
-                        xmpcInterface.xmpc_position(timett);
-                        RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "seek的时间" + timett);
-                        seekTempPosition = timett;
+                        xmpcInterface.xmpc_position(seekTime);
+                        RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "seek的时间" + seekTime);
+                        seekTempPosition = seekTime;
 
                         if (m_playitem.type == "video")
                         {
@@ -339,7 +339,7 @@ namespace WindowsAssitant
                                     onlineBackData backClass = new onlineBackData()
                                     {
                                         path = m_playitem.fullpath,
-                                        playtime = (int)(timett / (1000 * 1000)),
+                                        playtime = (int)(seekTime / (1000 * 1000)),
                                         sharpness = ToolManager.getShapness(DataInfoManager.videoPlayType),
                                         seek = 1,
                                         type = m_playitem.type,
@@ -363,7 +363,7 @@ namespace WindowsAssitant
                                     onlineBackData backClass = new onlineBackData()
                                     {
                                         path = m_playitem.fullpath,
-                                        playtime = (int)(timett / (1000 * 1000)),
+                                        playtime = (int)(seekTime / (1000 * 1000)),
                                         sharpness = ToolManager.getShapness(DataInfoManager.videoPlayType),
                                         seek = 1,
                                         type = m_playitem.type,
@@ -389,13 +389,13 @@ namespace WindowsAssitant
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "按键大于1s" + diffTime);
                     if (value > 0)
                     {
-                        long timett = position + 10 * 1000 * 1000;
-                        if (timett >= duration)
+                        long seekTime = position + 10 * 1000 * 1000;
+                        if (seekTime >= duration)
                         {
-                            timett = duration;
+                            seekTime = duration;
                         }
-                        seekTempPosition = timett;
-                        xmpcInterface.xmpc_position(timett);
+                        seekTempPosition = seekTime;
+                        xmpcInterface.xmpc_position(seekTime);
                         if (m_playitem.type == "video")
                         {
 
@@ -407,7 +407,7 @@ namespace WindowsAssitant
                                     onlineBackData backClass = new onlineBackData()
                                     {
                                         path = m_playitem.fullpath,
-                                        playtime = (int)(timett / (1000 * 1000)),
+                                        playtime = (int)(seekTime / (1000 * 1000)),
                                         sharpness = ToolManager.getShapness(DataInfoManager.videoPlayType),
                                         seek = 1,
                                         type = m_playitem.type,
@@ -431,7 +431,7 @@ namespace WindowsAssitant
                                     onlineBackData backClass = new onlineBackData()
                                     {
                                         path = m_playitem.fullpath,
-                                        playtime = (int)(timett / (1000 * 1000)),
+                                        playtime = (int)(seekTime / (1000 * 1000)),
                                         sharpness = ToolManager.getShapness(DataInfoManager.videoPlayType),
                                         seek = 1,
                                         type = m_playitem.type,
@@ -452,13 +452,13 @@ namespace WindowsAssitant
                     }
                     else
                     {
-                        long timett = position - 10 * 1000 * 1000;
-                        if (timett <= 0)
+                        long seekTime = position - 10 * 1000 * 1000;
+                        if (seekTime <= 0)
                         {
-                            timett = 0;
+                            seekTime = 0;
                         }
-                        xmpcInterface.xmpc_position(timett);
-                        seekTempPosition = timett;
+                        xmpcInterface.xmpc_position(seekTime);
+                        seekTempPosition = seekTime;
                         if (m_playitem.type == "video")
                         {
 
@@ -470,7 +470,7 @@ namespace WindowsAssitant
                                     onlineBackData backClass = new onlineBackData()
                                     {
                                         path = m_playitem.fullpath,
-                                        playtime = (int)(timett / (1000 * 1000)),
+                                        playtime = (int)(seekTime / (1000 * 1000)),
                                         sharpness = ToolManager.getShapness(DataInfoManager.videoPlayType),
                                         seek = 1,
                                         type = m_playitem.type,
@@ -494,7 +494,7 @@ namespace WindowsAssitant
                                     onlineBackData backClass = new onlineBackData()
                                     {
                                         path = m_playitem.fullpath,
-                                        playtime = (int)(timett  / (1000 * 1000)),
+                                        playtime = (int)(seekTime  / (1000 * 1000)),
                                         sharpness = ToolManager.getShapness(DataInfoManager.videoPlayType),
                                         seek = 1,
                                         type = m_playitem.type,
