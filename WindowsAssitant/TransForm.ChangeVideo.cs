@@ -1069,13 +1069,13 @@ namespace WindowsAssitant
         }
 
         /// <summary>
-        /// Matches Formtt's size to this form before calling fronttrans1, so both windows share the
+        /// Matches Formtt's size to this form before calling showAndBringToFront, so both windows share the
         /// same dimensions.
         /// </summary>
         public void frontForm(IntPtr temphandle)
         {
             Formtt.Size = this.Size;
-            fronttrans1();
+            showAndBringToFront();
         }
 
         //exit

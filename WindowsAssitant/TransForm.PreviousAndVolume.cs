@@ -309,14 +309,14 @@ namespace WindowsAssitant
 				if (timeStamp - this.lastclickdowntime > 400L && !TransForm.isFinishplay)
 				{
 					RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "双击播放时间间隔");
-					Thread thread = new Thread(new ParameterizedThreadStart(this.threadClickt));
+					Thread thread = new Thread(new ParameterizedThreadStart(this.threadClick));
 					thread.Start(timeStamp);
 				}
 				this.lastclickdowntime = timeStamp;
 			}
 		}
 
-		public void threadClickt(object o)
+		public void threadClick(object o)
 		{
 			try
 			{
@@ -340,7 +340,7 @@ namespace WindowsAssitant
 			}
 			catch (Exception ex)
 			{
-				RuntimeLog.WriteLine(RuntimeLog.LogType.Error, "threadClickt函数异常" + ex.ToString());
+				RuntimeLog.WriteLine(RuntimeLog.LogType.Error, "threadClick函数异常" + ex.ToString());
 			}
 		}
 

@@ -262,11 +262,11 @@ namespace WindowsAssitant
             if (!isSetFront)
             {
                 isSetFront = true;
-                fronttrans1();
+                showAndBringToFront();
             }
         }
 
-        public void fronttrans1()
+        public void showAndBringToFront()
         {
             if (Formtt != null)
             {
