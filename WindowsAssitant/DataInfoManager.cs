@@ -2508,7 +2508,7 @@ namespace WindowsAssitant
                     {
 
                         //切换播放源
-                        Thread cannotPlayThread = new Thread(new ParameterizedThreadStart(Form1.ts.myChangeReqacannotPlay));
+                        Thread cannotPlayThread = new Thread(new ParameterizedThreadStart(Form1.ts.myChangeReqCannotPlay));
                         cannotPlayThread.IsBackground = true;
                         cannotPlayThread.Start(recv);
                         jsonstr = SendMsgEncap(CommandType.offlinevideo, "", ErrorCode.Success, "Get videooffline Success");

@@ -945,22 +945,22 @@ namespace WindowsAssitant
                 // the generic text at 224 px.
                 if (errCode == -5401)
                 {
-                    mytestlb.Text = LanguageResx.GetLanResx("reslutionBusy");
-                    mytestlb.Size = new System.Drawing.Size(300, 40);
+                    resolutionTipLb.Text = LanguageResx.GetLanResx("reslutionBusy");
+                    resolutionTipLb.Size = new System.Drawing.Size(300, 40);
                 }else if(errCode == -2040)
                 {
-                    mytestlb.Text = LanguageResx.GetLanResx("devSpaceEmpty");
-                    mytestlb.Size = new System.Drawing.Size(300, 40);
+                    resolutionTipLb.Text = LanguageResx.GetLanResx("devSpaceEmpty");
+                    resolutionTipLb.Size = new System.Drawing.Size(300, 40);
                 }
                 else
                 {
-                    mytestlb.Text = LanguageResx.GetLanResx("changResFailed");
-                    mytestlb.Size = new System.Drawing.Size(224, 40);
+                    resolutionTipLb.Text = LanguageResx.GetLanResx("changResFailed");
+                    resolutionTipLb.Size = new System.Drawing.Size(224, 40);
                 }
-                mytestlb.Visible = true;
+                resolutionTipLb.Visible = true;
                 // Centers the label horizontally at a fixed y of 198; with a 300 px label in a
                 // 1280 px window x is 490. timer4 is enabled after the label is shown.
-                mytestlb.Location = new Point(this.Width / 2 - mytestlb.Width / 2, 198);
+                resolutionTipLb.Location = new Point(this.Width / 2 - resolutionTipLb.Width / 2, 198);
                 timer4.Enabled = true;
             }
             catch (Exception)

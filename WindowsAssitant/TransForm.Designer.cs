@@ -106,7 +106,7 @@ namespace WindowsAssitant
             this.sukeyimg = new DSkin.Controls.DSkinButton();
             this.subtitlekey = new DSkin.Controls.DSkinLabel();
             this.changevcLD = new DSkin.Controls.DSkinLabel();
-            this.mytestlb = new DSkin.Controls.DSkinButton();
+            this.resolutionTipLb = new DSkin.Controls.DSkinButton();
             this.label6 = new DSkin.Controls.DSkinLabel();
             this.panel4.SuspendLayout();
             this.panel5.SuspendLayout();
@@ -1802,36 +1802,36 @@ namespace WindowsAssitant
             this.changevcLD.Text = "dSkinLabel3";
             this.changevcLD.Visible = false;
             // 
-            // mytestlb
+            // resolutionTipLb
             // 
-            this.mytestlb.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom)));
-            this.mytestlb.BaseColor = System.Drawing.Color.FromArgb(((int)(((byte)(178)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
-            this.mytestlb.Borders.BottomColor = System.Drawing.Color.Transparent;
-            this.mytestlb.Borders.LeftColor = System.Drawing.Color.Transparent;
-            this.mytestlb.Borders.RightColor = System.Drawing.Color.Transparent;
-            this.mytestlb.Borders.TopColor = System.Drawing.Color.Transparent;
-            this.mytestlb.ButtonBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(178)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
-            this.mytestlb.ButtonBorderWidth = 1;
-            this.mytestlb.DialogResult = System.Windows.Forms.DialogResult.None;
-            this.mytestlb.EffectColor = System.Drawing.Color.Transparent;
-            this.mytestlb.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
-            this.mytestlb.ForeColor = System.Drawing.Color.White;
-            this.mytestlb.HoverColor = System.Drawing.Color.Empty;
-            this.mytestlb.HoverImage = null;
-            this.mytestlb.Location = new System.Drawing.Point(513, 120);
-            this.mytestlb.Name = "mytestlb";
-            this.mytestlb.NormalImage = null;
-            this.mytestlb.PressColor = System.Drawing.Color.Empty;
-            this.mytestlb.PressedImage = null;
-            this.mytestlb.Radius = 8;
-            this.mytestlb.ShowButtonBorder = true;
-            this.mytestlb.Size = new System.Drawing.Size(224, 40);
-            this.mytestlb.TabIndex = 18;
-            this.mytestlb.Text = "该视频没有可切换的分辨率";
-            this.mytestlb.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.mytestlb.TextPadding = 0;
-            this.mytestlb.TextRenderMode = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
-            this.mytestlb.Visible = false;
+            this.resolutionTipLb.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom)));
+            this.resolutionTipLb.BaseColor = System.Drawing.Color.FromArgb(((int)(((byte)(178)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
+            this.resolutionTipLb.Borders.BottomColor = System.Drawing.Color.Transparent;
+            this.resolutionTipLb.Borders.LeftColor = System.Drawing.Color.Transparent;
+            this.resolutionTipLb.Borders.RightColor = System.Drawing.Color.Transparent;
+            this.resolutionTipLb.Borders.TopColor = System.Drawing.Color.Transparent;
+            this.resolutionTipLb.ButtonBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(178)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
+            this.resolutionTipLb.ButtonBorderWidth = 1;
+            this.resolutionTipLb.DialogResult = System.Windows.Forms.DialogResult.None;
+            this.resolutionTipLb.EffectColor = System.Drawing.Color.Transparent;
+            this.resolutionTipLb.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+            this.resolutionTipLb.ForeColor = System.Drawing.Color.White;
+            this.resolutionTipLb.HoverColor = System.Drawing.Color.Empty;
+            this.resolutionTipLb.HoverImage = null;
+            this.resolutionTipLb.Location = new System.Drawing.Point(513, 120);
+            this.resolutionTipLb.Name = "resolutionTipLb";
+            this.resolutionTipLb.NormalImage = null;
+            this.resolutionTipLb.PressColor = System.Drawing.Color.Empty;
+            this.resolutionTipLb.PressedImage = null;
+            this.resolutionTipLb.Radius = 8;
+            this.resolutionTipLb.ShowButtonBorder = true;
+            this.resolutionTipLb.Size = new System.Drawing.Size(224, 40);
+            this.resolutionTipLb.TabIndex = 18;
+            this.resolutionTipLb.Text = "该视频没有可切换的分辨率";
+            this.resolutionTipLb.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.resolutionTipLb.TextPadding = 0;
+            this.resolutionTipLb.TextRenderMode = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+            this.resolutionTipLb.Visible = false;
             // 
             // label6
             // 
@@ -1861,7 +1861,7 @@ namespace WindowsAssitant
             this.CloseBox.ImageSize = new System.Drawing.Size(30, 30);
             this.CloseBox.PressBackColor = System.Drawing.Color.Transparent;
             this.Controls.Add(this.label6);
-            this.Controls.Add(this.mytestlb);
+            this.Controls.Add(this.resolutionTipLb);
             this.Controls.Add(this.changevcLD);
             this.Controls.Add(this.subtitlePan);
             this.Controls.Add(this.resoltionPan);
@@ -2031,7 +2031,7 @@ namespace WindowsAssitant
         private DSkin.Controls.DSkinButton sukeyimg;
         private DSkin.Controls.DSkinLabel subtitlekey;
         private DSkin.Controls.DSkinLabel changevcLD;
-        private DSkin.Controls.DSkinButton mytestlb;
+        private DSkin.Controls.DSkinButton resolutionTipLb;
         private DSkin.Controls.DSkinLabel label6;
     }
 }

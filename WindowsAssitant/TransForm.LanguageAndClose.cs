@@ -115,7 +115,7 @@ namespace WindowsAssitant
                     this.subtitleTab.ItemSize = new Size(80, 25);
                     this.outsubretryTip.Size = new System.Drawing.Size(220, 40);
                     this.outsubretryTip.Font = new System.Drawing.Font("微软雅黑", 10.46F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-                    this.mytestlb.Size = new System.Drawing.Size(300, 30);
+                    this.resolutionTipLb.Size = new System.Drawing.Size(300, 30);
 
                     speedBtn.Text = speedstr_EN;
                     voicetipBtn.Text = audiotipstr_EN;
@@ -136,7 +136,7 @@ namespace WindowsAssitant
                     insuberrTip.Location = new Point(50, 149);
                     this.outsubretryTip.Size = new System.Drawing.Size(196, 30);
                     this.outsubretryTip.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-                    this.mytestlb.Size = new System.Drawing.Size(200, 30);
+                    this.resolutionTipLb.Size = new System.Drawing.Size(200, 30);
 
                     this.AudioTab.ItemSize = new Size(50, 25);
                     this.subtitleTab.ItemSize = new Size(45, 25);

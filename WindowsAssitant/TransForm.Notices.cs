@@ -37,7 +37,7 @@ namespace WindowsAssitant
             }
         }
 
-        public void myChangeReqacannotPlay(Object c)
+        public void myChangeReqCannotPlay(Object c)
         {
             try
             {
@@ -47,7 +47,7 @@ namespace WindowsAssitant
            
             catch (Exception ex)
             {
-                RuntimeLog.WriteLine(RuntimeLog.LogType.Normal,"myChangeReqacannotPlay报错"+ex.ToString());
+                RuntimeLog.WriteLine(RuntimeLog.LogType.Normal,"myChangeReqCannotPlay报错"+ex.ToString());
             }
         }
         public void initSubtitlekeyUI()

@@ -361,16 +361,16 @@ namespace WindowsAssitant
             else
             {
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "该视频不支持转码");
-                mytestlb.Visible = true;
+                resolutionTipLb.Visible = true;
 
-                mytestlb.Text = LanguageResx.GetLanResx("cantresolution");
-                mytestlb.Location = new Point(this.Width / 2 - mytestlb.Width / 2, 198);
+                resolutionTipLb.Text = LanguageResx.GetLanResx("cantresolution");
+                resolutionTipLb.Location = new Point(this.Width / 2 - resolutionTipLb.Width / 2, 198);
                 timer4.Enabled = true;
             }
         }
         private void timer4_Tick(object sender, EventArgs e)
         {
-            mytestlb.Visible = false;
+            resolutionTipLb.Visible = false;
             timer4.Enabled = false;
         }
         #endregion

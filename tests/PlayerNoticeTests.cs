@@ -162,8 +162,8 @@ namespace Tests
                     Assert.Equal(0, Code(App.Send(OnlinePlay("/media/other.mp4", 0))));
                     Assert.Equal(3, Get("videoPlayType"));
                     Assert.Equal(2, Code(App.Send(OnlinePlay(First, -5401))));
-                    Assert.True(App.Until(() => (int)Get("videoPlayType") == 2 && ((Control)Field("mytestlb")).Visible));
-                    Assert.Equal(LanguageResx.GetLanResx("reslutionBusy"), ((Control)Field("mytestlb")).Text);
+                    Assert.True(App.Until(() => (int)Get("videoPlayType") == 2 && ((Control)Field("resolutionTipLb")).Visible));
+                    Assert.Equal(LanguageResx.GetLanResx("reslutionBusy"), ((Control)Field("resolutionTipLb")).Text);
 
                     // accepted: the online stream plays; the downloaded subtitle file is loaded once
                     App.OnUi(() => Click(Items("resoltionLB")[2]));
