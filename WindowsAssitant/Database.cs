@@ -130,8 +130,8 @@ namespace WindowsAssitant
         {
             try
             {
-                string selectStr = "update initb set opensubtitle = '" + isopen.ToString() + "';";
-                m_db.Execute(selectStr);
+                string upsql = "update initb set opensubtitle = '" + isopen.ToString() + "';";
+                m_db.Execute(upsql);
             }
             catch (Exception)
             {
@@ -458,7 +458,7 @@ namespace WindowsAssitant
             if (result.Count == 0)
             {
                 selectStr = "alter table videotb add tracktitle varchar(64) null";
-                bool done = m_db.Execute(selectStr);
+                m_db.Execute(selectStr);
             }
 
             result.Clear();
@@ -467,7 +467,7 @@ namespace WindowsAssitant
             if (result.Count == 0)
             {
                 selectStr = "alter table videotb add trackid int null ";
-                bool done = m_db.Execute(selectStr);
+                m_db.Execute(selectStr);
             }
             result.Clear();
             selectStr = "select * from sqlite_master where name = 'videotb' and sql like '%trcselectid%' ";
@@ -475,7 +475,7 @@ namespace WindowsAssitant
             if (result.Count == 0)
             {
                 selectStr = "alter table videotb add trcselectid int null ";
-                bool done = m_db.Execute(selectStr);
+                m_db.Execute(selectStr);
             }
 
             result.Clear();
@@ -484,7 +484,7 @@ namespace WindowsAssitant
             if (result.Count == 0)
             {
                 selectStr = "alter table videotb add subtitletype int DEFAULT 0";
-                bool done = m_db.Execute(selectStr);
+                m_db.Execute(selectStr);
             }
             result.Clear();
             selectStr = "select * from sqlite_master where name = 'videotb' and sql like '%insubselid%' ";
@@ -492,7 +492,7 @@ namespace WindowsAssitant
             if (result.Count == 0)
             {
                 selectStr = "alter table videotb add insubselid int DEFAULT 0";
-                bool done = m_db.Execute(selectStr);
+                m_db.Execute(selectStr);
             }
             result.Clear();
             selectStr = "select * from sqlite_master where name = 'videotb' and sql like '%outsubselid%' ";
@@ -500,7 +500,7 @@ namespace WindowsAssitant
             if (result.Count == 0)
             {
                 selectStr = "alter table videotb add outsubselid int DEFAULT 0";
-                bool done = m_db.Execute(selectStr);
+                m_db.Execute(selectStr);
             }
             result.Clear();
             selectStr = "select * from sqlite_master where name = 'videotb' and sql like '%outsubpath%' ";
@@ -508,7 +508,7 @@ namespace WindowsAssitant
             if (result.Count == 0)
             {
                 selectStr = "alter table videotb add outsubpath varchar(64) null";
-                bool done = m_db.Execute(selectStr);
+                m_db.Execute(selectStr);
             }
             result.Clear();
             selectStr = "select * from sqlite_master where name = 'videotb' and sql like '%insubtitleid%' ";
@@ -516,7 +516,7 @@ namespace WindowsAssitant
             if (result.Count == 0)
             {
                 selectStr = "alter table videotb add insubtitleid int DEFAULT -1";
-                bool done = m_db.Execute(selectStr);
+                m_db.Execute(selectStr);
             }
         }
 
@@ -531,7 +531,7 @@ namespace WindowsAssitant
             if (result.Count == 0)
             {
                 selectStr = "alter table initb add showofflinetip bool";
-                bool done = m_db.Execute(selectStr);
+                m_db.Execute(selectStr);
             }
 
             result.Clear();
@@ -540,7 +540,7 @@ namespace WindowsAssitant
             if (result.Count == 0)
             {
                 selectStr = "alter table initb add showoutsubtip bool";
-                bool done = m_db.Execute(selectStr);
+                m_db.Execute(selectStr);
             }
             result.Clear();
             selectStr = "select * from sqlite_master where name = 'initb' and sql like '%opensubtitle%' ";
@@ -548,7 +548,7 @@ namespace WindowsAssitant
             if (result.Count == 0)
             {
                 selectStr = "alter table initb add opensubtitle bool DEFAULT true";
-                bool done = m_db.Execute(selectStr);
+                m_db.Execute(selectStr);
             }
         }
         /// <summary>
