@@ -109,8 +109,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select opensubtitle from initb ";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
                     ret = bool.Parse(result[0]);
@@ -147,8 +146,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select showofflinetip from initb ";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
                     ret = bool.Parse(result[0]);
@@ -170,8 +168,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select showoutsubtip from initb ";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
                     ret = bool.Parse(result[0]);
@@ -193,8 +190,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select isshowtip from initb ";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
                     ret = bool.Parse(result[0]);
@@ -307,8 +303,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select oldvoice from voicetb where user = '" + EncodeString(user) + "'and deviceid = '" + EncodeString(dev) + "';";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
                     ret = int.Parse(result[0]);
@@ -332,8 +327,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select oldvoice from voicetb where user = '" + EncodeString(user) + "'and deviceid = '" + EncodeString(dev) + "';";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
                     ret = true;
@@ -357,8 +351,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select mutevoice from voicetb where user = '" + EncodeString(user) + "'and deviceid = '" + EncodeString(dev) + "';";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
                     ret = int.Parse(result[0]);
@@ -382,8 +375,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select ismove0 from voicetb where user = '" + EncodeString(user) + "'and deviceid = '" + EncodeString(dev) + "';";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
                     ret = bool.Parse(result[0]);
@@ -418,8 +410,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select ismove0 from voicetb where user = '" + EncodeString(user) + "'and deviceid = '" + EncodeString(dev) + "';";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
                     ret = true;
@@ -577,8 +568,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select subtitletype from videotb where user = '" + EncodeString(user) + "' and filepath = '" + EncodeString(path) + "'and deviceid = '" + EncodeString(dev) + "';";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
                     ret = int.Parse(result[0]);
@@ -603,8 +593,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select insubselid from videotb where user = '" + EncodeString(user) + "' and filepath = '" + EncodeString(path) + "'and deviceid = '" + EncodeString(dev) + "';";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
                     ret = int.Parse(result[0]);
@@ -629,8 +618,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select insubtitleid from videotb where user = '" + EncodeString(user) + "' and filepath = '" + EncodeString(path) + "'and deviceid = '" + EncodeString(dev) + "';";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
                     ret = int.Parse(result[0]);
@@ -655,8 +643,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select outsubselid from videotb where user = '" + EncodeString(user) + "' and filepath = '" + EncodeString(path) + "'and deviceid = '" + EncodeString(dev) + "';";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
                     ret = int.Parse(result[0]);
@@ -681,8 +668,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select outsubpath from videotb where user = '" + EncodeString(user) + "' and filepath = '" + EncodeString(path) + "'and deviceid = '" + EncodeString(dev) + "';";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count >0)
                 {
                     ret = result[0].ToString();
@@ -708,8 +694,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select trcselectid from videotb where user = '" + EncodeString(user) + "' and filepath = '" + EncodeString(path) + "'and deviceid = '" + EncodeString(dev) + "';";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
                     ret = int.Parse(result[0]);
@@ -731,8 +716,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select trackid from videotb where user = '" + EncodeString(user) + "' and filepath = '" + EncodeString(path) + "'and deviceid = '" + EncodeString(dev) + "';";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
                     ret = int.Parse(result[0]);
@@ -757,8 +741,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select tracktitle from videotb where user = '" + EncodeString(user) + "' and filepath = '" + EncodeString(path) + "'and deviceid = '" + EncodeString(dev) + "';";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
                     ret = result[0].ToString();
@@ -784,8 +767,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select playtime from videotb where user = '" + EncodeString(user) + "' and filepath = '" + EncodeString(path) + "'and deviceid = '" + EncodeString(dev) + "';";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
                     ret = int.Parse(result[0]);
@@ -823,8 +805,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select filepath from videotb where user = '" + EncodeString(user) + "'and deviceid = '" + EncodeString(dev) + "';";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
                     for (int i = 0; i < result.Count; i++)
@@ -854,8 +835,7 @@ namespace WindowsAssitant
             try
             {
                 string selectStr = "select * from videotb";
-                List<string> result = new List<string>();
-                result = m_db.ExecuteQueryAll(selectStr);
+                List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count >= 5)
                 {
                     ret = result[0].Split('|');
