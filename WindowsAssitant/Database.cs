@@ -87,9 +87,9 @@ namespace WindowsAssitant
         {
             try
             {
-                string sqlInsert = ""; ;
-                bool bol = false;
-                sqlInsert = "insert into initb (isshowtip,opensubtitle) values('" + bol.ToString() + "','" + (!bol).ToString() + "')";
+                string sqlInsert = "";
+                bool showTip = false;
+                sqlInsert = "insert into initb (isshowtip,opensubtitle) values('" + showTip.ToString() + "','" + (!showTip).ToString() + "')";
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, sqlInsert);
                 m_db.Execute(sqlInsert);
 
