@@ -41,9 +41,9 @@ namespace WindowsAssitant
                 int port = 54568 + GetRandom();
                 //把端口传出去
                 Console.Write("WebSocketDied:" + port);
-                string IP = "ws://127.0.0.1:" + port;
+                string retryUrl = "ws://127.0.0.1:" + port;
 
-                serverSocket = new WebSocketServer(IP);
+                serverSocket = new WebSocketServer(retryUrl);
 
                 try
                 {
@@ -52,13 +52,13 @@ namespace WindowsAssitant
                     serverSocket.Start();
 
                 }
-                catch (Exception exx)
+                catch (Exception retryEx)
                 {
-                    RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, "class [" + MethodBase.GetCurrentMethod().DeclaringType.FullName + "] -- Funcation : [" + MethodBase.GetCurrentMethod().Name + " Line:" + new StackTrace(new StackFrame(true)).GetFrame(0).GetFileLineNumber() + "] : " + exx.Message);
-                    RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "启动socket第二次错误" + exx.Message);
+                    RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, "class [" + MethodBase.GetCurrentMethod().DeclaringType.FullName + "] -- Funcation : [" + MethodBase.GetCurrentMethod().Name + " Line:" + new StackTrace(new StackFrame(true)).GetFrame(0).GetFileLineNumber() + "] : " + retryEx.Message);
+                    RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "启动socket第二次错误" + retryEx.Message);
                     //这就是说两次websocket开启失败
                     Console.Write("WebSocketError");
-                    throw exx;
+                    throw retryEx;
 
                 }
             }
