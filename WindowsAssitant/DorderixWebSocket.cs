@@ -120,8 +120,7 @@ namespace WindowsAssitant
             int MaxNum = 100;
             try
             {
-                int i = new Random(GetRandomSeed()).Next(MinNum, MaxNum);
-                return i;
+                return new Random(GetRandomSeed()).Next(MinNum, MaxNum);
             }
             catch
             {
