@@ -101,7 +101,7 @@ namespace WindowsAssitant
 
         public bool Execute(string sql)
         {
-            bool with = false;
+            bool executed = false;
 
             SQLiteCommand command = new SQLiteCommand(sql, conn);
 
@@ -110,19 +110,19 @@ namespace WindowsAssitant
                 try
                 {
                     command.ExecuteNonQuery();
-                    with = true;
-                    return with;
+                    executed = true;
+                    return executed;
                 }
                 catch (Exception err)
                 {
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, "class [" + MethodInfo.GetCurrentMethod().DeclaringType.FullName + "] -- Funcation : [" + MethodInfo.GetCurrentMethod().Name + " Line:" + new StackTrace(new StackFrame(true)).GetFrame(0).GetFileLineNumber() + "] : " + err.Message);
                 }
             }
-            return with;
+            return executed;
         }
         public List<string> ReadExecute(string TableName)
         {
-            List<string> lt = new List<string>();
+            List<string> rows = new List<string>();
             string queryString = "select * from " + TableName;
             SQLiteCommand cmd = new SQLiteCommand(queryString, conn);            
             string strWriteData = "";
@@ -133,7 +133,7 @@ namespace WindowsAssitant
                     while (sdr.Read())
                     {
                         strWriteData =    sdr[0]+" ";
-                        lt.Add(strWriteData);
+                        rows.Add(strWriteData);
                     }
                 }
             }
@@ -141,7 +141,7 @@ namespace WindowsAssitant
             {
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, err.Message);
             }
-            return lt;
+            return rows;
         }
         /**********************************************
          * 功能：执行数据库的查询功能
@@ -150,7 +150,7 @@ namespace WindowsAssitant
          ***********************************************/
         public List<string> ExecuteQueryAll(string strSql)
         {
-            List<string> lt = new List<string>();
+            List<string> rows = new List<string>();
             SQLiteCommand command = new SQLiteCommand(strSql, conn);
             string strWriteData = "";
             try
@@ -168,7 +168,7 @@ namespace WindowsAssitant
                             }
                             strWriteData += sdr[i].ToString();
                         }
-                        lt.Add(strWriteData);
+                        rows.Add(strWriteData);
                     }
                 }
             }
@@ -177,7 +177,7 @@ namespace WindowsAssitant
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, err.Message);
                 return null;
             }
-            return lt;
+            return rows;
         }
         public string ExecuteQuery(string sql)
         {
