@@ -49,10 +49,9 @@ namespace WindowsAssitant
             }
             string iniPath = configfold + "\\logConfig.INI";
 
-            StringBuilder temp = new StringBuilder(500);
-            int i = GetPrivateProfileString(Section, Key, "", temp, 500, iniPath);
-            string result = temp.ToString();
-            return result;
+            StringBuilder buffer = new StringBuilder(500);
+            GetPrivateProfileString(Section, Key, "", buffer, 500, iniPath);
+            return buffer.ToString();
         }
     }
 }
