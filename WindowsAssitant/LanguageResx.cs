@@ -24,7 +24,6 @@ namespace WindowsAssitant
         /// <returns></returns>
         public static string GetLanResx(string key)
         {
-            string str;
             try
             {
                 setCurrentLanuage(GetLanguage());
@@ -32,8 +31,7 @@ namespace WindowsAssitant
             catch (Exception)
             {
             } 
-            str = res.GetString(key, System.Threading.Thread.CurrentThread.CurrentUICulture);
-            return str;
+            return res.GetString(key, System.Threading.Thread.CurrentThread.CurrentUICulture);
         }
 
         //设置当前语言
