@@ -130,9 +130,9 @@ namespace WindowsAssitant
                 e.Graphics.FillRectangle(brush, headRect);//填充矩形框
             }
             Rectangle strRect = new Rectangle(39, 24, 130, 33);
-            using (Image yang = WindowsAssitant.Properties.Resources.admin)
+            using (Image headImage = WindowsAssitant.Properties.Resources.admin)
             {
-                e.Graphics.DrawImage(yang, strRect);
+                e.Graphics.DrawImage(headImage, strRect);
             }
         }
         protected override void OnActivated(EventArgs e)
