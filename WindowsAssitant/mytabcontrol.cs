@@ -50,7 +50,7 @@ namespace WindowsAssitant
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "mytabcontrol开始绘制bottomLineX =" + bottomLineX.ToString());
                 using (Pen bottomLinePen = new Pen(Color.Red, 3)) // 红色画笔
                 {
-                    pe.Graphics.DrawLine(bottomLinePen, bottomLineX, bottomLineY, bottomLineX + 10, bottomLineY);
+                    pe.Graphics.DrawLine(bottomLinePen, bottomLineX, bottomLineY, bottomLineX + lineWidth, bottomLineY);
                 }
             }
         }
