@@ -142,9 +142,6 @@ namespace WindowsAssitant
                 base.OnActivated(e);//已完成加载，触发激活事件时，开始自定义绘制
                 if (!isInitialized)
                 {
-                    if (this.ControlBox)
-                    {
-                    }
                     isInitialized = true;//已绘制完成，将绘制控制字段设为true，防止重复绘制
                 }
                 if (this.DesignMode) return;//处于设计状态时，不执行绘制
