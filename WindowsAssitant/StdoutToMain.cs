@@ -109,7 +109,6 @@ namespace WindowsAssitant
         public static void getShareOfflineTrCode(string path, string sn, string id)
         {
             Console.OutputEncoding = Encoding.UTF8;
-            Console.OutputEncoding = Encoding.UTF8;
             shareBackData ss = new shareBackData();
             ss.path = path;
             ss.sn = sn;
