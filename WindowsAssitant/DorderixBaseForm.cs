@@ -123,9 +123,8 @@ namespace WindowsAssitant
                 e.Graphics.DrawPath(pen, roundPath2);//绘制出圆角边线
             }
             //下面处理窗口头部
-            Color headBackColor = this.m_headBackColor;
             Rectangle headRect = new System.Drawing.Rectangle(0, 0, 200, this.m_headHeight);
-            using (SolidBrush brush = new SolidBrush(headBackColor))
+            using (SolidBrush brush = new SolidBrush(m_headBackColor))
             {
                 e.Graphics.FillRectangle(brush, headRect);//填充矩形框
             }
