@@ -20,15 +20,15 @@ namespace WindowsAssitant
         public static void getOfflineTrCode(onlineBackData obj, bool isshare)
         {
             Console.OutputEncoding = Encoding.UTF8;
-            JavaScriptSerializer s = new JavaScriptSerializer();
-            string temp = s.Serialize(obj);
+            JavaScriptSerializer serializer = new JavaScriptSerializer();
+            string json = serializer.Serialize(obj);
             if (isshare)
             {
-                Console.WriteLine("stdout-shareofflinetrcode-" + temp);
+                Console.WriteLine("stdout-shareofflinetrcode-" + json);
             }
             else
             {
-                Console.WriteLine("stdout-offlinetrcode-" + temp);
+                Console.WriteLine("stdout-offlinetrcode-" + json);
             }
             return;
         }
@@ -48,15 +48,15 @@ namespace WindowsAssitant
         public static void onlineSeekOrPlay(onlineBackData obj, bool isshare = false)
         {
             Console.OutputEncoding = Encoding.UTF8;
-            JavaScriptSerializer s = new JavaScriptSerializer();
-            string temp = s.Serialize(obj);
+            JavaScriptSerializer serializer = new JavaScriptSerializer();
+            string json = serializer.Serialize(obj);
             if (isshare)
             {
-                Console.WriteLine("stdout-shareseekorplay-" + temp);
+                Console.WriteLine("stdout-shareseekorplay-" + json);
             }
             else
             {
-                Console.WriteLine("stdout-onlineseekorplay-" + temp);
+                Console.WriteLine("stdout-onlineseekorplay-" + json);
             }
             return;
         }
@@ -67,15 +67,15 @@ namespace WindowsAssitant
         public static void onlineTrancodeStop(StopOnlineData obj, bool isshare = false)
         {
             Console.OutputEncoding = Encoding.UTF8;
-            JavaScriptSerializer s = new JavaScriptSerializer();
-            string temp = s.Serialize(obj);
+            JavaScriptSerializer serializer = new JavaScriptSerializer();
+            string json = serializer.Serialize(obj);
             if (isshare)
             {
-                Console.WriteLine("stdout-sharestoponline-" + temp);
+                Console.WriteLine("stdout-sharestoponline-" + json);
             }
             else
             {
-                Console.WriteLine("stdout-stoponline-" + temp);
+                Console.WriteLine("stdout-stoponline-" + json);
             }
             return;
         }
@@ -83,39 +83,39 @@ namespace WindowsAssitant
         public static void downloadShareSubtitle(string path, string sn, string id)
         {
             Console.OutputEncoding = Encoding.UTF8;
-            shareBackData ss = new shareBackData();
-            ss.path = path;
-            ss.sn = sn;
-            ss.shareid = id;
-            JavaScriptSerializer s = new JavaScriptSerializer();
-            string temp = s.Serialize(ss);
-            Console.WriteLine("stdout-subsharedownload-" + temp);
+            shareBackData data = new shareBackData();
+            data.path = path;
+            data.sn = sn;
+            data.shareid = id;
+            JavaScriptSerializer serializer = new JavaScriptSerializer();
+            string json = serializer.Serialize(data);
+            Console.WriteLine("stdout-subsharedownload-" + json);
             return;
         }
         //读取分享出来的外挂字幕
         public static void getShareOutSubtitle(string path, string sn, string id)
         {
             Console.OutputEncoding = Encoding.UTF8;
-            shareBackData ss = new shareBackData();
-            ss.path = path;
-            ss.sn = sn;
-            ss.shareid = id;
-            JavaScriptSerializer s = new JavaScriptSerializer();
-            string temp = s.Serialize(ss);
-            Console.WriteLine("stdout-outsharesubtitle-" + temp);
+            shareBackData data = new shareBackData();
+            data.path = path;
+            data.sn = sn;
+            data.shareid = id;
+            JavaScriptSerializer serializer = new JavaScriptSerializer();
+            string json = serializer.Serialize(data);
+            Console.WriteLine("stdout-outsharesubtitle-" + json);
             return;
         }
 
         public static void getShareOfflineTrCode(string path, string sn, string id)
         {
             Console.OutputEncoding = Encoding.UTF8;
-            shareBackData ss = new shareBackData();
-            ss.path = path;
-            ss.sn = sn;
-            ss.shareid = id;
-            JavaScriptSerializer s = new JavaScriptSerializer();
-            string temp = s.Serialize(ss);
-            Console.WriteLine("stdout-shareofflinetrcode-" + temp);
+            shareBackData data = new shareBackData();
+            data.path = path;
+            data.sn = sn;
+            data.shareid = id;
+            JavaScriptSerializer serializer = new JavaScriptSerializer();
+            string json = serializer.Serialize(data);
+            Console.WriteLine("stdout-shareofflinetrcode-" + json);
             return;
         }
     }
