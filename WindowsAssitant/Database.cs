@@ -671,7 +671,7 @@ namespace WindowsAssitant
                 List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count >0)
                 {
-                    ret = result[0].ToString();
+                    ret = result[0];
                 }
             }
             catch (Exception ex)
@@ -744,7 +744,7 @@ namespace WindowsAssitant
                 List<string> result = m_db.ExecuteQueryAll(selectStr);
                 if (result.Count > 0)
                 {
-                    ret = result[0].ToString();
+                    ret = result[0];
                 }
             }
             catch (Exception ex)
