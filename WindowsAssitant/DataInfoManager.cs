@@ -1148,7 +1148,7 @@ namespace WindowsAssitant
                         curplayitem.url = makeUrl(m_playlist[m_playIndex].fullPath);
                         curplayitem.offlineurl = makeUrl(medialist.data.offlineurl);
                         RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "当前播放对象的数据" + curplayitem.offlineurl + medialist.data.offlineurl);
-                        Program.fm.xxx(maplist, curplayitem);
+                        Program.fm.openPlayer(maplist, curplayitem);
                         string message = "get playlist success";
                         ErrorCode error = ErrorCode.Success;
                         int playtime = 0;//初始化进度
@@ -2232,7 +2232,7 @@ namespace WindowsAssitant
                     {
                         //下载失败状态显示为等待
                         RuntimeLog.WriteLine(RuntimeLog.LogType.Error, "下载失败" + errorcode.ToString());
-                        Thread thredown = new Thread(new ParameterizedThreadStart(Form1.ts.downLoadSubFailReqFun));
+                        Thread thredown = new Thread(new ParameterizedThreadStart(Form1.transForm.downLoadSubFailReqFun));
                         thredown.IsBackground = true;
                         thredown.Start();
                         jsonstr = SendMsgEncap(CommandType.downloadsub, "", ErrorCode.ParamError, "download file fail");
@@ -2508,7 +2508,7 @@ namespace WindowsAssitant
                     {
 
                         //切换播放源
-                        Thread cannotPlayThread = new Thread(new ParameterizedThreadStart(Form1.ts.myChangeReqCannotPlay));
+                        Thread cannotPlayThread = new Thread(new ParameterizedThreadStart(Form1.transForm.myChangeReqCannotPlay));
                         cannotPlayThread.IsBackground = true;
                         cannotPlayThread.Start(recv);
                         jsonstr = SendMsgEncap(CommandType.offlinevideo, "", ErrorCode.Success, "Get videooffline Success");
@@ -2562,7 +2562,7 @@ namespace WindowsAssitant
                             videoPlayType = 0;
                             currentSelectType = 0;//分辨率一致修改
                         }
-                        Thread changeVideoThread = new Thread(new ParameterizedThreadStart(Form1.ts.myChangeReqFun));
+                        Thread changeVideoThread = new Thread(new ParameterizedThreadStart(Form1.transForm.myChangeReqFun));
                         changeVideoThread.IsBackground = true;
                         changeVideoThread.Start(recv);
                         jsonstr = SendMsgEncap(CommandType.offlinevideo, "", ErrorCode.Success, "Get videooffline Success");
@@ -2606,7 +2606,7 @@ namespace WindowsAssitant
                         jsonstr = SendMsgEncap(CommandType.outsubtitle, "", ErrorCode.ParamError, message);
                         try
                         {
-                            Thread thrsub = new Thread(new ParameterizedThreadStart(Form1.ts.mySubReqFun));
+                            Thread thrsub = new Thread(new ParameterizedThreadStart(Form1.transForm.mySubReqFun));
                             thrsub.IsBackground = true;
                             thrsub.Start(recv);
                         }
@@ -2623,7 +2623,7 @@ namespace WindowsAssitant
                         m_env.subreqcode = 0;
                         try
                         {
-                            Thread thrsub = new Thread(new ParameterizedThreadStart(Form1.ts.mySubReqFun));
+                            Thread thrsub = new Thread(new ParameterizedThreadStart(Form1.transForm.mySubReqFun));
                             thrsub.IsBackground = true;
                             thrsub.Start(recv);
                         }
@@ -2696,7 +2696,7 @@ namespace WindowsAssitant
                     //是switch才重启xmpc其他的不用重启
                     if (seek == 0)
                     {
-                        Thread myonlinechange = new Thread(new ParameterizedThreadStart(Form1.ts.myOnlineChangeFun));
+                        Thread myonlinechange = new Thread(new ParameterizedThreadStart(Form1.transForm.myOnlineChangeFun));
                         myonlinechange.IsBackground = true;
                         myonlinechange.Start(recv);
                     }

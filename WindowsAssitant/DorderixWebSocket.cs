@@ -102,7 +102,7 @@ namespace WindowsAssitant
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Exception, ex.Message);
                 }
             }
-            public void sssd(string str)
+            public void SendText(string str)
             {
                 Send(str);
             }

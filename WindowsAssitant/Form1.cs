@@ -13,7 +13,7 @@ namespace WindowsAssitant
     public class Form1 : Form
     {
         //当前打开的播放器窗体，关闭时播放器置空
-        public static TransForm ts;
+        public static TransForm transForm;
         //监听用户目录下拖拽出的文件或文件夹
         FileSystemWatcher dragWatcher;
 
@@ -68,26 +68,26 @@ namespace WindowsAssitant
         /// <summary>
         /// 收到播放列表后打开播放器（websocket线程调用）
         /// </summary>
-        /// <param name="maplist">播放列表</param>
+        /// <param name="playlist">播放列表</param>
         /// <param name="curplayitem">当前播放项</param>
-        public void xxx(List<playItem> maplist, playItem curplayitem)
+        public void openPlayer(List<playItem> playlist, playItem curplayitem)
         {
             this.Invoke(new MethodInvoker(delegate
             {
-                if (ts == null || ts.IsDisposed)
+                if (transForm == null || transForm.IsDisposed)
                 {
-                    if (TransForm.Formtt == null || TransForm.Formtt.IsDisposed)
+                    if (TransForm.videoForm == null || TransForm.videoForm.IsDisposed)
                     {
-                        TransForm.Formtt = new VideoForm();
+                        TransForm.videoForm = new VideoForm();
                     }
-                    ts = new TransForm();
+                    transForm = new TransForm();
                 }
-                ts.m_medialist = maplist;
-                ts.m_playitem = curplayitem;
-                ts.enMsg = DataInfoManager.getEnvObj();
+                transForm.m_medialist = playlist;
+                transForm.m_playitem = curplayitem;
+                transForm.enMsg = DataInfoManager.getEnvObj();
                 //视频从上次保存的进度（毫秒）开始播放
-                ts.oldPlayTime = curplayitem.type == "video" ? Database.GetVideoTime(ts.enMsg.user, curplayitem.fullpath, ts.enMsg.sn) : 0;
-                ts.showForm();
+                transForm.oldPlayTime = curplayitem.type == "video" ? Database.GetVideoTime(transForm.enMsg.user, curplayitem.fullpath, transForm.enMsg.sn) : 0;
+                transForm.showForm();
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "打开播放器" + curplayitem.fullpath);
             }));
         }
@@ -101,9 +101,9 @@ namespace WindowsAssitant
             this.Invoke(new MethodInvoker(delegate
             {
                 LanguageResx.SwitchLanguage(lan);
-                if (ts != null && !ts.IsDisposed)
+                if (transForm != null && !transForm.IsDisposed)
                 {
-                    ts.ChangeLanguage(lan);
+                    transForm.ChangeLanguage(lan);
                 }
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "切换语言" + lan);
             }));

@@ -400,7 +400,7 @@ namespace WindowsAssitant
                 dorderixVoiceProgress1.Value = PlayDataInfo.oldVoice;
                 setVoiceTextLocation(PlayDataInfo.oldVoice);
                 voicetext.Text = PlayDataInfo.oldVoice.ToString();
-                init(m_playitem, oldPlayTime, Formtt.Gethande(), PlayDataInfo.oldVoice,DataInfoManager.m_trackid,DataInfoManager.m_insubtitleID,
+                init(m_playitem, oldPlayTime, videoForm.Gethande(), PlayDataInfo.oldVoice,DataInfoManager.m_trackid,DataInfoManager.m_insubtitleID,
                     DataInfoManager.m_outsubpath,isUseOffline,isUseOnline);
                 // A window opened again after its end screen stopped timer1 needs it running again.
                 timer1.Start();
@@ -449,7 +449,7 @@ namespace WindowsAssitant
                 long seektime;
                 IntPtr intPtr = IntPtr.Zero;
                 // Video files show the track, speed, resolution and subtitle controls; anything
-                // else hides them and switches Formtt to its music background.
+                // else hides them and switches videoForm to its music background.
                 if (PlayDataInfo.IsVideo(m_playitem))
                 {
                     // Each stored flag hides its hint button once it is recorded; newtipBtn is
@@ -484,7 +484,7 @@ namespace WindowsAssitant
                     speedBtn.Visible = true;
                     resoltionBtn.Visible = true;
                     subtitleBtn.Visible = true;
-                    Formtt.setmusicbackupNULL();
+                    videoForm.setmusicbackupNULL();
                 }
                 else
                 {
@@ -495,7 +495,7 @@ namespace WindowsAssitant
                     newtipBtn.Visible = false;
                     resoltionBtn.Visible = false;
                     subtitleBtn.Visible = false;
-                    Formtt.setmusicbackup();
+                    videoForm.setmusicbackup();
                 }
                 // The formatted name goes to both the title label and label1.
                 filename = FormatFileName(m_playitem.name);
@@ -525,7 +525,7 @@ namespace WindowsAssitant
                 }
                 try
                 {
-                    Formtt.Gethande();
+                    videoForm.Gethande();
                     //如果是保存过这个视频，读取保存的昨天进行跳转
                     PrePlayData play = new PrePlayData();
                     if (!PlayDataInfo.IsVideo(m_playitem))
@@ -647,7 +647,7 @@ namespace WindowsAssitant
                     // The native call receives the UTF-8 buffer, the window handle and the JSON
                     // settings; its return value is not checked, and timer1 starts right after to
                     // drive the progress updates.
-                    xmpcInterface.xmpc_play(intPtr, Formtt.Gethande(), playjson);
+                    xmpcInterface.xmpc_play(intPtr, videoForm.Gethande(), playjson);
                     timer1.Start();
 
                 }
@@ -668,7 +668,7 @@ namespace WindowsAssitant
             }
             else if (DataInfoManager.currentPlayerStatus == (int)PlayerStatus.Pre)
             {
-                // Pre branch: the same restore-and-play sequence as the Next branch, with Formtt's
+                // Pre branch: the same restore-and-play sequence as the Next branch, with videoForm's
                 // music background cleared first for video items.
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "下一个的url" + playurl);
                 string filename;
@@ -679,7 +679,7 @@ namespace WindowsAssitant
                 // flags, as in the Next branch.
                 if (PlayDataInfo.IsVideo(m_playitem))
                 {
-                    Formtt.setmusicbackupNULL();
+                    videoForm.setmusicbackupNULL();
                     bool hasRecord = Database.selectInI();
                     bool offlineTip = Database.selectOfflineTip();
                     bool outsubtitleTip = Database.selectOutSubTip();
@@ -722,7 +722,7 @@ namespace WindowsAssitant
                     newtipBtn.Visible = false;
                     resoltionBtn.Visible = false;
                     subtitleBtn.Visible = false;
-                    Formtt.setmusicbackup();
+                    videoForm.setmusicbackup();
                 }
                 filename = FormatFileName(m_playitem.name);
                 this.nanelb.Text = filename;
@@ -746,7 +746,7 @@ namespace WindowsAssitant
                 }
                 try
                 {
-                    Formtt.Gethande();
+                    videoForm.Gethande();
                     //如果是保存过这个视频，读取保存的昨天进行跳转
                     PrePlayData play = new PrePlayData();
                     if (!PlayDataInfo.IsVideo(m_playitem))
@@ -851,7 +851,7 @@ namespace WindowsAssitant
 
                 // Starts playback with the buffer, handle and JSON, then starts timer1; the return
                 // value is not checked.
-                xmpcInterface.xmpc_play(intPtr, Formtt.Gethande(), playjson);
+                xmpcInterface.xmpc_play(intPtr, videoForm.Gethande(), playjson);
                 timer1.Start();
 
                 }
@@ -885,7 +885,7 @@ namespace WindowsAssitant
         public void FileNotExitUi()
         {
             RuntimeLog.WriteLine(RuntimeLog.LogType.Error, videoSourpath + "文件不存在");
-            Formtt.setmusicbackupFinish();
+            videoForm.setmusicbackupFinish();
             // The second argument 1 is passed to the pause toggle, and playhand is the handle it
             // acts on.
             xmpcInterface.xmp_toggle_pause(playhand, 1);
@@ -1069,12 +1069,12 @@ namespace WindowsAssitant
         }
 
         /// <summary>
-        /// Matches Formtt's size to this form before calling showAndBringToFront, so both windows share the
+        /// Matches videoForm's size to this form before calling showAndBringToFront, so both windows share the
         /// same dimensions.
         /// </summary>
         public void frontForm(IntPtr temphandle)
         {
-            Formtt.Size = this.Size;
+            videoForm.Size = this.Size;
             showAndBringToFront();
         }
 

@@ -236,14 +236,14 @@ namespace WindowsAssitant
 
         private void TransForm_SizeChanged(object sender, EventArgs e)
         {
-            if (Formtt != null)
+            if (videoForm != null)
             {
-                Formtt.Location = this.Location;
-                Formtt.Size = this.Size;
+                videoForm.Location = this.Location;
+                videoForm.Size = this.Size;
 
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "tttttttttttzzzz开始设置是否全屏");
                 fullScreenaction();
-                Formtt.Refresh();
+                videoForm.Refresh();
                 this.Refresh();
             }
         }

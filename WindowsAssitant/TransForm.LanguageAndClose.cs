@@ -252,9 +252,9 @@ namespace WindowsAssitant
                 //去除监听
                 DataInfoManager.mediaErrorEvent -= new DataInfoManager.mediaErrEventHandle(ErrorDelEvent);
                 DataInfoManager.lanuagechange -= new DataInfoManager.languageChangeEvent(LanuageCgEvent);
-                Formtt.Close();
+                videoForm.Close();
                 this.Close();
-                Form1.ts = null;
+                Form1.transForm = null;
             }
             catch (Exception ex)
             {
@@ -267,7 +267,7 @@ namespace WindowsAssitant
             {
                 xmpcInterface.xmpc_stop();
                 this.Close();
-                Form1.ts = null;
+                Form1.transForm = null;
             }
             catch (Exception ex)
             {
@@ -376,9 +376,9 @@ namespace WindowsAssitant
                 DataInfoManager.mediaErrorEvent -= new DataInfoManager.mediaErrEventHandle(ErrorDelEvent);
                 DataInfoManager.lanuagechange -= new DataInfoManager.languageChangeEvent(LanuageCgEvent);
                 this.Dispose();
-                Formtt.Close();
+                videoForm.Close();
                 this.Close();
-                Form1.ts = null;
+                Form1.transForm = null;
             }
             catch (Exception ex)
             {
@@ -400,8 +400,8 @@ namespace WindowsAssitant
                 DataInfoManager.mediaErrorEvent -= new DataInfoManager.mediaErrEventHandle(ErrorDelEvent);
                 DataInfoManager.lanuagechange -= new DataInfoManager.languageChangeEvent(LanuageCgEvent);
                 this.Close();
-                Formtt.Close();
-                Form1.ts = null;
+                videoForm.Close();
+                Form1.transForm = null;
             }
             catch (Exception ex)
             {
@@ -446,7 +446,7 @@ namespace WindowsAssitant
             System.Console.WriteLine("burnpoint/_PlayMedia_Mini/1");
             fronttrans();
             PlayDataInfo.PlayFormSize = new System.Drawing.Rectangle(this.Location.X, this.Location.Y, this.Width, this.Height);
-            Formtt.miniclick();
+            videoForm.miniclick();
             this.Visible = false;
         }
         #endregion

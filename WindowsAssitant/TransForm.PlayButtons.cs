@@ -180,7 +180,7 @@ namespace WindowsAssitant
                     {
                         if(label5.Visible || label2.Visible)
                         {
-                            Formtt.setmusicbackup();
+                            videoForm.setmusicbackup();
                         }
                     }
 
@@ -465,7 +465,7 @@ namespace WindowsAssitant
                     xmpcInterface.xmpc_stop();
                     playstatue = 200;
                     this.Text = FormatFileName(m_playitem.name);
-                    Formtt.setFormText(this.Text);
+                    videoForm.setFormText(this.Text);
                     this.timer1.Start();
                     RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "设置下一个的窗体名称" + m_playitem.name + "     this.Text =" + this.Text);
                     this.beginhikPlayerBtn.Focus();  //让播放按钮获得焦点                     

@@ -14,7 +14,7 @@ namespace WindowsAssitant
     {
         public void showForm()
         {
-            if (Formtt != null)
+            if (videoForm != null)
             {
                 if (!Visible)
                 {
@@ -22,17 +22,17 @@ namespace WindowsAssitant
                 }
                       RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "showFormstart"+ this.Size.ToString());
                                                                                                               
-                if (Formtt.WindowState == FormWindowState.Maximized)
+                if (videoForm.WindowState == FormWindowState.Maximized)
                 {
-                    Formtt.WindowState= FormWindowState.Maximized;
+                    videoForm.WindowState= FormWindowState.Maximized;
                    }
                 else
                 {
-                    Formtt.WindowState= FormWindowState.Normal;
+                    videoForm.WindowState= FormWindowState.Normal;
                     }
              
-                   Formtt.Refresh();
-                   Formtt.Size = this.Size;
+                   videoForm.Refresh();
+                   videoForm.Size = this.Size;
                 if (this.WindowState == FormWindowState.Maximized)
                 {
                     this.WindowState = FormWindowState.Maximized;
@@ -137,7 +137,7 @@ namespace WindowsAssitant
                 }
                 else
                 {
-                    Formtt.setmusicbackupNULL();
+                    videoForm.setmusicbackupNULL();
                 }
 
                 byte[] buf = System.Text.Encoding.UTF8.GetBytes(url);
@@ -177,20 +177,20 @@ namespace WindowsAssitant
         private void TransForm_Resize(object sender, EventArgs e)
         {
             panelloaction();
-            if (Formtt != null)
+            if (videoForm != null)
             {
-                Formtt.Location = this.Location;
-                Formtt.Size = this.Size;
+                videoForm.Location = this.Location;
+                videoForm.Size = this.Size;
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "透明窗体resize="+this.Size.ToString());
                     Refresh();
             }
         }
         private void TransForm_Move(object sender, EventArgs e)
         {
-            if (Formtt != null)
+            if (videoForm != null)
             {
-                Formtt.Location = this.Location;
-                Formtt.Size = this.Size;
+                videoForm.Location = this.Location;
+                videoForm.Size = this.Size;
                 Refresh();
          }
         }
@@ -244,8 +244,8 @@ namespace WindowsAssitant
             if (loadingstep == 100)
             {
                 DateTime now = System.DateTime.Now.ToUniversalTime();
-                TimeSpan ts = now - new DateTime(1970, 1, 1, 0, 0, 0, 0);
-                Int64 timestamp = (Int64)ts.TotalSeconds;
+                TimeSpan sinceEpoch = now - new DateTime(1970, 1, 1, 0, 0, 0, 0);
+                Int64 timestamp = (Int64)sinceEpoch.TotalSeconds;
                 Int64 diffTime = timestamp - seekTempTime;
                 seekTempTime = timestamp;
                 if (diffTime < 1)
@@ -701,7 +701,7 @@ namespace WindowsAssitant
                 {
                     if (!isSettingMusicBack)
                     {
-                        Formtt.setmusicbackupFinish();
+                        videoForm.setmusicbackupFinish();
                         isSettingMusicBack = true;
                     }
                 }
@@ -770,7 +770,7 @@ namespace WindowsAssitant
             {
                 if (!isSettingMusicBack)
                 {
-                    Formtt.setmusicbackupFinish();
+                    videoForm.setmusicbackupFinish();
                     isSettingMusicBack = true;
                 }
             }

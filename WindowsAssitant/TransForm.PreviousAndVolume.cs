@@ -160,7 +160,7 @@ namespace WindowsAssitant
 				xmpcInterface.xmpc_stop();
 				TransForm.playstatue = 200;
 				base.Text = this.FormatFileName(this.m_playitem.name);
-				TransForm.Formtt.setFormText(base.Text);
+				TransForm.videoForm.setFormText(base.Text);
 				this.timer1.Start();
 				RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, string.Concat(new string[]
 				{

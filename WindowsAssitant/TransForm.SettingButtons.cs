@@ -100,7 +100,7 @@ namespace WindowsAssitant
 
             try
             {
-                Formtt.Gethande();
+                videoForm.Gethande();
                 PrePlayData info=new PrePlayData();
                 info.setStart_time(position);
                 info.setTrackid(DataInfoManager.m_trackid);
@@ -159,7 +159,7 @@ namespace WindowsAssitant
 
                 string jsonstr = JsonConvert.SerializeObject(info);
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "切换分辨率转换的json字符串为" + jsonstr);
-                xmpcInterface.xmpc_play(unmanagedPointer, Formtt.Gethande(), jsonstr);
+                xmpcInterface.xmpc_play(unmanagedPointer, videoForm.Gethande(), jsonstr);
                 timer1.Start();
 
             }

@@ -184,7 +184,7 @@ namespace WindowsAssitant
             this.label3.Visible = false;
             this.label4.Visible = false;
             string url = DataInfoManager.makeUrl(this.m_playitem.fullpath);
-            VideoPlay(TransForm.Formtt.Gethande(), this.m_playitem, TransForm.presentTime, TransForm.volume, DataInfoManager.m_trackid, DataInfoManager.m_insubtitleID, DataInfoManager.m_outsubpath, false, false, url, true);
+            VideoPlay(TransForm.videoForm.Gethande(), this.m_playitem, TransForm.presentTime, TransForm.volume, DataInfoManager.m_trackid, DataInfoManager.m_insubtitleID, DataInfoManager.m_outsubpath, false, false, url, true);
             this.dorderixVoiceProgress1.Value = TransForm.volume;
             this.setVoiceTextLocation(TransForm.volume);
             this.voicetext.Text = TransForm.volume.ToString();
@@ -264,7 +264,7 @@ namespace WindowsAssitant
                   {
                     if (!TransForm.isFinishplay)
                     {
-                      TransForm.Formtt.setmusicbackupFinish();
+                      TransForm.videoForm.setmusicbackupFinish();
                       TransForm.isFinishplay = true;
                     }
                   }

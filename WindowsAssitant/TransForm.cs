@@ -13,7 +13,7 @@ namespace WindowsAssitant
     public partial class TransForm : DSkin.Forms.DSkinForm
     {
         //视频画面窗体，播放库画在它的句柄上
-        public static VideoForm Formtt;
+        public static VideoForm videoForm;
         //当前播放时间和总时长（毫秒）
         public static int presentTime = 0;
         public static int alltime = 0;
@@ -268,10 +268,10 @@ namespace WindowsAssitant
 
         public void showAndBringToFront()
         {
-            if (Formtt != null)
+            if (videoForm != null)
             {
-                Formtt.Show();
-                Formtt.BringToFront();
+                videoForm.Show();
+                videoForm.BringToFront();
             }
             this.BringToFront();
         }

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace WindowsAssitant
 {
     /// <summary>
-    /// 视频窗体：放在透明的TransForm下面，播放库把画面画到它的句柄上（TransForm.Formtt）
+    /// 视频窗体：放在透明的TransForm下面，播放库把画面画到它的句柄上（TransForm.videoForm）
     /// </summary>
     public class VideoForm : DSkin.Forms.DSkinForm
     {
@@ -58,9 +58,9 @@ namespace WindowsAssitant
         //从最小化还原时把播放器的控制窗体显示回来
         private void VideoForm_Resize(object sender, EventArgs e)
         {
-            if (this.WindowState != FormWindowState.Minimized && Form1.ts != null && !Form1.ts.Visible)
+            if (this.WindowState != FormWindowState.Minimized && Form1.transForm != null && !Form1.transForm.Visible)
             {
-                Form1.ts.showForm();
+                Form1.transForm.showForm();
             }
         }
     }

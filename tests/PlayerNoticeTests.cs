@@ -186,7 +186,7 @@ namespace Tests
 
                     // seeking while transcoded online asks again
                     Assert.True(App.Until(() => TransForm.loadingstep == 100));
-                    App.OnUi(() => Form1.ts.setPostion(10));
+                    App.OnUi(() => Form1.transForm.setPostion(10));
                     Assert.True(stdout.Has("\"sharpness\":\"low\",\"seek\":1"));
                 }
                 finally
@@ -266,10 +266,10 @@ namespace Tests
         /// <summary>Opens a new window on the first item with the saved subtitle switch on, and waits for its lists.</summary>
         static void Open(string offlinevideo, bool saved = true)
         {
-            if (Form1.ts != null) Close();
+            if (Form1.transForm != null) Close();
             if (saved) Database.upDateIsOpenSubtitle(true);
             App.Send(MediaList());
-            Assert.True(App.Until(() => Form1.ts != null));
+            Assert.True(App.Until(() => Form1.transForm != null));
             App.Send(offlinevideo);
             Assert.True(App.Until(() => Items("insubLB").Count > 0), "the lists are built when the player has loaded");
         }
@@ -277,12 +277,12 @@ namespace Tests
         static void Close()
         {
             App.Send(Notice(9, ""));
-            Assert.True(App.Until(() => Form1.ts == null));
+            Assert.True(App.Until(() => Form1.transForm == null));
         }
 
         static object Field(string name)
         {
-            return typeof(TransForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form1.ts);
+            return typeof(TransForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form1.transForm);
         }
 
         static IList Items(string list)

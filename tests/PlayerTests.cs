@@ -35,7 +35,7 @@ namespace Tests
 
         public void Dispose()
         {
-            if (Form1.ts != null) Close();
+            if (Form1.transForm != null) Close();
             Environment.SetEnvironmentVariable("XMPC_DURATION_S", null);
             Directory.Delete(dir, true);
         }
@@ -147,7 +147,7 @@ namespace Tests
         public void UnsupportedTypeShowsItsScreen()
         {
             App.Send(MediaList(2));
-            Assert.True(App.Until(() => Form1.ts != null));
+            Assert.True(App.Until(() => Form1.transForm != null));
             App.Send(Offline("clip.webm"));
             Assert.True(App.Until(() => ((Control)Field("label2")).Visible && Text("label2") == "暂不支持播放该格式的视频"));
         }
@@ -187,7 +187,7 @@ namespace Tests
         {
             Data.GetField("currentPlayerStatus").SetValue(null, 0);
             if (!sent) App.Send(MediaList(name == "first.mp4" ? 0 : 1));
-            Assert.True(App.Until(() => Form1.ts != null));
+            Assert.True(App.Until(() => Form1.transForm != null));
             App.Send(Offline(name));
             Assert.True(App.Until(() => TransForm.duration == Duration && TransForm.playstatue == 1 && Playing()), "the player plays");
         }
@@ -195,7 +195,7 @@ namespace Tests
         static void Close()
         {
             App.Send("{\"command\":\"mediaNoti\",\"data\":{\"code\":9,\"args\":\"\"}}");
-            Assert.True(App.Until(() => Form1.ts == null));
+            Assert.True(App.Until(() => Form1.transForm == null));
         }
 
         static bool Playing()
@@ -207,7 +207,7 @@ namespace Tests
 
         static object Field(string name)
         {
-            return typeof(TransForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form1.ts);
+            return typeof(TransForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form1.transForm);
         }
 
         static string Text(string name)
@@ -223,7 +223,7 @@ namespace Tests
 
         static void Key(Keys key)
         {
-            typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form1.ts, new object[] { new KeyEventArgs(key) });
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form1.transForm, new object[] { new KeyEventArgs(key) });
         }
 
         static object Speed(string text)
