@@ -111,8 +111,8 @@ namespace WindowsAssitant
     public enum PlayerStatus
     {
         Init = 0,
-        Next = -1,
-        Pre = 1
+        Pre = -1,
+        Next = 1
     }
 
     /// <summary>

@@ -440,9 +440,9 @@ namespace WindowsAssitant
                 addSpeedItem();
                 addAudioChannelItem();
             }
-            else if (DataInfoManager.currentPlayerStatus == (int)PlayerStatus.Next)
+            else if (DataInfoManager.currentPlayerStatus == (int)PlayerStatus.Pre)
             {
-                // Next branch: restores this file's saved settings from Database and starts the
+                // Pre branch: restores this file's saved settings from Database and starts the
                 // native player directly instead of going through init.
                 string filename;
                 int saveTime;
@@ -666,9 +666,9 @@ namespace WindowsAssitant
                     }
                 }
             }
-            else if (DataInfoManager.currentPlayerStatus == (int)PlayerStatus.Pre)
+            else if (DataInfoManager.currentPlayerStatus == (int)PlayerStatus.Next)
             {
-                // Pre branch: the same restore-and-play sequence as the Next branch, with videoForm's
+                // Next branch: the same restore-and-play sequence as the Pre branch, with videoForm's
                 // music background cleared first for video items.
                 RuntimeLog.WriteLine(RuntimeLog.LogType.Normal, "下一个的url" + playurl);
                 string filename;
@@ -676,7 +676,7 @@ namespace WindowsAssitant
                 long seektime;
                 IntPtr intPtr = IntPtr.Zero;
                 // Video items get the full control set and the hint buttons based on the stored
-                // flags, as in the Next branch.
+                // flags, as in the Pre branch.
                 if (PlayDataInfo.IsVideo(m_playitem))
                 {
                     videoForm.setmusicbackupNULL();
@@ -755,7 +755,7 @@ namespace WindowsAssitant
                     }
 
                 byte[] urlBytes = Encoding.UTF8.GetBytes(playurl);
-                // Same NUL-terminated UTF-8 buffer as in the Next branch, released in the finally
+                // Same NUL-terminated UTF-8 buffer as in the Pre branch, released in the finally
                 // block below.
                 intPtr = Marshal.AllocHGlobal(urlBytes.Length + 1);
                 Marshal.Copy(urlBytes, 0, intPtr, urlBytes.Length);
@@ -818,7 +818,7 @@ namespace WindowsAssitant
                     
                 }
 
-                // Same volume rule as the Next branch: -1 starts at 50 and stores it, and 0 shows
+                // Same volume rule as the Pre branch: -1 starts at 50 and stores it, and 0 shows
                 // the muted icon.
                 if (PlayDataInfo.oldVoice == -1)
                 {

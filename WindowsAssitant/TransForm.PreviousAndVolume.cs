@@ -22,7 +22,7 @@ namespace WindowsAssitant
 	{
 		private void lastPlayerButton_MouseClick(object sender, MouseEventArgs e)
 		{
-			DataInfoManager.currentPlayerStatus = -1;
+			DataInfoManager.currentPlayerStatus = (int)PlayerStatus.Pre;
 			DataInfoManager.isOfflineVideoPlay = false;
 			DataInfoManager.changeStatus = ChangeReslutionStatus.normal;
 			DataInfoManager.m_trackuishow = false;
