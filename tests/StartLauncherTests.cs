@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>003: starthikstorage starts the main client from its own folder, else from the installer's registry entry.</summary>
+    /// <summary>starthikstorage starts the main client from its own folder, else from the installer's registry entry.</summary>
     public class StartLauncherTests
     {
         const string UninstallKey = @"Software\Microsoft\Windows\CurrentVersion\Uninstall\DorderixBox Client";
