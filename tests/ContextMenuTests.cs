@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>002: the Explorer context menu, built by IxreTia as Explorer's host asks for it.</summary>
+    /// <summary>IxreTia: the Explorer context menu, built by IxreTia as Explorer's host asks for it.</summary>
     public class ContextMenuTests
     {
         static string[] Menu(string lang, params string[] paths)
