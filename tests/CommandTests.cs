@@ -64,7 +64,7 @@ namespace Tests
         }
     }
 
-    /// <summary>001: files and pictures (envInfo, queryPlayer, deleteDir, getPicDirection, heicChange, createThumbnail).</summary>
+    /// <summary>WindowsAssitant: files and pictures (envInfo, queryPlayer, deleteDir, getPicDirection, heicChange, createThumbnail).</summary>
     [Collection("app")]
     public class FileCommandTests
     {
@@ -181,7 +181,7 @@ namespace Tests
         }
     }
 
-    /// <summary>001: Explorer notifications (refreshDir, refreshPathArray, SyncSuccess), seen as lines in SHELL_NOTIFY_LOG.</summary>
+    /// <summary>WindowsAssitant: Explorer notifications (refreshDir, refreshPathArray, SyncSuccess), seen as lines in SHELL_NOTIFY_LOG.</summary>
     [Collection("app")]
     public class ShellNotifyCommandTests : IDisposable
     {
@@ -233,7 +233,7 @@ namespace Tests
         }
     }
 
-    /// <summary>001: registry and desktop settings, in Mono's file-backed registry as seeded by stubs/seed-registry.sh.</summary>
+    /// <summary>WindowsAssitant: registry and desktop settings, in Mono's file-backed registry as seeded by stubs/seed-registry.sh.</summary>
     [Collection("app")]
     public class RegistryCommandTests
     {
@@ -422,7 +422,7 @@ namespace Tests
         }
     }
 
-    /// <summary>001: the system clipboard and the item dragged out of the main client.</summary>
+    /// <summary>WindowsAssitant: the system clipboard and the item dragged out of the main client.</summary>
     [Collection("app")]
     public class ClipboardAndDragCommandTests
     {
@@ -498,7 +498,7 @@ namespace Tests
         }
     }
 
-    /// <summary>001: LAN device search through the Sadp stand-in, which reports the devices listed in SADP_DEVICES.</summary>
+    /// <summary>WindowsAssitant: LAN device search through the Sadp stand-in, which reports the devices listed in SADP_DEVICES.</summary>
     [Collection("app")]
     public class DeviceCommandTests
     {
@@ -529,7 +529,7 @@ namespace Tests
         }
     }
 
-    /// <summary>001: the log switch, kept in logConfig.INI beside the log for the next start.</summary>
+    /// <summary>WindowsAssitant: the log switch, kept in logConfig.INI beside the log for the next start.</summary>
     [Collection("app")]
     public class LogCommandTests
     {

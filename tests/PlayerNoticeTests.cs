@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 001 player window, issue 7: subtitles, resolution switching and the main client's notices, each
+    /// The player window: subtitles, resolution switching and the main client's notices, each
     /// through the command handler, Form1, TransForm and the libxmpc stand-in. Every test opens its own window and
     /// closes it again.
     /// </summary>

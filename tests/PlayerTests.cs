@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 001 player window, issue 6: the main client's mediaList and offlinevideo open the window and start the libxmpc
+    /// The player window: the main client's mediaList and offlinevideo open the window and start the libxmpc
     /// stand-in, and the window's controls drive it; each through the command handler, Form1 and TransForm, with the
     /// player's state read back from what its callback reported. Every test opens its own window and closes it again.
     /// </summary>

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>001: the program starts, serves the WebSocket and answers the main client's commands.</summary>
+    /// <summary>WindowsAssitant: the program starts, serves the WebSocket and answers the main client's commands.</summary>
     public class WebSocketTests : IClassFixture<AssistantProcess>
     {
         readonly AssistantProcess assistant;

@@ -1,5 +1,5 @@
 // Stand-in for the Windows Script Host runtime interop (IWshRuntimeLibrary): creating shortcut files.
-// Used by 001's LocalSysDirOpt.cs as `new WshShell()` and `(IWshShortcut)shell.CreateShortcut(path)`.
+// Used by WindowsAssitant's LocalSysDirOpt.cs as `new WshShell()` and `(IWshShortcut)shell.CreateShortcut(path)`.
 // A shortcut is saved as a plain-text freedesktop link entry at the given path, so File.Exists/File.Delete on
 // that path see it. Backslashes in the path are left to the file APIs (the program runs with MONO_IOMAP=all).
 using System.IO;

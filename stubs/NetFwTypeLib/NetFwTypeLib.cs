@@ -1,4 +1,4 @@
-// Stand-in for the Windows Firewall COM interop (NetFwTypeLib): the interfaces and enums that 001's Program.cs names.
+// Stand-in for the Windows Firewall COM interop (NetFwTypeLib): the interfaces and enums that WindowsAssitant's Program.cs names.
 // There is no Windows Firewall on this host and no behaviour here. Program.cs obtains these objects through COM
 // activation (Type.GetTypeFromProgID + Activator.CreateInstance), so plain interfaces suffice.
 // Enum values are the documented Windows SDK values.
